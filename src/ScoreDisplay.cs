@@ -243,7 +243,7 @@ public class ScoreDisplay : MonoBehaviour
         }
 
 		//SCRIPT FOR RESET
-		if (ScoreDisplayDT.curState == Screens.INGAME)
+		if (ScoreDisplayDT.curState == state1.inGame)
         if (GUI.Button(resetRect, string.Empty, resetStyle) && gh.proceed == true && gh.success == false)
         {
 		

@@ -115,7 +115,7 @@ public class UndoDrawOne : MonoBehaviour
 	
 	void OnGUI()
 	{
-		if(ScoreDisplayDT.curState == ScoreDisplayDT.state.playGame)
+		if(ScoreDisplayDT.curState == state1.inGame)
 		{
 			// The button appears only in the playGame state, so undo cannot run from other
 			// screens.

@@ -104,7 +104,7 @@ public class UndoMoveDT : MonoBehaviour {
 	
 	void OnGUI () {
 		//Undo Button, only visible when Score Menu is not visible
-		if(ScoreDisplayDT.curState == ScoreDisplayDT.scoreState.none)
+		if(ScoreDisplayDT.curState == state1.inGame)
 		{
 			// The undo button is drawn only when DrawThree.resetDraw is true.
 			if(DrawThree.resetDraw &&

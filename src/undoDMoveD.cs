@@ -74,7 +74,7 @@ public class UndoDMoveD : MonoBehaviour {
 		print ("hi");
 		if (noOfMoves > 0) {
 			// Only single-card moves are reversed; other move kinds just decrement noOfMoves.
-			if (moveDetails[noOfMoves-1].curMove == undoMove.single) {
+			if (moveDetails[noOfMoves-1].curMove == undoMove.singleCardMove) {
 				if (singleCardMoves > 0) {
 					if (sDetails[singleCardMoves-1].prevCard != null) {
 						

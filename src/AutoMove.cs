@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AutoMove : MonoBehaviour {
+	public bool callTheFn;
+	public bool tableauMove;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class GoBack : MonoBehaviour {
+	public bool winlose_flag;
+}
