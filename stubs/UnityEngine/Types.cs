@@ -190,7 +190,7 @@ namespace UnityEngine
     {
         static Dictionary<string, string> values;
 
-        public static string FilePath
+        static string FilePath
         {
             get { return Environment.GetEnvironmentVariable("SOLITAIRE_PREFS") ?? "playerprefs.txt"; }
         }
@@ -221,7 +221,6 @@ namespace UnityEngine
             File.WriteAllLines(FilePath, values.Select(kv => kv.Key + "=" + kv.Value));
         }
 
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static int GetInt(string key) { return Values.TryGetValue(key, out string v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : 0; }
         public static float GetFloat(string key) { return Values.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : 0; }
         public static string GetString(string key) { return Values.TryGetValue(key, out string v) ? v : ""; }
