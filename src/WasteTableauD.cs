@@ -426,6 +426,9 @@ public class WasteTableauD : MonoBehaviour {
 				} else {
 					(sc.fudTop) = 0;
 				}
+				// The moved card now counts as the top of a play column, so it must lose its pile
+				// tag before the pile's rows are renumbered and the later undo fields read the tag.
+				dt.curCard.tag = "IntTop";
 				// The cards still in the pile that were above the removed row move down one row,
 				// so the rows stay contiguous.
 				gos = GameObject.FindGameObjectsWithTag("FaceUpDeck");
@@ -435,9 +438,6 @@ public class WasteTableauD : MonoBehaviour {
 						(cp1.currentRow)--;
 					}
 				}
-				// The moved card now counts as the top of a play column, so it must lose its pile
-				// tag before the later undo fields read the tag.
-				dt.curCard.tag = "IntTop";
 				//for the FaceUp card after removing the present one
 				if (temp != null || cp.no != 13) {
 					uM.wMove[uM.noOfWCardMoves].nCard = temp;

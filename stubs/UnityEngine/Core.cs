@@ -232,6 +232,8 @@ namespace UnityEngine
             get { return parentT; }
             set
             {
+                // As in Unity, a transform cannot become a child of itself or of one of its children.
+                for (Transform t = value; t != null; t = t.parentT) if (t == this) return;
                 if (parentT != null) parentT.children.Remove(this);
                 parentT = value;
                 if (value != null) value.children.Add(this);
