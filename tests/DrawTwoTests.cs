@@ -127,7 +127,8 @@ public class DrawTwoTests
     public void MoveOntoAColumnTurnsUpTheCardBeneath(string kind, int seed)
     {
         NewGame(seed);
-        Move m = PlayUntil(x => x.Kind == kind);
+        // A waste card is taken where its row in the column will be above its row in the waste.
+        Move m = PlayUntil(x => x.Kind == kind && (kind != "waste" || Column(x.To).Count > P(x.Card).currentRow));
         Assert.NotNull(m);
         int from = ColumnOf(m.Card);
         List<GameObject> moving = from < 0 ? new List<GameObject> { m.Card } : Column(from).SkipWhile(g => g != m.Card).ToList();
@@ -175,6 +176,179 @@ public class DrawTwoTests
         Assert.Equal(waste - 1, Tagged("FaceUpDeck").Length);
         Assert.True(WasteTop == null || WasteTop.collider.enabled);
         Assert.Equal(score + 15, Hub.score);
+        TestHost.NoErrors();
+    }
+
+    /// <summary>The top foundation card that fits on a column top, and that column.</summary>
+    static (GameObject card, int to) BackMove()
+    {
+        foreach (GameObject f in Tagged("Dest").Where(g => P(g).no == OnFoundation(P(g).toc)))
+            for (int to = 0; to < 7; to++)
+                if (Top(to) != null && Fits(f, Top(to))) return (f, to);
+        return (null, -1);
+    }
+
+    [Fact]
+    public void FoundationCardGoesBackOntoAColumnForFifteenPoints()
+    {
+        NewGame(1);
+        Assert.NotNull(PlayUntil(x => BackMove().card != null));
+        var (card, to) = BackMove();
+        int score = Hub.score, on = OnFoundation(P(card).toc);
+        Drag(card, DropOn(to));
+        Assert.Equal(card, Top(to));
+        Assert.Equal("IntTop", card.tag);
+        Assert.Equal(on - 1, OnFoundation(P(card).toc));
+        Assert.Equal(score - 15, Hub.score);
+        TestHost.NoErrors();
+    }
+
+    [Fact]
+    public void UndoTakesBackAColumnMoveAndItsPoints()
+    {
+        NewGame(1);
+        Move m = PlayUntil(x => x.Kind == "column" && Column(ColumnOf(x.Card)).Count > 1);
+        int from = ColumnOf(m.Card);
+        GameObject beneath = Column(from)[Column(from).Count - 2];
+        Vector3 at = m.Card.transform.position;
+        int score = Hub.score;
+        Do(m);
+        Assert.Equal(m.To, ColumnOf(m.Card));
+        TestHost.Press("undoStyle");
+        Assert.Equal(at, m.Card.transform.position);
+        Assert.Equal(m.Card, Top(from));
+        Assert.Equal("IntTop", m.Card.tag);
+        Assert.Equal("Positioned", beneath.tag);
+        Assert.Equal(score, Hub.score);
+        // The next stock click is taken back as well.
+        TestHost.ClickOn(Tagged("FaceDown").First());
+        int stock = Tagged("FaceDown").Length;
+        TestHost.Press("undoStyle");
+        Assert.Equal(stock + 2, Tagged("FaceDown").Length);
+        TestHost.NoErrors();
+    }
+
+    [Fact]
+    public void TimeRunsFromTheFirstMoveAndTenIdleSecondsCostTwoPoints()
+    {
+        NewGame(1);
+        Engine.RunSeconds(12);
+        Assert.Equal(0, Hud.curGameTime);
+        Assert.Equal(0, Hub.score);
+        Do(PlayUntil(x => x.Kind == "column"));
+        Assert.Equal(5, Hub.score);
+        Engine.RunSeconds(5);
+        Assert.InRange(Hud.curGameTime, 4, 6);
+        Engine.RunSeconds(7);
+        Assert.Equal(3, Hub.score);
+        Engine.RunSeconds(10);
+        Assert.Equal(1, Hub.score);
+        TestHost.NoErrors();
+    }
+
+    [Fact]
+    public void WonGameShowsYouWinCountsItAndDealsAgain()
+    {
+        NewGame(4);
+        Assert.Null(PlayUntil(x => false));
+        Assert.Equal(52, Tagged("Dest").Length);
+        Engine.RunSeconds(0.1f);
+        Assert.True(Hud.win);
+        Assert.NotNull(TestHost.Drawn("youWin"));
+        Assert.Equal(1, PlayerPrefs.GetInt("DeckTwoWon"));
+        Assert.Equal(1, PlayerPrefs.GetInt("OverallWon"));
+        Assert.Equal(1, PlayerPrefs.GetInt("OverallNormalWon"));
+        Assert.Equal(1, PlayerPrefs.GetInt("ManualWon"));
+        Assert.Equal(Hub.score, PlayerPrefs.GetInt("HighScoreD"));
+        Assert.Equal(Hub.score, PlayerPrefs.GetInt("NormalHighScore1"));
+        Assert.True(PlayerPrefs.GetInt("BestTimeD") > 0);
+
+        Engine.RunSeconds(15);
+        Assert.Equal("game", Application.loadedLevelName);
+        Assert.Equal(7, Tagged("IntTop").Length);
+        Assert.Equal(24, Tagged("FaceDown").Length);
+        Assert.Equal(2, PlayerPrefs.GetInt("DeckTwoPlayed"));
+        TestHost.NoErrors();
+    }
+
+    [Fact]
+    public void GameWithNoMovesLeftShowsYouLoseCountsItAndDealsAgain()
+    {
+        NewGame(2);
+        Assert.Null(PlayUntil(x => false));
+        Engine.RunSeconds(0.1f);
+        Assert.True(Hub.noMoves && Hub.gameOver && !Hud.win);
+        Assert.NotNull(TestHost.Drawn("youLose"));
+        Assert.Equal(1, PlayerPrefs.GetInt("OverallPlayed"));
+        Assert.Equal(1, PlayerPrefs.GetInt("OverallNormalPlayed"));
+        Assert.Equal(0, PlayerPrefs.GetInt("OverallWon"));
+        Assert.Equal(0, PlayerPrefs.GetInt("DeckTwoWon"));
+
+        Engine.RunSeconds(3);
+        Assert.Equal(7, Tagged("IntTop").Length);
+        Assert.Equal(2, PlayerPrefs.GetInt("DeckTwoPlayed"));
+        TestHost.NoErrors();
+    }
+
+    [Fact]
+    public void WithAutoOnAnAceTurnedUpGoesToItsFoundationByItself()
+    {
+        NewGame(1, ("Auto", 1));
+        // The player never makes a foundation move itself: it stops when one is there to make.
+        Move m = PlayUntil(x => x.Kind == "found" || Tagged("Dest").Length > 0);
+        Assert.NotNull(m);
+        Assert.NotEmpty(Tagged("Dest"));
+        Assert.Contains(Tagged("Dest"), g => P(g).no == 1);
+        TestHost.NoErrors();
+    }
+
+    [Fact]
+    public void TheLastTurnOfAnOddStockTurnsOneCardThatCanBeTaken()
+    {
+        NewGame(1);
+        Assert.NotNull(PlayUntil(x => x.Card == Gen.FaceDownDeck && Tagged("FaceUpDeck").Length % 2 == 1));
+        TestHost.ClickOn(Gen.FaceDownDeck);
+        while (Tagged("FaceDown").Length > 1) TestHost.ClickOn(Tagged("FaceDown").First());
+        GameObject last = Tagged("FaceDown").Single();
+        int waste = Tagged("FaceUpDeck").Length;
+        TestHost.ClickOn(last);
+        Assert.Equal(waste + 1, Tagged("FaceUpDeck").Length);
+        Assert.Equal("FaceUpDeck", last.tag);
+        Assert.Equal(last, WasteTop);
+        Assert.True(last.collider.enabled);
+        TestHost.NoErrors();
+    }
+
+    /// <summary>Where every card is, with its tag, and the score.</summary>
+    static string Table()
+    {
+        return string.Join(" ", Gen.card.Select(g => g.name + ":" + g.tag + g.transform.position)) + " score " + Hub.score;
+    }
+
+    [Fact]
+    public void MovesAgainstTheRulesLeaveTheTableAsItWas()
+    {
+        NewGame(1);
+        string table = Table();
+        // Column tops are clicked and dropped on every column they do not fit (no first move: no idle cost).
+        var cards = Enumerable.Range(0, 7).Select(Top).Where(g => P(g).no > 1).ToList();
+        foreach (GameObject card in cards)
+        {
+            TestHost.ClickOn(card);
+            for (int to = 0; to < 7; to++)
+                if (Top(to) != card && !Fits(card, Top(to))) Drag(card, DropOn(to));
+        }
+        Assert.Equal(table, Table());
+
+        // Only a king may go to an empty column.
+        Assert.NotNull(PlayUntil(x => Enumerable.Range(0, 7).Any(c => Top(c) == null) && x.Kind == "stock"));
+        int empty = Enumerable.Range(0, 7).First(c => Top(c) == null);
+        table = Table();
+        int score = Hub.score;
+        foreach (GameObject card in Enumerable.Range(0, 7).Select(Top).Append(WasteTop).Where(g => g != null && P(g).no != 13))
+            Drag(card, DropOn(empty));
+        Assert.Equal(table.Split(" score ")[0], Table().Split(" score ")[0]);
+        Assert.True(Hub.score <= score);
         TestHost.NoErrors();
     }
 }
