@@ -515,7 +515,7 @@ public class WasteToTableauDT : MonoBehaviour // this script moves a card from t
 				{
 					CardProperty fudProperties = word.GetComponent<CardProperty>();
 					// Waste cards above the removed one move down one row so rows stay gapless.
-					if(fudProperties.currentRow>previousRow)
+					if(fudProperties.currentRow>previousRow && word != dt.curCard)
 					{
 						fudProperties.currentRow--;
 					}							

@@ -85,7 +85,11 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public string tag { get { return objectTag; } set { objectTag = value; } }
+        // As Unity: a tagged object joins the end of its tag's list when it gets the tag, and
+        // FindGameObjectsWithTag returns that list in order (the waste and stock scripts rely on it).
+        static long tagCount;
+        long tagOrder;
+        public string tag { get { return objectTag; } set { if (value != objectTag) { objectTag = value; tagOrder = ++tagCount; } } }
         public Transform transform { get { return (Transform)components[0]; } }
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         public bool activeInHierarchy
@@ -115,7 +119,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name) { return Engine.Active().FirstOrDefault(g => g.name == name); }
         public static GameObject FindGameObjectWithTag(string tag) { return Engine.Active().FirstOrDefault(g => g.tag == tag); }
-        public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Active().Where(g => g.tag == tag).ToArray(); }
+        public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Active().Where(g => g.tag == tag).OrderBy(g => g.tagOrder).ToArray(); }
 
         internal GameObject CloneTree(Transform parent, bool scene)
         {
@@ -232,6 +236,8 @@ namespace UnityEngine
             get { return parentT; }
             set
             {
+                // As Unity: a transform cannot become a child of itself or of one of its children.
+                for (Transform t = value; t != null; t = t.parentT) if (t == this) return;
                 if (parentT != null) parentT.children.Remove(this);
                 parentT = value;
                 if (value != null) value.children.Add(this);
