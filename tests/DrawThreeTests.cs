@@ -68,6 +68,9 @@ public class DrawThreeTests
                 else if (r > 0 && col[r - 1].tag != "Positioned" && (Rank(col[r - 1]) != Rank(col[r]) + 1 || Red(col[r - 1]) == Red(col[r]))) bad = col[r].name + " on " + col[r - 1].name;
                 else if (r > 0 && col[r].tag == "Positioned" && col[r - 1].tag != "Positioned") bad = col[r].name + " face down over face up";
             }
+            var sc = GameObject.Find("PlayerObj").GetComponent<StockCardDT>();
+            if (Tagged("FaceDown").Count() != cg.fddTop || Tagged("FaceUpDeck").Count() != sc.fudTop) bad = "stock/waste counts";
+            if (Tagged("FaceUpDeck").Any() && WasteTop() == null) bad = "waste without a top";
             if (bad != null) throw new Exception("after " + move + " col" + (c + 1) + ": " + bad + "\nbefore:\n" + last + "\nnow:\n" + State());
         }
         last = State();
@@ -147,13 +150,16 @@ public class DrawThreeScratch
         DrawThreeTests.Trace(DrawThreeTests.State());
         var m = typeof(DrawThreeTests).GetMethod("Play", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
         m.Invoke(null, new object[] { int.Parse(Environment.GetEnvironmentVariable("MOVES") ?? "400") });
+        var cg = GameObject.Find("CardGenObj").GetComponent<CardGen>();
+        foreach (var det in new[] { cg.i1Details, cg.i2Details, cg.i3Details, cg.i4Details, cg.i5Details, cg.i6Details, cg.i7Details })
+            DrawThreeTests.Trace("Details " + string.Join(" ", det.Take(10).Select(v => TestHost.ScreenOf(v).ToString())));
     }
 
     [Fact]
     public void Check()
     {
         DrawThreeTests.Checking = true;
-        for (int seed = 1; seed <= 40; seed++)
+        foreach (int seed in (Environment.GetEnvironmentVariable("SEEDS") ?? "1-40").Split('-').Select(int.Parse).ToArray() is var r ? Enumerable.Range(r[0], r[^1] - r[0] + 1) : null)
         {
             DrawThreeTests.Trace("seed " + seed);
             TestHost.ToMenu(seed);

@@ -50,7 +50,12 @@ namespace UnityEngine
 
         // Unity's order: z, then x, then y.
         internal static Quaternion Euler(float x, float y, float z) { return Axis(y, 0, 1, 0) * Axis(x, 1, 0, 0) * Axis(z, 0, 0, 1); }
-        internal static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
+        // The true inverse (conjugate over the squared norm), so float drift does not grow with each turn.
+        internal static Quaternion Inverse(Quaternion q)
+        {
+            float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
+            return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
+        }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
