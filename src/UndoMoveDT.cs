@@ -252,10 +252,10 @@ public class UndoMoveDT : MonoBehaviour {
 						else if(sDetails[noOfSingleCardMoves-1].pCol == 13) {
 							dt.diamondCards+=1;
 						}
-						// A move onto a foundation (cCol above 9) also stored the foundation
+						// A move off a foundation (pCol above 9) also stored the foundation
 						// empty/flag state as it was before the move, and that state is restored
 						// here.
-						if(sDetails[noOfSingleCardMoves-1].cCol > 9) {
+						if(sDetails[noOfSingleCardMoves-1].pCol > 9) {
 							dt.spadeEmpty = sDetails[noOfSingleCardMoves-1].sE;
 							dt.heartEmpty = sDetails[noOfSingleCardMoves-1].hE;
 							dt.clubEmpty = sDetails[noOfSingleCardMoves-1].cE;
@@ -603,36 +603,49 @@ public class UndoMoveDT : MonoBehaviour {
 						if(wMove[noOfWCardMoves-1].nCard != null) {
 							wMove[noOfWCardMoves-1].nCard.tag = wMove[noOfWCardMoves-1].nTag;
 						}
-						// Unlike the tableau branches for single and group moves, this decrement
-						// clears the slot without checking for zero, so the column counter is
-						// assumed to be at least 1 here.
+						// As in the tableau branches for single and group moves, a counter that
+						// drops to zero leaves the slot at index 0 as it is.
 						if(wMove[noOfWCardMoves-1].c1Col == 1) {
 							cg.i1Top-=1;
-							cg.i1Details[cg.i1Top] = new Vector3(0,0,0);
+							if(cg.i1Top != 0) {
+								cg.i1Details[cg.i1Top] = new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col == 2) {
 							cg.i2Top-=1;
-							cg.i2Details[cg.i2Top] = new Vector3(0,0,0);
+							if(cg.i2Top != 0) {
+								cg.i2Details[cg.i2Top] = new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col == 3) {
 							cg.i3Top-=1;
-							cg.i3Details[cg.i3Top] = new Vector3(0,0,0);
+							if(cg.i3Top != 0) {
+								cg.i3Details[cg.i3Top] = new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col == 4) {
 							cg.i4Top-=1;
-							cg.i4Details[cg.i4Top] = new Vector3(0,0,0);
+							if(cg.i4Top != 0) {
+								cg.i4Details[cg.i4Top] = new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col == 5) {
 							cg.i5Top-=1;
-							cg.i5Details[cg.i5Top] = new Vector3(0,0,0);
+							if(cg.i5Top != 0) {
+								cg.i5Details[cg.i5Top] = new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col == 6) {
 							cg.i6Top-=1;
-							cg.i6Details[cg.i6Top] = new Vector3(0,0,0);
+							if(cg.i6Top != 0) {
+								cg.i6Details[cg.i6Top] = new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col == 7) {
 							cg.i7Top-=1;
-							cg.i7Details[cg.i7Top] = new Vector3(0,0,0);
+							if(cg.i7Top != 0) {
+								cg.i7Details[cg.i7Top] = new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col == 10) {
 							dt.spadeCards-=1;
@@ -663,7 +676,7 @@ public class UndoMoveDT : MonoBehaviour {
 							CardProperty cp2 = FaceUpDeck[j].GetComponent<CardProperty>();
 							// Putting the card back into the waste shifts every face-up card at or
 							// above its old row up by one, keeping the waste rows contiguous.
-							if(cp2.currentRow >= wMove[noOfWCardMoves-1].p1Row) {
+							if(cp2.currentRow >= wMove[noOfWCardMoves-1].p1Row && FaceUpDeck[j] != wMove[noOfWCardMoves-1].theCard) {
 								cp2.currentRow+=1;
 							}
 						}
@@ -775,6 +788,7 @@ public class UndoMoveDT : MonoBehaviour {
 								cp.currentTag = stResCDet[i].pTag;
 							}
 						}
+						Stock.collider.enabled = true;
 					}
 					stResMDet[noOfStRes-1] = new stRes();
 					noOfStRes-=1;

@@ -46,9 +46,39 @@ public class DrawThreeTests
 
     /// <summary>A covered face-up card shows only its top strip.</summary>
     static Vector2 Grip(GameObject g) { Vector2 p = TestHost.ScreenOf(g); return g.tag == "FaceUp" ? new Vector2(p.x, p.y - 66) : p; }
-    static void Drag(GameObject g, Vector2 to) { Vector2 p = Grip(g); Trace(FormattableString.Invariant($"drag {p.x:0} {p.y:0} {to.x:0} {to.y:0}")); Program.Drag(p.x, p.y, to.x, to.y); if (Dumping) Trace(State()); if (Checking) Verify("drag " + g.name + " " + p + " " + to); }
-    static void Click(Vector2 p) { Trace(FormattableString.Invariant($"click {p.x:0} {p.y:0}")); Program.Click(p.x, p.y); if (Dumping) Trace(State()); if (Checking) Verify("click " + p); }
-    public static bool Dumping, Checking;
+    static void Drag(GameObject g, Vector2 to) { Vector2 p = Grip(g); Trace(FormattableString.Invariant($"drag {p.x:0} {p.y:0} {to.x:0} {to.y:0}")); string snap = Undoing ? Snap() : null; Program.Drag(p.x, p.y, to.x, to.y); UndoCheck("drag " + g.name, snap, () => Program.Drag(p.x, p.y, to.x, to.y)); if (Dumping) Trace(State()); if (Checking) Verify("drag " + g.name + " " + p + " " + to); }
+    static void Click(Vector2 p) { Trace(FormattableString.Invariant($"click {p.x:0} {p.y:0}")); string snap = Undoing ? Snap() : null; Program.Click(p.x, p.y); UndoCheck("click " + p, snap, () => Program.Click(p.x, p.y)); if (Dumping) Trace(State()); if (Checking) Verify("click " + p); }
+    public static bool Dumping, Checking, Undoing;
+    public static string Snap()
+    {
+        var cg = GameObject.Find("CardGenObj").GetComponent<CardGen>();
+        var sc = GameObject.Find("PlayerObj").GetComponent<StockCardDT>();
+        var cards = Engine.Objects.Where(g => g.GetComponent<CardProperty>() != null).OrderBy(g => g.name).Select(g => g.name + ":" + g.tag + ":" + FormattableString.Invariant($"{g.transform.position.x:0.00},{(g.tag == "FaceUpDeck" || g.tag == "Dest" ? 0 : g.transform.position.y):0.000},{g.transform.position.z:0.00}") + ":" + g.GetComponent<CardProperty>().currentColumn + "." + g.GetComponent<CardProperty>().currentRow);
+        return string.Join(" ", cards) + " tops " + string.Join(",", new[] { cg.i1Top, cg.i2Top, cg.i3Top, cg.i4Top, cg.i5Top, cg.i6Top, cg.i7Top, cg.fddTop, sc.fudTop })
+            + " piles " + Game.spadeCards + "," + Game.heartCards + "," + Game.clubCards + "," + Game.diamondCards + (Environment.GetEnvironmentVariable("NOSCORE") != null ? "" : " score " + Game.scoreBeforeCTL)
+            + " waste top " + WasteTop()?.name;
+    }
+    static void UndoCheck(string move, string before, Action again)
+    {
+        if (!Undoing || Game.gameOver) return;
+        string after = Snap();
+        if (after == before) return;
+        TestHost.Press("myStyle");
+        Engine.RunSeconds(0.3f);
+        string undone = Snap();
+        if (undone != before)
+        {
+            var b = before.Split(' '); var u = undone.Split(' ');
+            throw new Exception("undo of " + move + " differs: " + string.Join(" ", Enumerable.Range(0, Math.Min(b.Length, u.Length)).Where(i => b[i] != u[i]).Select(i => b[i] + " => " + u[i])) + "\n" + State());
+        }
+        again();
+        string redo = Snap();
+        if (redo != after)
+        {
+            var b = after.Split(' '); var u = redo.Split(' ');
+            throw new Exception("redo of " + move + " differs: " + string.Join(" ", Enumerable.Range(0, Math.Min(b.Length, u.Length)).Where(i => b[i] != u[i]).Select(i => b[i] + " => " + u[i])) + "\n" + State());
+        }
+    }
     public static bool Over { get { return Game.gameOver; } }
     static string last = "";
     static void Verify(string move)
@@ -159,6 +189,7 @@ public class DrawThreeScratch
     public void Check()
     {
         DrawThreeTests.Checking = true;
+        DrawThreeTests.Undoing = Environment.GetEnvironmentVariable("UNDO") != null;
         foreach (int seed in (Environment.GetEnvironmentVariable("SEEDS") ?? "1-40").Split('-').Select(int.Parse).ToArray() is var r ? Enumerable.Range(r[0], r[^1] - r[0] + 1) : null)
         {
             DrawThreeTests.Trace("seed " + seed);
