@@ -302,12 +302,19 @@ public class MenuScript : MonoBehaviour
 		
 		else if (curState == state.selectDeck)
 		{
-            // This state is reached through LevelChange once New Game is pressed. It runs once and
-            // then leaves. The menu object is deactivated before scene 1 loads, so OnGUI does not
-            // run this block again.
+            // This state is reached through LevelChange once New Game is pressed. It waits for a
+            // deck button (Game 1 draw one, 3 draw two, 2 draw three), then runs once and leaves.
+            // The menu object is deactivated before scene 1 loads, so OnGUI does not run this block again.
             stopWaitAnimation();
             GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),drawMenu);
-            PlayerPrefs.SetInt("Game", 2);
+            int game = GUI.Button(new Rect(sw1p * 14.8f, sh1p * 55f, sw1p * 21.71f, sh1p * 15.57f), string.Empty, deckOneStyle) ? 1 : 0;
+            if (GUI.Button(new Rect(sw1p * 40.8f, sh1p * 55f, sw1p * 21.71f, sh1p * 15.57f), string.Empty, deckTwoStyle))
+                game = 3;
+            if (GUI.Button(new Rect(sw1p * 66.8f, sh1p * 55f, sw1p * 21.71f, sh1p * 15.57f), string.Empty, deckThreeStyle))
+                game = 2;
+            if (game == 0)
+                return;
+            PlayerPrefs.SetInt("Game", game);
             PlayerPrefs.SetInt("Continue", 0);
             PlayerPrefs.SetInt("LastLevel", 0);
             // OverallPlayed only goes up when another scene has set PlayerHitMenu to 1. Clearing
@@ -1005,12 +1012,10 @@ public class MenuScript : MonoBehaviour
 	}
 
     /// <summary>
-    /// This starts loading the "game" scene in the background. It then switches to selectDeck,
-    /// whose OnGUI block does the final PlayerPrefs setup.
+    /// This switches to selectDeck, whose OnGUI block loads the game once a deck is chosen.
     /// </summary>
     IEnumerator LevelChange()
     {
-        AsyncOperation async = Application.LoadLevelAsync("game");
         curState = state.selectDeck;
         LOAD_UI();
         yield return null;
