@@ -232,6 +232,8 @@ namespace UnityEngine
             get { return parentT; }
             set
             {
+                // Unity keeps the hierarchy a tree: a transform never becomes a child of itself or of its children.
+                for (Transform t = value; t != null; t = t.parentT) if (t == this) return;
                 if (parentT != null) parentT.children.Remove(this);
                 parentT = value;
                 if (value != null) value.children.Add(this);
