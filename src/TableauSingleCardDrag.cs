@@ -451,6 +451,17 @@ public class TableauSingleCardDrag : MonoBehaviour {
 
 				gh.curCard.tag = "IntTop";
 
+				// The foundation empty and flag values are saved before they change, so undo can
+				// restore them.
+				uM.sDetails[uM.noOfSingleCardMoves].sE = gh.spadeEmpty;
+				uM.sDetails[uM.noOfSingleCardMoves].hE = gh.heartEmpty;
+				uM.sDetails[uM.noOfSingleCardMoves].cE = gh.clubEmpty;
+				uM.sDetails[uM.noOfSingleCardMoves].dE = gh.diamondEmpty;
+				uM.sDetails[uM.noOfSingleCardMoves].sF = gh.spadeFlag;
+				uM.sDetails[uM.noOfSingleCardMoves].hF = gh.heartFlag;
+				uM.sDetails[uM.noOfSingleCardMoves].cF = gh.clubFlag;
+				uM.sDetails[uM.noOfSingleCardMoves].dF = gh.diamondFlag;
+
 				// Foundation marker colliders are enabled only for these raycasts and disabled
 				// again right after, so they don't catch other hits.
 				Spade.collider.enabled = true;

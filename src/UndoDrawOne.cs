@@ -369,9 +369,9 @@ public class UndoDrawOne : MonoBehaviour
 							Debug.Log("x12");
 						}
 						
-						// A move onto a foundation (columns 10 to 13) restores the empty and flag
+						// A move off a foundation (columns 10 to 13) restores the empty and flag
 						// state for all four suits as it was saved before the move.
-						if(sDetails[noOfSingleCardMoves - 1].cCol > 9)
+						if(sDetails[noOfSingleCardMoves - 1].pCol > 9)
 						{
 							dt.spadeEmpty = sDetails[noOfSingleCardMoves - 1].sE;
 							dt.heartEmpty = sDetails[noOfSingleCardMoves - 1].hE;
@@ -681,10 +681,7 @@ public class UndoDrawOne : MonoBehaviour
 			{
 				int i = stResMDet[noOfStRes - 1].startIndex;
 				
-				// A record whose startIndex equals endIndex skips the card loop, yet the record is
-				// still popped, the reset count is still decremented and the score is still
-				// adjusted.
-				if (i < stResMDet[noOfStRes - 1].endIndex)
+				if (i <= stResMDet[noOfStRes - 1].endIndex)
 				{
 						for(; i <= stResMDet[noOfStRes - 1].endIndex; i++)
 						{

@@ -260,7 +260,7 @@ namespace UnityEngine
 
         void Turn(Quaternion delta, Vector3 pivot)
         {
-            worldRotation = delta * worldRotation;
+            worldRotation = Quaternion.Normalize(delta * worldRotation);
             worldPosition = pivot + delta * (worldPosition - pivot);
             foreach (Transform child in children) child.Turn(delta, pivot);
         }

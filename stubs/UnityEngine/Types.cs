@@ -51,6 +51,12 @@ namespace UnityEngine
         // Unity's order: z, then x, then y.
         internal static Quaternion Euler(float x, float y, float z) { return Axis(y, 0, 1, 0) * Axis(x, 1, 0, 0) * Axis(z, 0, 0, 1); }
         internal static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
+        // Unity keeps rotations unit length; without this, rounding grows with each Rotate (a card flipped many times skews).
+        internal static Quaternion Normalize(Quaternion q)
+        {
+            float n = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+            return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
+        }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
