@@ -86,6 +86,7 @@ public class MenuTests
     {
         TestHost.ToMenu();
         TestHost.Press("newGameStyle");
+        TestHost.Press("deckThreeStyle");
         Engine.RunSeconds(1.5f);
         Assert.Equal(1, Application.loadedLevel);
 
