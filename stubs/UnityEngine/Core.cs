@@ -232,6 +232,8 @@ namespace UnityEngine
             get { return parentT; }
             set
             {
+                // As in Unity, a transform cannot go under itself or its own child: that does nothing.
+                for (Transform t = value; t != null; t = t.parentT) if (t == this) return;
                 if (parentT != null) parentT.children.Remove(this);
                 parentT = value;
                 if (value != null) value.children.Add(this);
