@@ -91,7 +91,7 @@ public static class Scenes
 
         // CardGenObj: the 52 cards s1..s13, h1..h13, c1..c13, d1..d13 on the stock, and the anchors.
         CardGen cardGen = cardGenObj.AddComponent<CardGen>();
-        cardGenObj.AddComponent<GoBack>().enabled = false;
+        Fill(Add(cardGenObj, typeof(GoBack), false), null);
         cardGen.card = new GameObject[52];
         for (int i = 0; i < 52; i++)
         {

@@ -290,6 +290,14 @@ public class MenuScript : MonoBehaviour
 					LOAD_UI();
 				}
 
+                // Continue is offered only while a game left through its back button is saved.
+                if (GUI.Button(new Rect(sw1p * 40.8f, sh1p * 79.03f, sw1p * 21.71f, sh1p * 15.57f), string.Empty, PlayerPrefs.GetInt("Continue") == 1 ? continueStyle : continueDisabledStyle) && PlayerPrefs.GetInt("Continue") == 1)
+				{
+					AudioSource.PlayClipAtPoint(soundClip, transform.position);
+					audioManager.AudioClipChanger("Ingame_BGmusic01");
+					Application.LoadLevel(1);
+				}
+
                 if (GUI.Button(new Rect(sw1p * 93.23f, sh1p * 2.63f, sw1p * 5.17f, sh1p * 7.9f), string.Empty, optionsStyle))
 				{
 					AudioSource.PlayClipAtPoint(soundClip, transform.position);
