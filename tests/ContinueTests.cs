@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Leaving a game with the back button and continuing it from the menu (GoBack, MenuScript's
+/// Continue, CardGen's continue path).
+/// </summary>
+public class ContinueTests
+{
+    static readonly string[] Suits = { "Spade", "Heart", "Club", "Diamond" };
+
+    static IEnumerable<GameObject> Cards { get { return Engine.Objects.Where(g => g.GetComponent<CardProperty>() != null); } }
+
+    static GameObject Stock { get { return Engine.Objects.First(g => g.name == "FaceDownDeck"); } }
+
+    /// <summary>From the menu to a dealt game of the given variant (Game 1 draw one, 2 draw three, 3 draw two).</summary>
+    static void NewGame(int game)
+    {
+        TestHost.Press("newGameStyle");
+        string deck = game == 1 ? "deckOneStyle" : game == 2 ? "deckThreeStyle" : "deckTwoStyle";
+        if (TestHost.Drawn(deck) != null) TestHost.Press(deck);
+        else PlayerPrefs.SetInt("Game", game);
+        Engine.RunSeconds(1.5f);
+        Assert.Equal("game", Application.loadedLevelName);
+    }
+
+    static bool Red(CardProperty c) { return c.toc == 'h' || c.toc == 'd'; }
+
+    /// <summary>Drags a column's top card onto another column's top card one rank higher of the other colour.</summary>
+    static void ColumnMove()
+    {
+        var tops = Cards.Where(g => g.tag == "IntTop").Select(g => g.GetComponent<CardProperty>()).ToList();
+        var pair = tops.SelectMany(a => tops.Select(b => new { a, b })).First(p => p.a.no + 1 == p.b.no && Red(p.a) != Red(p.b));
+        TestHost.DragTo(pair.a.gameObject, TestHost.ScreenOf(pair.b.gameObject));
+        Assert.Equal(pair.b.currentColumn, pair.a.currentColumn);
+    }
+
+    /// <summary>Turns the stock until the waste's top card is an ace and clicks it onto its foundation.</summary>
+    static void FoundationMove()
+    {
+        for (int i = 0; i < 24; i++)
+        {
+            TestHost.ClickOn(Stock);
+            GameObject top = Cards.FirstOrDefault(g => g.tag == "FaceUpDeck" && g.collider.enabled);
+            if (top != null && top.GetComponent<CardProperty>().no == 1)
+            {
+                TestHost.ClickOn(top);
+                Assert.Equal("Dest", top.tag);
+                return;
+            }
+        }
+        Assert.Fail("no ace turned up");
+    }
+
+    /// <summary>Everything a player sees of the table: each card's place, tag and clickability.</summary>
+    static string Table()
+    {
+        return string.Join("\n", Cards.OrderBy(g => g.name).Select(g =>
+        {
+            CardProperty cp = g.GetComponent<CardProperty>();
+            Vector3 p = g.transform.position;
+            return g.name + " " + g.tag + " " + p.x + " " + p.y + " " + p.z + " " + g.collider.enabled + " " + cp.currentColumn + " " + cp.currentRow;
+        }));
+    }
+
+    static void RoundTrip(int seed, int game)
+    {
+        TestHost.ToMenu(seed);
+        NewGame(game);
+        FoundationMove();
+        ColumnMove();
+        Engine.RunSeconds(2);
+        string table = Table();
+        string hud = string.Join("\n", Engine.Drawn.Where(d => d.Kind != "button"));
+
+        TestHost.Press("backStyle");
+        Engine.RunSeconds(0.5f);
+        Assert.Equal("menu", Application.loadedLevelName);
+        TestHost.Press("continueStyle");
+        Engine.RunSeconds(1.5f);
+
+        Assert.Equal("game", Application.loadedLevelName);
+        Assert.Equal(table, Table());
+        Assert.Equal(hud, string.Join("\n", Engine.Drawn.Where(d => d.Kind != "button")));
+        int waste = Cards.Count(g => g.tag == "FaceUpDeck");
+        TestHost.ClickOn(Stock);
+        Assert.True(Cards.Count(g => g.tag == "FaceUpDeck") > waste, "the stock does not turn after Continue");
+        TestHost.NoErrors();
+    }
+
+    [Fact]
+    public void DrawThreeGameLeftAndContinuedLiesAsItWas() { RoundTrip(7, 2); }
+
+    [Fact]
+    public void NewGameAfterASaveDealsFreshAndCountsTheLeftGameOnce()
+    {
+        TestHost.ToMenu(7);
+        NewGame(2);
+        FoundationMove();
+        TestHost.Press("backStyle");
+        Engine.RunSeconds(0.5f);
+        TestHost.Press("continueStyle");
+        Engine.RunSeconds(1.5f);
+        TestHost.Press("backStyle");
+        Engine.RunSeconds(0.5f);
+
+        NewGame(2);
+        Assert.Equal(0, PlayerPrefs.GetInt("Continue"));
+        Assert.Equal(1, PlayerPrefs.GetInt("OverallPlayed"));
+        Assert.Equal(21, Cards.Count(g => g.tag == "Positioned"));
+        Assert.Equal(7, Cards.Count(g => g.tag == "IntTop"));
+        Assert.Equal(24, Cards.Count(g => g.tag == "FaceDown"));
+        TestHost.NoErrors();
+    }
+
+    [Fact]
+    public void ContinueIsDisabledWithoutASave()
+    {
+        TestHost.ToMenu(7);
+        Assert.Null(TestHost.Drawn("continueStyle"));
+        TestHost.Press("continueDisabledStyle");
+        Engine.RunSeconds(1);
+        Assert.Equal("menu", Application.loadedLevelName);
+        TestHost.NoErrors();
+    }
+}
