@@ -43,7 +43,7 @@ public class ContinueTests
         for (int i = 0; i < 24; i++)
         {
             TestHost.ClickOn(Stock);
-            GameObject top = Cards.FirstOrDefault(g => g.tag == "FaceUpDeck" && g.collider.enabled);
+            GameObject top = Cards.Where(g => g.tag == "FaceUpDeck" && g.collider.enabled).OrderBy(g => g.transform.position.y).LastOrDefault();
             if (top != null && top.GetComponent<CardProperty>().no == 1)
             {
                 TestHost.ClickOn(top);
