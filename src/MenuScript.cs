@@ -294,6 +294,8 @@ public class MenuScript : MonoBehaviour
                 if (GUI.Button(new Rect(sw1p * 40.8f, sh1p * 79.03f, sw1p * 21.71f, sh1p * 15.57f), string.Empty, PlayerPrefs.GetInt("Continue") == 1 ? continueStyle : continueDisabledStyle) && PlayerPrefs.GetInt("Continue") == 1)
 				{
 					AudioSource.PlayClipAtPoint(soundClip, transform.position);
+					// The game is back in play: it is counted when it ends or is left again.
+					PlayerPrefs.SetInt("PlayerHitMenu", 0);
 					audioManager.AudioClipChanger("Ingame_BGmusic01");
 					Application.LoadLevel(1);
 				}
