@@ -34,6 +34,11 @@ public static class Scenes
         MenuScript menu = new GameObject("Menu").AddComponent<MenuScript>();
         Fill(menu, new Dictionary<string, object> { { "HighScoreBasePlate", new GameObject("HighScoreBasePlate") } });
         menu.numTextures = Digits();
+        // The high-score screen's anchors: normal and CTL top fives in two columns, best time and games
+        // played, the normal, CTL and overall win rates (integer and fraction anchors), CTL games played.
+        menu.position = new[] { 460, 760 }.SelectMany(x => Enumerable.Range(0, 5).Select(r => new Vector2(x, 250 + 40 * r)))
+            .Concat(new[] { new Vector2(460, 470), new Vector2(760, 470), new Vector2(440, 530), new Vector2(500, 530),
+                new Vector2(740, 530), new Vector2(800, 530), new Vector2(440, 590), new Vector2(500, 590), new Vector2(760, 590) }).ToArray();
 
         ImageFont font = new GameObject("GameObject").AddComponent<ImageFont>();
         Fill(font, null);

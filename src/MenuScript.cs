@@ -297,6 +297,13 @@ public class MenuScript : MonoBehaviour
 					LOAD_UI();
 					
 				}	
+
+                if (GUI.Button(new Rect(sw1p * 1.6f, sh1p * 2.63f, sw1p * 5.17f, sh1p * 7.9f), string.Empty, scoreStyle))
+				{
+					AudioSource.PlayClipAtPoint(soundClip, transform.position);
+					curState = state.gameCenter;
+					LOAD_UI();
+				}
 			}
 		}
 		
@@ -828,8 +835,11 @@ public class MenuScript : MonoBehaviour
 					detail[17] = "";
 				}
 			}
-			detail[16] = "0";
-			detail[17] = "";
+			else
+			{
+				detail[16] = "0";
+				detail[17] = "";
+			}
 
 			// Slot 18 holds the CTL played count. It is the last of the 19 detail strings that are
 			// drawn as digit images.
