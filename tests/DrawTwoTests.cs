@@ -10,12 +10,12 @@ using Xunit;
 /// </summary>
 public class DrawTwoTests
 {
-    /// <summary>From a new run through the menu's New Game into a dealt draw-two table.</summary>
+    /// <summary>From a new run through the menu's New Game and its draw-two deck into a dealt table.</summary>
     static void NewGame(int seed = 1, params (string key, int value)[] prefs)
     {
         TestHost.ToMenu(seed, prefs);
         TestHost.Press("newGameStyle");
-        PlayerPrefs.SetInt("Game", 3);
+        TestHost.Press("deckTwoStyle");
         Engine.RunSeconds(1.5f);
         Assert.True(Hub.enabled);
     }
@@ -95,6 +95,25 @@ public class DrawTwoTests
         return null;
     }
 
+    /// <summary>Deals seeded games, one after another, until `until` (which plays the game) holds.</summary>
+    static bool Deal(Func<bool> until, params (string key, int value)[] prefs)
+    {
+        for (int seed = 1; seed <= 40; seed++)
+        {
+            NewGame(seed, prefs);
+            if (until()) return true;
+        }
+        return false;
+    }
+
+    /// <summary>A game played up to a move that `stop` takes.</summary>
+    static Move Find(Func<Move, bool> stop, params (string key, int value)[] prefs)
+    {
+        Move m = null;
+        Assert.True(Deal(() => (m = PlayUntil(stop)) != null, prefs));
+        return m;
+    }
+
     [Fact]
     public void StockTurnsTwoCardsAClickAndTheEmptyStockTurnsTheWasteBack()
     {
@@ -120,16 +139,14 @@ public class DrawTwoTests
     }
 
     [Theory]
-    [InlineData("column", 1)]
-    [InlineData("run", 1)]
-    [InlineData("king", 4)]
-    [InlineData("waste", 1)]
-    public void MoveOntoAColumnTurnsUpTheCardBeneath(string kind, int seed)
+    [InlineData("column")]
+    [InlineData("run")]
+    [InlineData("king")]
+    [InlineData("waste")]
+    public void MoveOntoAColumnTurnsUpTheCardBeneath(string kind)
     {
-        NewGame(seed);
         // A waste card is taken where its row in the column will be above its row in the waste.
-        Move m = PlayUntil(x => x.Kind == kind && (kind != "waste" || Column(x.To).Count > P(x.Card).currentRow));
-        Assert.NotNull(m);
+        Move m = Find(x => x.Kind == kind && (kind != "waste" || Column(x.To).Count > P(x.Card).currentRow));
         int from = ColumnOf(m.Card);
         List<GameObject> moving = from < 0 ? new List<GameObject> { m.Card } : Column(from).SkipWhile(g => g != m.Card).ToList();
         GameObject beneath = from < 0 ? null : Column(from).TakeWhile(g => g != m.Card).LastOrDefault();
@@ -149,9 +166,7 @@ public class DrawTwoTests
     [InlineData(true)]
     public void FoundationTakesTheNextCardOfItsSuitByClickOrDrag(bool drag)
     {
-        NewGame(1);
-        Move m = PlayUntil(x => x.Kind == "found" && x.Card.tag == "IntTop" && ColumnOf(x.Card) >= 0 && Column(ColumnOf(x.Card)).Count > 1);
-        Assert.NotNull(m);
+        Move m = Find(x => x.Kind == "found" && x.Card.tag == "IntTop" && Column(ColumnOf(x.Card)).Count > 1);
         GameObject beneath = Column(ColumnOf(m.Card)).TakeWhile(g => g != m.Card).Last();
         char suit = P(m.Card).toc;
         int on = OnFoundation(suit), score = Hub.score;
@@ -167,9 +182,7 @@ public class DrawTwoTests
     [Fact]
     public void WasteCardGoesToItsFoundationByClick()
     {
-        NewGame(1);
-        Move m = PlayUntil(x => x.Kind == "found" && x.Card.tag == "FaceUpDeck");
-        Assert.NotNull(m);
+        Move m = Find(x => x.Kind == "found" && x.Card.tag == "FaceUpDeck");
         int waste = Tagged("FaceUpDeck").Length, score = Hub.score;
         Do(m);
         Assert.Equal("Dest", m.Card.tag);
@@ -191,8 +204,7 @@ public class DrawTwoTests
     [Fact]
     public void FoundationCardGoesBackOntoAColumnForFifteenPoints()
     {
-        NewGame(1);
-        Assert.NotNull(PlayUntil(x => BackMove().card != null));
+        Find(x => BackMove().card != null);
         var (card, to) = BackMove();
         int score = Hub.score, on = OnFoundation(P(card).toc);
         Drag(card, DropOn(to));
@@ -206,8 +218,7 @@ public class DrawTwoTests
     [Fact]
     public void UndoTakesBackAColumnMoveAndItsPoints()
     {
-        NewGame(1);
-        Move m = PlayUntil(x => x.Kind == "column" && Column(ColumnOf(x.Card)).Count > 1);
+        Move m = Find(x => x.Kind == "column" && Column(ColumnOf(x.Card)).Count > 1);
         int from = ColumnOf(m.Card);
         GameObject beneath = Column(from)[Column(from).Count - 2];
         Vector3 at = m.Card.transform.position;
@@ -231,27 +242,25 @@ public class DrawTwoTests
     [Fact]
     public void TimeRunsFromTheFirstMoveAndTenIdleSecondsCostTwoPoints()
     {
-        NewGame(1);
+        NewGame();
         Engine.RunSeconds(12);
         Assert.Equal(0, Hud.curGameTime);
         Assert.Equal(0, Hub.score);
-        Do(PlayUntil(x => x.Kind == "column"));
-        Assert.Equal(5, Hub.score);
+        Do(Next());
+        int score = Hub.score;
         Engine.RunSeconds(5);
         Assert.InRange(Hud.curGameTime, 4, 6);
         Engine.RunSeconds(7);
-        Assert.Equal(3, Hub.score);
+        Assert.Equal(score - 2, Hub.score);
         Engine.RunSeconds(10);
-        Assert.Equal(1, Hub.score);
+        Assert.Equal(score - 4, Hub.score);
         TestHost.NoErrors();
     }
 
     [Fact]
     public void WonGameShowsYouWinCountsItAndDealsAgain()
     {
-        NewGame(4);
-        Assert.Null(PlayUntil(x => false));
-        Assert.Equal(52, Tagged("Dest").Length);
+        Assert.True(Deal(() => PlayUntil(x => false) == null && Tagged("Dest").Length == 52));
         Engine.RunSeconds(0.1f);
         Assert.True(Hud.win);
         Assert.NotNull(TestHost.Drawn("youWin"));
@@ -274,8 +283,7 @@ public class DrawTwoTests
     [Fact]
     public void GameWithNoMovesLeftShowsYouLoseCountsItAndDealsAgain()
     {
-        NewGame(2);
-        Assert.Null(PlayUntil(x => false));
+        Assert.True(Deal(() => PlayUntil(x => false) == null && Hub.noMoves));
         Engine.RunSeconds(0.1f);
         Assert.True(Hub.noMoves && Hub.gameOver && !Hud.win);
         Assert.NotNull(TestHost.Drawn("youLose"));
@@ -293,10 +301,8 @@ public class DrawTwoTests
     [Fact]
     public void WithAutoOnAnAceTurnedUpGoesToItsFoundationByItself()
     {
-        NewGame(1, ("Auto", 1));
         // The player never makes a foundation move itself: it stops when one is there to make.
-        Move m = PlayUntil(x => x.Kind == "found" || Tagged("Dest").Length > 0);
-        Assert.NotNull(m);
+        Find(x => x.Kind == "found" || Tagged("Dest").Length > 0, ("Auto", 1));
         Assert.NotEmpty(Tagged("Dest"));
         Assert.Contains(Tagged("Dest"), g => P(g).no == 1);
         TestHost.NoErrors();
@@ -305,8 +311,7 @@ public class DrawTwoTests
     [Fact]
     public void TheLastTurnOfAnOddStockTurnsOneCardThatCanBeTaken()
     {
-        NewGame(1);
-        Assert.NotNull(PlayUntil(x => x.Card == Gen.FaceDownDeck && Tagged("FaceUpDeck").Length % 2 == 1));
+        Find(x => x.Card == Gen.FaceDownDeck && Tagged("FaceUpDeck").Length % 2 == 1);
         TestHost.ClickOn(Gen.FaceDownDeck);
         while (Tagged("FaceDown").Length > 1) TestHost.ClickOn(Tagged("FaceDown").First());
         GameObject last = Tagged("FaceDown").Single();
@@ -341,7 +346,7 @@ public class DrawTwoTests
         Assert.Equal(table, Table());
 
         // Only a king may go to an empty column.
-        Assert.NotNull(PlayUntil(x => Enumerable.Range(0, 7).Any(c => Top(c) == null) && x.Kind == "stock"));
+        Find(x => Enumerable.Range(0, 7).Any(c => Top(c) == null) && x.Kind == "stock");
         int empty = Enumerable.Range(0, 7).First(c => Top(c) == null);
         table = Table();
         int score = Hub.score;
