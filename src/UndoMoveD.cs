@@ -403,8 +403,8 @@ public class UndoMoveD : MonoBehaviour {
 						}
 					
 						// Put back the foundation empty and flag values captured before the move
-						// to a foundation.
-						if(sDetails[noOfSingleCardMoves-1].cCol>9)
+						// off a foundation.
+						if(sDetails[noOfSingleCardMoves-1].pCol>9)
 						{
 							dt.spadeEmpty=sDetails[noOfSingleCardMoves-1].sE;
 							dt.heartEmpty=sDetails[noOfSingleCardMoves-1].hE;
@@ -799,42 +799,62 @@ public class UndoMoveD : MonoBehaviour {
 							wMove[noOfWCardMoves-1].nCard.tag=wMove[noOfWCardMoves-1].nTag;
 						}
 						
-						// This path zeroes the slot even when the count becomes 0, unlike the
-						// single-card path.
+						// As in the single-card path, slot 0 is never zeroed.
 						if(wMove[noOfWCardMoves-1].c1Col==1)
 						{
 							cg.i1Top=cg.i1Top-1;
-							cg.i1Details[cg.i1Top]=new Vector3(0,0,0);
+							if(cg.i1Top!=0)
+							{
+								cg.i1Details[cg.i1Top]=new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col==2)
 						{
 							cg.i2Top=cg.i2Top-1;
-							cg.i2Details[cg.i2Top]=new Vector3(0,0,0);
+							if(cg.i2Top!=0)
+							{
+								cg.i2Details[cg.i2Top]=new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col==3)
 						{
 							cg.i3Top=cg.i3Top-1;
-							cg.i3Details[cg.i3Top]=new Vector3(0,0,0);
+							if(cg.i3Top!=0)
+							{
+								cg.i3Details[cg.i3Top]=new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col==4)
 						{
 							cg.i4Top=cg.i4Top-1;
-							cg.i4Details[cg.i4Top]=new Vector3(0,0,0);
+							if(cg.i4Top!=0)
+							{
+								cg.i4Details[cg.i4Top]=new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col==5)
 						{
 							cg.i5Top=cg.i5Top-1;
-							cg.i5Details[cg.i5Top]=new Vector3(0,0,0);
+							if(cg.i5Top!=0)
+							{
+								cg.i5Details[cg.i5Top]=new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col==6)
 						{
 							cg.i6Top=cg.i6Top-1;
-							cg.i6Details[cg.i6Top]=new Vector3(0,0,0);
+							if(cg.i6Top!=0)
+							{
+								cg.i6Details[cg.i6Top]=new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col==7)
 						{
 							cg.i7Top=cg.i7Top-1;
-							cg.i7Details[cg.i7Top]=new Vector3(0,0,0);
+							if(cg.i7Top!=0)
+							{
+								cg.i7Details[cg.i7Top]=new Vector3(0,0,0);
+							}
 						}
 						else if(wMove[noOfWCardMoves-1].c1Col==10)
 						{
@@ -878,7 +898,7 @@ public class UndoMoveD : MonoBehaviour {
 						for(int i=0;i<fd.Length;i++)
 						{
 							CardProperty other=fd[i].GetComponent<CardProperty>();
-							if(other.currentRow>=wMove[noOfWCardMoves-1].p1Row)
+							if(other.currentRow>=wMove[noOfWCardMoves-1].p1Row && fd[i]!=wMove[noOfWCardMoves-1].theCard)
 							{
 								other.currentRow=other.currentRow+1;
 							}

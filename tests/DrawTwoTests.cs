@@ -215,27 +215,43 @@ public class DrawTwoTests
         TestHost.NoErrors();
     }
 
-    [Fact]
-    public void UndoTakesBackAColumnMoveAndItsPoints()
+    /// <summary>
+    /// What a move changes and undo must give back: each card's tag, place on the table, column and row,
+    /// the column and pile counts, the foundation piles' claims and the score.
+    /// </summary>
+    static string State()
     {
-        Move m = Find(x => x.Kind == "column" && Column(ColumnOf(x.Card)).Count > 1);
-        int from = ColumnOf(m.Card);
-        GameObject beneath = Column(from)[Column(from).Count - 2];
-        Vector3 at = m.Card.transform.position;
-        int score = Hub.score;
+        CardGen cg = Gen;
+        DrawTwo d = Hub;
+        return string.Join(" ", cg.card.Select(g => string.Format("{0}:{1}:{2:0.00},{3:0.00}:{4}/{5}",
+                g.name, g.tag, g.transform.position.x, g.transform.position.z, P(g).currentColumn, P(g).currentRow)))
+            + " tops " + string.Join(",", cg.i1Top, cg.i2Top, cg.i3Top, cg.i4Top, cg.i5Top, cg.i6Top, cg.i7Top, cg.fddTop, d.GetComponent<StockCardD>().fudTop)
+            + " piles " + string.Join(",", d.spadeCards, d.heartCards, d.clubCards, d.diamondCards, d.spadeEmpty, d.heartEmpty, d.clubEmpty,
+                d.diamondEmpty, d.spadeFlag, d.heartFlag, d.clubFlag, d.diamondFlag) + " score " + d.score;
+    }
+
+    [Theory]
+    [InlineData("column")]
+    [InlineData("run")]
+    [InlineData("waste")]
+    [InlineData("waste king")]
+    [InlineData("found")]
+    [InlineData("stock")]
+    public void UndoTakesBackTheLastMoveWhichCanThenBeMadeAgain(string kind)
+    {
+        // A foundation move is taken while a suit has no pile yet; a waste card where its column row is above its waste row.
+        Move m = Find(x => kind == "waste king" ? x.Kind == "waste" && P(x.Card).no == 13 && Top(x.To) == null
+            : x.Kind == kind && x.Card.tag != "Positioned" && (kind != "found" || (P(x.Card).no > 1 && Hub.diamondFlag))
+                && (kind != "waste" || Column(x.To).Count > P(x.Card).currentRow));
+        string before = State();
         Do(m);
-        Assert.Equal(m.To, ColumnOf(m.Card));
+        string after = State();
+        Assert.NotEqual(before, after);
         TestHost.Press("undoStyle");
-        Assert.Equal(at, m.Card.transform.position);
-        Assert.Equal(m.Card, Top(from));
-        Assert.Equal("IntTop", m.Card.tag);
-        Assert.Equal("Positioned", beneath.tag);
-        Assert.Equal(score, Hub.score);
-        // The next stock click is taken back as well.
-        TestHost.ClickOn(Tagged("FaceDown").First());
-        int stock = Tagged("FaceDown").Length;
-        TestHost.Press("undoStyle");
-        Assert.Equal(stock + 2, Tagged("FaceDown").Length);
+        Assert.Equal(before, State());
+        if (m.Kind == "stock") m.Card = Tagged("FaceDown").First();
+        Do(m);
+        Assert.Equal(after, State());
         TestHost.NoErrors();
     }
 
