@@ -136,8 +136,9 @@ public class StockWasteMoveD : MonoBehaviour {
 			
 		}
 		gos = GameObject.FindGameObjectsWithTag ("FaceUpDeck");
-		// With an odd number of waste cards (r = 1), the stock cards on odd rows are checked
-		// again. If r is 0, this pass checks nothing.
+		// With an odd number of waste cards (r = 1), the turn-around shifts the pairs by one, so
+		// the stock cards on the rows the first pass skipped are checked. If r is 0, this pass
+		// checks nothing.
 		int r = gos.Length%2;
 		gos=GameObject.FindGameObjectsWithTag ("FaceDown");
 		for(int i=0;i<gos.Length;i++){
@@ -147,7 +148,7 @@ public class StockWasteMoveD : MonoBehaviour {
 			Debug.Log(gos[i].name);
 			dt.myNextMoveCard = gos[i];
 			
-			if(cp.currentRow % 2 == r && r != 0){
+			if(cp.currentRow % 2 == cg.fddTop % 2 && r != 0){
 				
 				GameObject[] go = GameObject.FindGameObjectsWithTag("IntTop");
 				for(int j = 0;j < go.Length;j++){

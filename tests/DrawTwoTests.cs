@@ -372,4 +372,35 @@ public class DrawTwoTests
         Assert.True(Hub.score <= score);
         TestHost.NoErrors();
     }
+
+    /// <summary>
+    /// The stock and waste cards that can come up to be played, making no other move: the waste card, every
+    /// first card of a two-card turn from the stock, and of the turns after the waste is turned back.
+    /// </summary>
+    static List<GameObject> ComingUp()
+    {
+        var stock = Tagged("FaceDown").OrderByDescending(g => g.transform.position.y).ToList();
+        var again = Tagged("FaceUpDeck").OrderBy(g => P(g).currentRow).Concat(stock).ToList();
+        var up = Enumerable.Range(0, stock.Count).Where(k => k % 2 == 0).Select(k => stock[k])
+            .Concat(Enumerable.Range(0, again.Count).Where(k => k % 2 == 0).Select(k => again[k])).ToList();
+        if (WasteTop != null) up.Add(WasteTop);
+        return up;
+    }
+
+    [Fact]
+    public void NoMovesIsNotDeclaredWhileACardStillToComeUpCanBePlayed()
+    {
+        int lost = 0;
+        for (int seed = 1; seed <= 12; seed++)
+        {
+            NewGame(seed);
+            PlayUntil(x => false);
+            if (!Hub.noMoves) continue;
+            lost++;
+            var tops = Enumerable.Range(0, 7).Select(Top).ToList();
+            Assert.DoesNotContain(ComingUp(), g => P(g).no == OnFoundation(P(g).toc) + 1 || tops.Any(t => Fits(g, t)));
+        }
+        Assert.True(lost > 0);
+        TestHost.NoErrors();
+    }
 }
