@@ -41,7 +41,6 @@ public class DrawTwoTests
     static GameObject WasteTop { get { return Tagged("FaceUpDeck").OrderBy(g => g.transform.position.y).LastOrDefault(); } }
     static int OnFoundation(char suit) { return Tagged("Dest").Count(g => P(g).toc == suit); }
     static bool Fits(GameObject card, GameObject on) { return on == null ? P(card).no == 13 : P(on).no == P(card).no + 1 && Red(on) != Red(card); }
-    static GameObject Pile(char suit) { return GameObject.Find(suit == 's' ? "Spade" : suit == 'h' ? "Heart" : suit == 'c' ? "Club" : "Diamond"); }
 
     /// <summary>A card is pressed on its uncovered top strip when another card lies over it.</summary>
     static Vector2 Grip(GameObject card) { return TestHost.ScreenOf(card.transform.position + new Vector3(0, 0, card.tag == "FaceUp" ? 0.4f : 0)); }
@@ -170,10 +169,13 @@ public class DrawTwoTests
         GameObject beneath = Column(ColumnOf(m.Card)).TakeWhile(g => g != m.Card).Last();
         char suit = P(m.Card).toc;
         int on = OnFoundation(suit), score = Hub.score;
-        if (drag) Drag(m.Card, TestHost.ScreenOf(Pile(suit))); else Do(m);
+        // The card goes onto its suit's pile; an ace onto the first pile no suit has taken yet.
+        GameObject pile = Tagged("Dest").FirstOrDefault(g => P(g).toc == suit)
+            ?? new[] { "Spade", "Heart", "Club", "Diamond" }.Select(GameObject.Find).First(f => !Tagged("Dest").Any(g => g.transform.position.x == f.transform.position.x));
+        if (drag) Drag(m.Card, TestHost.ScreenOf(pile)); else Do(m);
         Assert.Equal("Dest", m.Card.tag);
         Assert.Equal(on + 1, OnFoundation(suit));
-        Assert.Equal(Pile(suit).transform.position.x, m.Card.transform.position.x, 3);
+        Assert.Equal(pile.transform.position.x, m.Card.transform.position.x, 3);
         Assert.Equal("IntTop", beneath.tag);
         Assert.Equal(score + 15, Hub.score);
         TestHost.NoErrors();
