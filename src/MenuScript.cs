@@ -828,7 +828,7 @@ public class MenuScript : MonoBehaviour
 				detail[15] = "";
 			}
 			
-            if (PlayerPrefs.GetInt("OverallPlayed") > 0)
+            if (PlayerPrefs.GetInt("OverallNormalPlayed") + PlayerPrefs.GetInt("OverallCTLPlayed") > 0)
 			{
                 // The overall rate divides by the sum of normal and CTL games played, not by
                 // OverallPlayed. Its result fills slots 16 and 17.
