@@ -20,15 +20,19 @@ public class FontControl : MonoBehaviour {
 	
 	private ScoreDisplay sd;
 	private ScoreDisplayD sdD;
+	private ScoreDisplayDT sdDT;
 	private GameHandler gh;
 	private DrawTwo dt;
+	private DrawThree dtt;
 	
 	// Use this for initialization
 	void Start () {
 		sd = GetComponent<ScoreDisplay>();
 		sdD = GetComponent<ScoreDisplayD>();
+		sdDT = GetComponent<ScoreDisplayDT>();
 		gh = GetComponent<GameHandler>();
 		dt = GetComponent<DrawTwo>();
+		dtt = GetComponent<DrawThree>();
 	}
 	
 	// Update is called once per frame
@@ -46,6 +50,9 @@ public class FontControl : MonoBehaviour {
 		}else if(sdD.enabled){
 			time = sdD.curGameTime.ToString();
 			score = dt.score.ToString();
+		}else if(sdDT.enabled){
+			time = sdDT.curGameTime.ToString();
+			score = dtt.score.ToString();
 		}else{
 			return;
 		}

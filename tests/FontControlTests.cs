@@ -19,7 +19,8 @@ public class FontControlTests
     {
         TestHost.ToMenu(seed);
         TestHost.Press("newGameStyle");
-        PlayerPrefs.SetInt("Game", game);
+        Engine.RunSeconds(0.5f);
+        TestHost.Press(game == 1 ? "deckOneStyle" : game == 2 ? "deckThreeStyle" : "deckTwoStyle");
         Engine.RunSeconds(1.5f);
     }
 
@@ -35,7 +36,8 @@ public class FontControlTests
     {
         float[] colX = Enumerable.Range(1, 7).Select(i => TestHost.ScreenOf(GameObject.Find("i" + i)).x).ToArray();
         int idle = 0;
-        for (int step = 0; step < maxSteps && idle < 60; step++)
+        GameObject player = GameObject.Find("PlayerObj");
+        for (int step = 0; step < maxSteps && idle < 60 && GameObject.Find("PlayerObj") == player; step++)
         {
             var table = Tagged("Positioned").Concat(Tagged("FaceUp")).Concat(Tagged("IntTop")).Where(g => TestHost.ScreenOf(g).y > 180).ToList();
             var cols = Enumerable.Range(0, 7).Select(c => table.Where(g => Math.Abs(TestHost.ScreenOf(g).x - colX[c]) < 30)
@@ -92,11 +94,14 @@ public class FontControlTests
     {
         GameObject p = GameObject.Find("PlayerObj");
         if (game == 1) return (p.GetComponent<GameHandler>().score, p.GetComponent<ScoreDisplay>().curGameTime);
+        if (game == 2) return (p.GetComponent<DrawThree>().score, p.GetComponent<ScoreDisplayDT>().curGameTime);
         return (p.GetComponent<DrawTwo>().score, p.GetComponent<ScoreDisplayD>().curGameTime);
     }
 
     [Theory]
     [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(3)]
     public void OverlayDrawsTheScoreAndTimeTheGameComputed(int game)
     {
         StartGame(game, 26);
@@ -117,6 +122,8 @@ public class FontControlTests
 
     [Theory]
     [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(3)]
     public void OverlayGoesOffWithTheWinFade(int game)
     {
         StartGame(game, 16);
@@ -125,7 +132,7 @@ public class FontControlTests
         FontControl fc = GameObject.Find("PlayerObj").GetComponent<FontControl>();
         Assert.True(fc.enabled);
         Assert.Equal(Computed(game).score.ToString(), Number(450));
-        Engine.RunSeconds(15);
+        for (int i = 0; i < 200 && fc.enabled; i++) Engine.RunSeconds(0.1f);
         Assert.False(fc.enabled);
         Assert.Equal("", Number(150) + Number(450));
         TestHost.NoErrors();
