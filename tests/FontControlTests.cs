@@ -105,6 +105,7 @@ public class FontControlTests
     public void OverlayDrawsTheScoreAndTimeTheGameComputed(int game)
     {
         StartGame(game, 26);
+        Engine.RunSeconds(3);
         Assert.Equal("0", Number(150));
         Assert.Equal("0", Number(450));
         TestHost.ClickOn(TestHost.Card("s1"));
