@@ -177,6 +177,7 @@ public class DrawThreeTests
         Drag(Top(0), DropOn(5));                                 // s7 onto c11: wrong rank and colour
         Drag(Top(2), DropOn(5));                                 // s10 onto c11: same colour
         Drag(Top(1), new Vector2(ColumnX[3], 600));              // h10 below column 4: no column there
+        Assert.Equal(before, Table());
         ClickStock();
         GameObject w = WasteTop();
         before = Table();
