@@ -272,4 +272,66 @@ public class DrawOneTests
         Assert.Equal(table, Table());
         TestHost.NoErrors();
     }
+
+    [Fact]
+    public void ScoreAndTimeRunFromTheFirstMove()
+    {
+        NewGame("deckOneStyle", 12);
+        ScoreDisplay display = Player.GetComponent<ScoreDisplay>();
+        Engine.RunSeconds(3f);
+        Assert.Equal(0, display.curGameTime);
+        TestHost.ClickOn(TestHost.Card("h1"));
+        Assert.Equal(15, Gh.score);
+        Engine.RunSeconds(5f);
+        Assert.InRange(display.curGameTime, 4, 5);
+        Engine.RunSeconds(7f);
+        Assert.Equal(13, Gh.score);
+        TestHost.Press("undoStyle");
+        Assert.Equal(-2, Gh.score);
+        TestHost.NoErrors();
+    }
+
+    // ---- AutoMove ----
+
+    static bool Playable(GameObject g) { return g != null && ToFoundation(g); }
+
+    [Fact]
+    public void AutomaticPlaySendsCardsUpAfterEachMoveAndHandsInputBack()
+    {
+        NewGame("deckOneStyle", 14, ("Auto", 1));
+        Engine.RunSeconds(1.5f);
+        Assert.Equal("Dest", TestHost.Card("h1").tag);
+        int idle = 0;
+        for (int i = 0; i < 200 && !Gh.gameOver && Step(ref idle); i++)
+        {
+            for (int wait = 0; wait < 60 && (!Gh.proceed || Cards("IntTop").Any(Playable) || Playable(WasteTop)); wait++)
+                Engine.RunSeconds(0.25f);
+            Assert.True(Gh.proceed);
+            Assert.False(Cards("IntTop").Any(Playable) || Playable(WasteTop));
+        }
+        Assert.Equal(52, Cards("Dest").Count());
+        Assert.Equal(1, PlayerPrefs.GetInt("AutomaticWon"));
+        TestHost.NoErrors();
+    }
+
+    [Fact]
+    public void SemiAutomaticButtonShowsOnAPressOnEmptyTableAndMovesThem()
+    {
+        NewGame("deckOneStyle", 12, ("Auto", 2));
+        Engine.RunSeconds(1.5f);
+        Assert.Equal("IntTop", TestHost.Card("h1").tag);
+        Engine.MouseMove(600, Screen.height - 650);
+        Engine.MouseButton(true);
+        Engine.Frame();
+        Engine.MouseButton(false);
+        Engine.RunSeconds(0.15f);
+        Assert.NotNull(TestHost.Drawn("touchButton"));
+        Engine.RunSeconds(1.5f);
+        Assert.Equal("Dest", TestHost.Card("h1").tag);
+        Assert.Equal("Dest", TestHost.Card("h2").tag);
+        Assert.True(Gh.proceed);
+        ClickStock();
+        Assert.Single(Cards("FaceUpDeck"));
+        TestHost.NoErrors();
+    }
 }
