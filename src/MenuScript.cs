@@ -290,6 +290,16 @@ public class MenuScript : MonoBehaviour
 					LOAD_UI();
 				}
 
+                // Continue is offered only while a game left through its back button is saved.
+                if (GUI.Button(new Rect(sw1p * 40.8f, sh1p * 79.03f, sw1p * 21.71f, sh1p * 15.57f), string.Empty, PlayerPrefs.GetInt("Continue") == 1 ? continueStyle : continueDisabledStyle) && PlayerPrefs.GetInt("Continue") == 1)
+				{
+					AudioSource.PlayClipAtPoint(soundClip, transform.position);
+					// The game is back in play: it is counted when it ends or is left again.
+					PlayerPrefs.SetInt("PlayerHitMenu", 0);
+					audioManager.AudioClipChanger("Ingame_BGmusic01");
+					Application.LoadLevel(1);
+				}
+
                 if (GUI.Button(new Rect(sw1p * 93.23f, sh1p * 2.63f, sw1p * 5.17f, sh1p * 7.9f), string.Empty, optionsStyle))
 				{
 					AudioSource.PlayClipAtPoint(soundClip, transform.position);
@@ -297,6 +307,13 @@ public class MenuScript : MonoBehaviour
 					LOAD_UI();
 					
 				}	
+
+                if (GUI.Button(new Rect(sw1p * 1.6f, sh1p * 2.63f, sw1p * 5.17f, sh1p * 7.9f), string.Empty, scoreStyle))
+				{
+					AudioSource.PlayClipAtPoint(soundClip, transform.position);
+					curState = state.gameCenter;
+					LOAD_UI();
+				}
 			}
 		}
 		
@@ -811,7 +828,7 @@ public class MenuScript : MonoBehaviour
 				detail[15] = "";
 			}
 			
-            if (PlayerPrefs.GetInt("OverallPlayed") > 0)
+            if (PlayerPrefs.GetInt("OverallNormalPlayed") + PlayerPrefs.GetInt("OverallCTLPlayed") > 0)
 			{
                 // The overall rate divides by the sum of normal and CTL games played, not by
                 // OverallPlayed. Its result fills slots 16 and 17.
@@ -835,8 +852,11 @@ public class MenuScript : MonoBehaviour
 					detail[17] = "";
 				}
 			}
-			detail[16] = "0";
-			detail[17] = "";
+			else
+			{
+				detail[16] = "0";
+				detail[17] = "";
+			}
 
 			// Slot 18 holds the CTL played count. It is the last of the 19 detail strings that are
 			// drawn as digit images.
