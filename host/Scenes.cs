@@ -34,6 +34,11 @@ public static class Scenes
         MenuScript menu = new GameObject("Menu").AddComponent<MenuScript>();
         Fill(menu, new Dictionary<string, object> { { "HighScoreBasePlate", new GameObject("HighScoreBasePlate") } });
         menu.numTextures = Digits();
+        // The high-score screen's anchors: normal and CTL top fives in two columns, best time and games
+        // played, the normal, CTL and overall win rates (integer and fraction anchors), CTL games played.
+        menu.position = new[] { 460, 760 }.SelectMany(x => Enumerable.Range(0, 5).Select(r => new Vector2(x, 250 + 40 * r)))
+            .Concat(new[] { new Vector2(460, 470), new Vector2(760, 470), new Vector2(440, 530), new Vector2(500, 530),
+                new Vector2(740, 530), new Vector2(800, 530), new Vector2(440, 590), new Vector2(500, 590), new Vector2(760, 590) }).ToArray();
 
         ImageFont font = new GameObject("GameObject").AddComponent<ImageFont>();
         Fill(font, null);
@@ -91,7 +96,7 @@ public static class Scenes
 
         // CardGenObj: the 52 cards s1..s13, h1..h13, c1..c13, d1..d13 on the stock, and the anchors.
         CardGen cardGen = cardGenObj.AddComponent<CardGen>();
-        cardGenObj.AddComponent<GoBack>().enabled = false;
+        Fill(Add(cardGenObj, typeof(GoBack), false), null);
         cardGen.card = new GameObject[52];
         for (int i = 0; i < 52; i++)
         {
