@@ -17,6 +17,7 @@ public class DrawThreeTests
     {
         TestHost.ToMenu(seed);
         TestHost.Press("newGameStyle");
+        TestHost.Press("deckThreeStyle");
         Engine.RunSeconds(1.5f);
         Assert.Equal("game", Application.loadedLevelName);
     }
