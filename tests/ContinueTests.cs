@@ -115,6 +115,67 @@ public class ContinueTests
         TestHost.NoErrors();
     }
 
+    /// <summary>
+    /// A draw-one save as GoBack writes it, one move from the end: every card on its suit's pile
+    /// but the king of diamonds, alone in the first column.
+    /// </summary>
+    static void SaveOneMoveFromAWin()
+    {
+        float[] pileX = { -0.39f, 0.44f, 1.29f, 2.13f };
+        for (int s = 0; s < 4; s++)
+        {
+            for (int n = 1; n <= 13; n++)
+            {
+                string card = "shcd"[s].ToString() + n;
+                bool last = s == 3 && n == 13;
+                PlayerPrefs.SetFloat(card + "CurPosX", last ? -2.9f : pileX[s]);
+                PlayerPrefs.SetFloat(card + "CurPosY", 0.01f * (last ? 1 : n));
+                PlayerPrefs.SetFloat(card + "CurPosZ", last ? 2.09f : 3.19f);
+                PlayerPrefs.SetInt(card + "CurRow", last ? 0 : n - 1);
+                PlayerPrefs.SetInt(card + "CurColumn", last ? 1 : 10 + s);
+                PlayerPrefs.SetString(card + "CurTag", last ? "IntTop" : "Dest");
+            }
+            int cards = s == 3 ? 12 : 13;
+            PlayerPrefs.SetInt(Suits[s] + "Cards", cards);
+            PlayerPrefs.SetFloat(Suits[s] + "PosX", pileX[s]);
+            PlayerPrefs.SetFloat(Suits[s] + "PosY", 0.01f * cards);
+            PlayerPrefs.SetFloat(Suits[s] + "PosZ", 3.19f);
+        }
+        PlayerPrefs.SetInt("i1Top", 1);
+        PlayerPrefs.SetInt("LastGame", 1);
+        PlayerPrefs.SetInt("Game", 1);
+        PlayerPrefs.SetInt("Continue", 1);
+        PlayerPrefs.SetInt("PlayerHitMenu", 1);
+    }
+
+    [Fact]
+    public void AContinuedGameWonCountsOnceAndItsNewGameDealsFresh()
+    {
+        TestHost.Start(7);
+        SaveOneMoveFromAWin();
+        Engine.RunSeconds(4.2f);
+        TestHost.Press("continueStyle");
+        Engine.RunSeconds(1.5f);
+        TestHost.ClickOn(TestHost.Card("d13"));
+        Engine.RunSeconds(1);
+        Assert.NotNull(TestHost.Drawn("youWin"));
+        Assert.Equal(1, PlayerPrefs.GetInt("OverallPlayed"));
+
+        GuiDraw newGame = Engine.Drawn.Last(d => d.Name == "newGameStyle" && d.Rect.width > 0);
+        Program.Click(newGame.Rect.x + newGame.Rect.width / 2, newGame.Rect.y + newGame.Rect.height / 2);
+        Engine.RunSeconds(1.5f);
+        Assert.Equal(0, PlayerPrefs.GetInt("Continue"));
+        Assert.Equal(0, Cards.Count(g => g.tag == "Dest"));
+        Assert.Equal(24, Cards.Count(g => g.tag == "FaceDown"));
+        TestHost.NoErrors();
+
+        // The next run's New Game from the menu does not count the won game a second time.
+        Program.Start(7);
+        Engine.RunSeconds(4.2f);
+        NewGame(1);
+        Assert.Equal(1, PlayerPrefs.GetInt("OverallPlayed"));
+    }
+
     [Fact]
     public void ContinueIsDisabledWithoutASave()
     {

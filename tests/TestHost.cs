@@ -15,7 +15,7 @@ public static class TestHost
     /// <summary>A new run with empty preferences (and the given ones set), showing the logo.</summary>
     public static void Start(int seed = 1, params (string key, int value)[] prefs)
     {
-        string file = Path.Combine(Path.GetTempPath(), "solitaire-test-prefs.txt");
+        string file = Path.Combine(Path.GetTempPath(), "solitaire-test-prefs-" + Environment.ProcessId + ".txt");
         File.Delete(file);
         Environment.SetEnvironmentVariable("SOLITAIRE_PREFS", file);
         Program.Start(seed);
