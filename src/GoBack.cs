@@ -85,6 +85,7 @@ public class GoBack : MonoBehaviour {
 			SaveSuit("Heart", d3.heartEmpty, d3.heartFlag, d3.heartCards, d3.heartPosition);
 			SaveSuit("Club", d3.clubEmpty, d3.clubFlag, d3.clubCards, d3.clubPosition);
 			SaveSuit("Diamond", d3.diamondEmpty, d3.diamondFlag, d3.diamondCards, d3.diamondPosition);
+			PlayerPrefs.SetFloat("Time", pObj.GetComponent<ScoreDisplayDT>().curGameTime);
 			PlayerPrefs.SetInt("Score", d3.scoreBeforeCTL);
 		}
 		else if(game==3)

@@ -321,6 +321,7 @@ public class ScoreDisplayDT : MonoBehaviour
 
 			if (GUI.Button(new Rect(sw1t * 85.05f, sh1t * 2.47f, sw1t * 14.23f, sh1t * 12.57f), string.Empty, newGameStyle))
 			{
+				PlayerPrefs.SetInt("Continue", 0);
 				Application.LoadLevel(1);
 				ScoreDisplayDT.setting_flag = false;
 				gb.winlose_flag = false;

@@ -65,6 +65,18 @@ public class ContinueTests
         }));
     }
 
+    static readonly string[] DigitNames = { "zero", "one", "two", "three", "four", "five", "six", "seven", "eight", "nine" };
+
+    /// <summary>The game's time and score, and the digits the overlay drew for them last frame.</summary>
+    static string TimeAndScore(int game)
+    {
+        GameObject p = TestHost.Card("PlayerObj");
+        string values = game == 1 ? p.GetComponent<ScoreDisplay>().curGameTime + " " + p.GetComponent<GameHandler>().score
+            : game == 2 ? p.GetComponent<ScoreDisplayDT>().curGameTime + " " + p.GetComponent<DrawThree>().score
+            : p.GetComponent<ScoreDisplayD>().curGameTime + " " + p.GetComponent<DrawTwo>().score;
+        return values + "\n" + string.Join("\n", Engine.Drawn.Where(d => d.Kind == "texture" && DigitNames.Contains(d.Name)));
+    }
+
     static void RoundTrip(int seed, int game)
     {
         TestHost.ToMenu(seed);
@@ -73,7 +85,8 @@ public class ContinueTests
         ColumnMove();
         Engine.RunSeconds(2);
         string table = Table();
-        string hud = string.Join("\n", Engine.Drawn.Where(d => d.Kind != "button"));
+        string hud = TimeAndScore(game);
+        Assert.True(hud.Split('\n')[0].Split(' ').All(v => int.Parse(v) > 0), "no time or score to keep: " + hud);
 
         TestHost.Press("backStyle");
         Engine.RunSeconds(0.5f);
@@ -83,7 +96,7 @@ public class ContinueTests
 
         Assert.Equal("game", Application.loadedLevelName);
         Assert.Equal(table, Table());
-        Assert.Equal(hud, string.Join("\n", Engine.Drawn.Where(d => d.Kind != "button")));
+        Assert.Equal(hud, TimeAndScore(game));
         int waste = Cards.Count(g => g.tag == "FaceUpDeck");
         TestHost.ClickOn(Stock);
         Assert.True(Cards.Count(g => g.tag == "FaceUpDeck") > waste, "the stock does not turn after Continue");
@@ -91,7 +104,13 @@ public class ContinueTests
     }
 
     [Fact]
+    public void DrawOneGameLeftAndContinuedLiesAsItWas() { RoundTrip(7, 1); }
+
+    [Fact]
     public void DrawThreeGameLeftAndContinuedLiesAsItWas() { RoundTrip(7, 2); }
+
+    [Fact]
+    public void DrawTwoGameLeftAndContinuedLiesAsItWas() { RoundTrip(7, 3); }
 
     [Fact]
     public void NewGameAfterASaveDealsFreshAndCountsTheLeftGameOnce()
@@ -116,10 +135,10 @@ public class ContinueTests
     }
 
     /// <summary>
-    /// A draw-one save as GoBack writes it, one move from the end: every card on its suit's pile
-    /// but the king of diamonds, alone in the first column.
+    /// A save as GoBack writes it, one move from the end: every card on its suit's pile but the
+    /// king of diamonds, alone in the first column, and no stock or waste.
     /// </summary>
-    static void SaveOneMoveFromAWin()
+    static void SaveOneMoveFromAWin(int game)
     {
         float[] pileX = { -0.39f, 0.44f, 1.29f, 2.13f };
         for (int s = 0; s < 4; s++)
@@ -142,17 +161,22 @@ public class ContinueTests
             PlayerPrefs.SetFloat(Suits[s] + "PosZ", 3.19f);
         }
         PlayerPrefs.SetInt("i1Top", 1);
-        PlayerPrefs.SetInt("LastGame", 1);
-        PlayerPrefs.SetInt("Game", 1);
+        PlayerPrefs.SetString("LastCardD3", "NULL");
+        PlayerPrefs.SetString("LastCardD3P", "NULL");
+        PlayerPrefs.SetString("LastCardD2", "NULL");
+        PlayerPrefs.SetInt("LastGame", game);
+        PlayerPrefs.SetInt("Game", game);
         PlayerPrefs.SetInt("Continue", 1);
         PlayerPrefs.SetInt("PlayerHitMenu", 1);
     }
 
-    [Fact]
-    public void AContinuedGameWonCountsOnceAndItsNewGameDealsFresh()
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void AContinuedGameWonCountsOnceAndItsNewGameDealsFresh(int game)
     {
         TestHost.Start(7);
-        SaveOneMoveFromAWin();
+        SaveOneMoveFromAWin(game);
         Engine.RunSeconds(4.2f);
         TestHost.Press("continueStyle");
         Engine.RunSeconds(1.5f);
@@ -172,7 +196,7 @@ public class ContinueTests
         // The next run's New Game from the menu does not count the won game a second time.
         Program.Start(7);
         Engine.RunSeconds(4.2f);
-        NewGame(1);
+        NewGame(game);
         Assert.Equal(1, PlayerPrefs.GetInt("OverallPlayed"));
     }
 
