@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The game's back button. It saves the running game under the keys that CardGen's continue path
 /// reads back, marks it for Continue and for the menu's played count, and loads the menu. While
-/// winlose_flag is set the game is over and nothing is saved.
+/// winlose_flag is set the game is over (GameManager has counted it): nothing is saved and there is
+/// nothing to continue.
 /// </summary>
 public class GoBack : MonoBehaviour {
 	public bool winlose_flag;
@@ -19,6 +20,11 @@ public class GoBack : MonoBehaviour {
 				Save();
 				PlayerPrefs.SetInt("Continue", 1);
 				PlayerPrefs.SetInt("PlayerHitMenu", 1);
+			}
+			else
+			{
+				// A game that is over leaves nothing to continue.
+				PlayerPrefs.SetInt("Continue", 0);
 			}
 			Application.LoadLevel("menu");
 		}

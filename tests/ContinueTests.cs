@@ -19,9 +19,7 @@ public class ContinueTests
     static void NewGame(int game)
     {
         TestHost.Press("newGameStyle");
-        string deck = game == 1 ? "deckOneStyle" : game == 2 ? "deckThreeStyle" : "deckTwoStyle";
-        if (TestHost.Drawn(deck) != null) TestHost.Press(deck);
-        else PlayerPrefs.SetInt("Game", game);
+        TestHost.Press(game == 1 ? "deckOneStyle" : game == 2 ? "deckThreeStyle" : "deckTwoStyle");
         Engine.RunSeconds(1.5f);
         Assert.Equal("game", Application.loadedLevelName);
     }
@@ -135,32 +133,27 @@ public class ContinueTests
     }
 
     /// <summary>
-    /// A save as GoBack writes it, one move from the end: every card on its suit's pile but the
-    /// king of diamonds, alone in the first column, and no stock or waste.
+    /// A save as GoBack writes it, with no stock or waste: the first cards of each suit (s, h, c, d)
+    /// on its own pile, the given columns (bottom to top, only the top card face up) on the table.
     /// </summary>
-    static void SaveOneMoveFromAWin(int game)
+    static void SaveTable(int game, int[] onPiles, params string[][] columns)
     {
-        float[] pileX = { -0.39f, 0.44f, 1.29f, 2.13f };
+        float[] x = { -2.9f, -2.08f, -1.24f, -0.39f, 0.44f, 1.29f, 2.13f };
         for (int s = 0; s < 4; s++)
         {
-            for (int n = 1; n <= 13; n++)
-            {
-                string card = "shcd"[s].ToString() + n;
-                bool last = s == 3 && n == 13;
-                PlayerPrefs.SetFloat(card + "CurPosX", last ? -2.9f : pileX[s]);
-                PlayerPrefs.SetFloat(card + "CurPosY", 0.01f * (last ? 1 : n));
-                PlayerPrefs.SetFloat(card + "CurPosZ", last ? 2.09f : 3.19f);
-                PlayerPrefs.SetInt(card + "CurRow", last ? 0 : n - 1);
-                PlayerPrefs.SetInt(card + "CurColumn", last ? 1 : 10 + s);
-                PlayerPrefs.SetString(card + "CurTag", last ? "IntTop" : "Dest");
-            }
-            int cards = s == 3 ? 12 : 13;
-            PlayerPrefs.SetInt(Suits[s] + "Cards", cards);
-            PlayerPrefs.SetFloat(Suits[s] + "PosX", pileX[s]);
-            PlayerPrefs.SetFloat(Suits[s] + "PosY", 0.01f * cards);
+            for (int n = 1; n <= onPiles[s]; n++)
+                SaveCard("shcd"[s].ToString() + n, new Vector3(x[3 + s], 0.01f * n, 3.19f), 10 + s, n - 1, "Dest");
+            PlayerPrefs.SetInt(Suits[s] + "Cards", onPiles[s]);
+            PlayerPrefs.SetFloat(Suits[s] + "PosX", x[3 + s]);
+            PlayerPrefs.SetFloat(Suits[s] + "PosY", 0.01f * onPiles[s]);
             PlayerPrefs.SetFloat(Suits[s] + "PosZ", 3.19f);
         }
-        PlayerPrefs.SetInt("i1Top", 1);
+        for (int c = 0; c < columns.Length; c++)
+        {
+            for (int r = 0; r < columns[c].Length; r++)
+                SaveCard(columns[c][r], new Vector3(x[c], 0.01f * (r + 1), 2.09f * (1 - 0.05f * r)), c + 1, r, r + 1 == columns[c].Length ? "IntTop" : "Positioned");
+            PlayerPrefs.SetInt("i" + (c + 1) + "Top", columns[c].Length);
+        }
         PlayerPrefs.SetString("LastCardD3", "NULL");
         PlayerPrefs.SetString("LastCardD3P", "NULL");
         PlayerPrefs.SetString("LastCardD2", "NULL");
@@ -170,16 +163,33 @@ public class ContinueTests
         PlayerPrefs.SetInt("PlayerHitMenu", 1);
     }
 
+    static void SaveCard(string card, Vector3 at, int column, int row, string tag)
+    {
+        PlayerPrefs.SetFloat(card + "CurPosX", at.x);
+        PlayerPrefs.SetFloat(card + "CurPosY", at.y);
+        PlayerPrefs.SetFloat(card + "CurPosZ", at.z);
+        PlayerPrefs.SetInt(card + "CurRow", row);
+        PlayerPrefs.SetInt(card + "CurColumn", column);
+        PlayerPrefs.SetString(card + "CurTag", tag);
+    }
+
+    /// <summary>From a new run with the save to the game it continues.</summary>
+    static void ContinueSaved(int game, int[] onPiles, params string[][] columns)
+    {
+        TestHost.Start(7);
+        SaveTable(game, onPiles, columns);
+        Engine.RunSeconds(4.2f);
+        TestHost.Press("continueStyle");
+        Engine.RunSeconds(1.5f);
+    }
+
     [Theory]
     [InlineData(1)]
     [InlineData(2)]
     public void AContinuedGameWonCountsOnceAndItsNewGameDealsFresh(int game)
     {
-        TestHost.Start(7);
-        SaveOneMoveFromAWin(game);
-        Engine.RunSeconds(4.2f);
-        TestHost.Press("continueStyle");
-        Engine.RunSeconds(1.5f);
+        // Every card on its pile but the king of diamonds, alone in the first column.
+        ContinueSaved(game, new[] { 13, 13, 13, 12 }, new[] { "d13" });
         TestHost.ClickOn(TestHost.Card("d13"));
         Engine.RunSeconds(1);
         Assert.NotNull(TestHost.Drawn("youWin"));
@@ -198,6 +208,26 @@ public class ContinueTests
         Engine.RunSeconds(4.2f);
         NewGame(game);
         Assert.Equal(1, PlayerPrefs.GetInt("OverallPlayed"));
+    }
+
+    [Fact]
+    public void BackFromALostContinuedGameSavesNothingAndCountsItOnce()
+    {
+        // Black tops only, with the cards that could go on them or to the piles buried.
+        ContinueSaved(1, new[] { 8, 8, 9, 8 },
+            new[] { "h9", "h10", "s13" }, new[] { "h11", "h12", "s12" }, new[] { "h13", "d9", "s11" }, new[] { "d10", "d11", "s10" },
+            new[] { "d12", "d13", "c13" }, new[] { "s9", "c12" }, new[] { "c10", "c11" });
+        Engine.RunSeconds(11);
+        Assert.NotNull(TestHost.Drawn("youLose"));
+        Assert.Equal(1, PlayerPrefs.GetInt("OverallPlayed"));
+
+        TestHost.Press("backStyle");
+        Engine.RunSeconds(0.5f);
+        Assert.Equal("menu", Application.loadedLevelName);
+        Assert.NotNull(TestHost.Drawn("continueDisabledStyle"));
+        NewGame(1);
+        Assert.Equal(1, PlayerPrefs.GetInt("OverallPlayed"));
+        TestHost.NoErrors();
     }
 
     [Fact]
