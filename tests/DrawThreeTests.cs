@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The draw-three game (New Game in the menu), played with the start program's clicks and drags.
+/// The draw-three game (New Game, then the draw-three deck), played with the start program's clicks and drags.
 /// Cards are found by their CardProperty, tag and place on the screen.
 /// </summary>
 public class DrawThreeTests
