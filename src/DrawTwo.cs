@@ -558,11 +558,9 @@ public class DrawTwo : MonoBehaviour {
 					success = false;
 				}
 				
-				// Whatever happened, the release ends with input open again and the press-time
-				// collider layout restored.
+				// Whatever happened, the release ends with the press-time collider layout restored;
+				// input stays closed while an automatic move runs, until AutoMoveD opens it again.
 				success = false;
-								
-				proceed = true;
 				lastMoveFlag = true;
 				gos = GameObject.FindGameObjectsWithTag("Positioned");
 				

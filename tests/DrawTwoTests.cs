@@ -327,6 +327,32 @@ public class DrawTwoTests
     }
 
     [Fact]
+    public void WithAutoOnADragWhileCardsGoUpByThemselvesIsNotTaken()
+    {
+        // The stock is clicked until a card goes up by itself; a column move dragged at once is not taken.
+        Move m = null;
+        Assert.True(Deal(() =>
+        {
+            for (int i = 0; i < 12 && Tagged("FaceDown").Length > 0; i++)
+            {
+                int up = Tagged("Dest").Length;
+                TestHost.ClickOn(Tagged("FaceDown").First());
+                m = Next();
+                if (Tagged("Dest").Length > up && (m.Kind == "column" || m.Kind == "run")) return true;
+            }
+            return false;
+        }, ("Auto", 1)));
+        Vector3 at = m.Card.transform.position;
+        Do(m);
+        Assert.Equal(at, m.Card.transform.position);
+        Engine.RunSeconds(1);
+        Assert.True(Hub.proceed);
+        Do(m);
+        Assert.Equal(m.To, ColumnOf(m.Card));
+        TestHost.NoErrors();
+    }
+
+    [Fact]
     public void TheLastTurnOfAnOddStockTurnsOneCardThatCanBeTaken()
     {
         Find(x => x.Card == Gen.FaceDownDeck && Tagged("FaceUpDeck").Length % 2 == 1);
