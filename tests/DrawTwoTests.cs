@@ -181,12 +181,14 @@ public class DrawTwoTests
         TestHost.NoErrors();
     }
 
-    [Fact]
-    public void WasteCardGoesToItsFoundationByClick()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void WasteCardGoesToItsFoundationByClickOrDrag(bool drag)
     {
-        Move m = Find(x => x.Kind == "found" && x.Card.tag == "FaceUpDeck");
+        Move m = Find(x => x.Kind == "found" && x.Card.tag == "FaceUpDeck" && P(x.Card).no > 1);
         int waste = Tagged("FaceUpDeck").Length, score = Hub.score;
-        Do(m);
+        if (drag) Drag(m.Card, TestHost.ScreenOf(Tagged("Dest").First(g => P(g).toc == P(m.Card).toc))); else Do(m);
         Assert.Equal("Dest", m.Card.tag);
         Assert.Equal(waste - 1, Tagged("FaceUpDeck").Length);
         Assert.True(WasteTop == null || WasteTop.collider.enabled);
