@@ -1667,7 +1667,7 @@ public class CardGen : MonoBehaviour {
 					else
 					{
 						// With neither name saved, all waste cards are stacked. Then only the card
-						// with the highest row is made clickable.
+						// that lies highest is made clickable.
 						Vector3 temp=WastePile.transform.position;
 
 						GameObject topFaceUp=GameObject.FindGameObjectWithTag("FaceUpDeck");
@@ -1689,8 +1689,8 @@ public class CardGen : MonoBehaviour {
 								CardProperty cp=gos[cardNo].GetComponent<CardProperty>();
 
 								// A strict comparison keeps the first card found when two cards
-								// share the highest row.
-								if(topFaceUpCP.currentRow<cp.currentRow)
+								// lie at the same height.
+								if(topFaceUp.transform.position.y<gos[cardNo].transform.position.y)
 								{
 									topFaceUp=gos[cardNo];
 									topFaceUpCP=topFaceUp.GetComponent<CardProperty>();
@@ -1829,7 +1829,7 @@ public class CardGen : MonoBehaviour {
 					else
 					{
 						// With no last card saved, all waste cards are stacked and only the one
-						// with the highest row stays clickable.
+						// that lies highest stays clickable.
 						Vector3 temp=WastePile.transform.position;
 						
 						GameObject topFaceUp=GameObject.FindGameObjectWithTag("FaceUpDeck");
@@ -1850,7 +1850,7 @@ public class CardGen : MonoBehaviour {
 								
 								CardProperty cp=gos[cardNo].GetComponent<CardProperty>();
 								
-								if(topFaceUpCP.currentRow<cp.currentRow)
+								if(topFaceUp.transform.position.y<gos[cardNo].transform.position.y)
 								{
 									topFaceUp=gos[cardNo];
 									topFaceUpCP=topFaceUp.GetComponent<CardProperty>();

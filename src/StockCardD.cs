@@ -112,6 +112,7 @@ public class StockCardD : MonoBehaviour {
 
 						// All the waste pile cards get stacked at the waste pile position at the time of draw three stock pile click
 						gos = GameObject.FindGameObjectsWithTag("FaceUpDeck");
+						System.Array.Sort(gos, (p, q) => p.transform.position.y.CompareTo(q.transform.position.y));
 
 						// This collapses every fanned waste card back onto one stack with its
 						// collider off, so only the top card of the new draw can be clicked.
@@ -129,9 +130,7 @@ public class StockCardD : MonoBehaviour {
 								gos[x].transform.position = WastePile.transform.position;
 								
 								Vector3 temp;
-								// Height comes from the card's index in the search result rather
-								// than from its waste row, so stacking order follows the order the
-								// search returns.
+								// gos is sorted by height, so the cards keep the order they lie in.
 								temp.y = WastePile.transform.position.y + b * (x+1);
 								
 								temp.x = gos[x].transform.position.x;

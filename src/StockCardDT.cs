@@ -82,8 +82,9 @@ public class StockCardDT : MonoBehaviour {
 		uM.wMove[uM.noOfWCardMoves].howManyCards=1;
 		bool flag=true;
 		gos=GameObject.FindGameObjectsWithTag ("FaceUpDeck");
-		// Collapses the previous fan back onto the pile's x, stacking the cards by array index,
-		// and disables their colliders so only the new top card is clickable.
+		System.Array.Sort (gos,(p,q)=>p.transform.position.y.CompareTo (q.transform.position.y));
+		// Collapses the previous fan back onto the pile's x, stacking the cards in the order they
+		// lie, and disables their colliders so only the new top card is clickable.
 		for(int i=gos.Length-1;i>=0;i--){
 			// The comparison uses whole hundredths of a unit, so a card offset by 0.34 (third
 			// slot) passes +25 and one offset by 0.17 (second slot) passes +10 only.

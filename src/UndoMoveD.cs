@@ -737,24 +737,24 @@ public class UndoMoveD : MonoBehaviour {
 						}
 						if(wMove[noOfWCardMoves-1].howManyCards==2)
 						{
-							// If two cards were drawn, the first hit card becomes lastCard and its
+							// If two cards were drawn, the first hit card is the top one and its
 							// collider is disabled. The second raycast therefore reaches the card
-							// below it, which is moved to secondPos and becomes the only waste
-							// card that can be clicked.
+							// below it, which becomes lastCard; the top card is moved to secondPos
+							// and becomes the only waste card that can be clicked.
 							if(Physics.Raycast(ray,out hit))
 							{
 								hit.collider.enabled=false;
-								sc.lastCard=hit.collider.gameObject;
 								RaycastHit hit1;
 								if(Physics.Raycast(ray,out hit1))
 								{
-									hit1.collider.gameObject.transform.position=wMove[noOfWCardMoves-1].secondPos;
+									sc.lastCard=hit1.collider.gameObject;
+									hit.collider.gameObject.transform.position=wMove[noOfWCardMoves-1].secondPos;
 									fud=GameObject.FindGameObjectsWithTag("FaceUpDeck");
 									for(int k=0;k<fud.Length;k++)
 									{
 										fud[k].collider.enabled=false;
 									}
-									hit1.collider.enabled=true;
+									hit.collider.enabled=true;
 								}
 							}
 						}

@@ -522,9 +522,9 @@ public class UndoMoveDT : MonoBehaviour {
 						}
 						// After the dealt cards are returned to the stock, rays cast through the
 						// first deal position find whatever waste cards remain there. Each hit's
-						// collider is disabled so the next raycast reaches the card beneath it,
-						// which is how the second and third cards are found and moved back to
-						// their fanned positions.
+						// collider is disabled so the next raycast reaches the card beneath it:
+						// the top card goes back to the rightmost fanned position, the one under
+						// it to the second.
 						Vector3 pos = Camera.main.WorldToScreenPoint(wMove[noOfWCardMoves-1].firstPos);
 						Ray ray = Camera.main.ScreenPointToRay(pos);
 						RaycastHit next;
@@ -550,12 +550,12 @@ public class UndoMoveDT : MonoBehaviour {
 									next2.collider.enabled = false;
 									sc.lastCard = next2.collider.gameObject;
 									if(Physics.Raycast(ray,out next3)) {
-										next3.collider.gameObject.transform.position = wMove[noOfWCardMoves-1].thirdPos;
+										next.collider.gameObject.transform.position = wMove[noOfWCardMoves-1].thirdPos;
 										FaceUpDeck = GameObject.FindGameObjectsWithTag("FaceUpDeck");
 										for(int j=0;j<FaceUpDeck.Length;j++) {
 											FaceUpDeck[j].collider.enabled = false;
 										}
-										next3.collider.enabled = true;
+										next.collider.enabled = true;
 									}
 								}
 							}
@@ -564,13 +564,13 @@ public class UndoMoveDT : MonoBehaviour {
 							if(Physics.Raycast(ray,out next)) {
 								next.collider.enabled = false;
 								if(Physics.Raycast(ray,out next2)) {
-									next2.collider.gameObject.transform.position = wMove[noOfWCardMoves-1].secondPos;
+									next.collider.gameObject.transform.position = wMove[noOfWCardMoves-1].secondPos;
 									next2.collider.enabled = false;
 									FaceUpDeck = GameObject.FindGameObjectsWithTag("FaceUpDeck");
 									for(int j=0;j<FaceUpDeck.Length;j++) {
 										FaceUpDeck[j].collider.enabled = false;
 									}
-									next2.collider.enabled = true;
+									next.collider.enabled = true;
 									sc.lastCard = null;
 								}
 							}

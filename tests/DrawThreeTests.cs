@@ -90,11 +90,24 @@ public class DrawThreeTests
         return ++idle < 40;
     }
 
-    static void PlayUntil(Func<bool> done, int moves = 300)
+    static bool Plays(Func<bool> done, int moves = 300)
     {
         int idle = 0;
         while (!done() && !Game.gameOver && moves-- > 0 && PlayOne(ref idle)) Consistent();
-        Assert.True(done(), "not reached:\n" + Table());
+        return done();
+    }
+
+    static void PlayUntil(Func<bool> done, int moves = 300) { Assert.True(Plays(done, moves), "not reached:\n" + Table()); }
+
+    /// <summary>Deals seeded games, one after another, until one is played to `done`.</summary>
+    static void DealUntil(Func<bool> done, int moves = 300)
+    {
+        for (int seed = 1; seed <= 40; seed++)
+        {
+            NewGame(seed);
+            if (Plays(done, moves)) return;
+        }
+        Assert.Fail("no deal reached it");
     }
 
     /// <summary>Each column's cards hold their column and row, face-down ones under an alternating run with the top
@@ -184,6 +197,25 @@ public class DrawThreeTests
         before = Table();
         Drag(w, DropOn(Columns.First(c => !Fits(w, c))));
         Assert.Equal(before, Table());
+        TestHost.NoErrors();
+    }
+
+    [Fact]
+    public void TheWasteGivesItsCardsInTheOrderTheyLieAlsoAfterContinue()
+    {
+        NewGame(16);
+        PlayUntil(() => Top(4)?.name == "d5");                  // the second turn (d5, c1, h2) played away
+        GameObject c4 = TestHost.Card("c4");                    // turned last of c10, c3, c4 by the first turn
+        Drag(c4, DropOn(4));
+        Assert.Equal(c4, Top(4));
+        Assert.Equal("c3", WasteTop().name);
+
+        TestHost.Press("backStyle");
+        Engine.RunSeconds(0.5f);
+        TestHost.Press("continueStyle");
+        Engine.RunSeconds(1.5f);
+        Assert.Equal("c3", Tagged("FaceUpDeck").OrderBy(g => g.transform.position.y).Last().name);
+        Assert.Equal(new[] { "c3" }, Tagged("FaceUpDeck").Where(g => g.collider.enabled).Select(g => g.name));
         TestHost.NoErrors();
     }
 
@@ -292,7 +324,7 @@ public class DrawThreeTests
         Engine.RunSeconds(7);                                   // ten idle seconds cost 2 points
         Assert.Equal(3, Game.score);
 
-        PlayUntil(() => Columns.Select(Top).Any(NextForPile));
+        DealUntil(() => Columns.Select(Top).Any(NextForPile));
         int score = Game.score;
         TestHost.ClickOn(Columns.Select(Top).First(NextForPile));
         Assert.Equal(score + 15, Game.score);
@@ -302,8 +334,7 @@ public class DrawThreeTests
     [Fact]
     public void AllCardsOnThePilesWinAndNewGameDealsAgain()
     {
-        NewGame(16);
-        PlayUntil(() => Tagged("Dest").Count == 52, 200);
+        DealUntil(() => Tagged("Dest").Count == 52, 200);
         Engine.RunSeconds(0.5f);
         Assert.True(Game.gameOver);
         Assert.NotNull(TestHost.Drawn("youWin"));

@@ -243,10 +243,12 @@ public class DrawTwoTests
     [InlineData("stock")]
     public void UndoTakesBackTheLastMoveWhichCanThenBeMadeAgain(string kind)
     {
-        // A foundation move is taken while a suit has no pile yet; a waste card where its column row is above its waste row.
+        // A foundation move is taken while a suit has no pile yet; a waste card where its column row is above its waste row;
+        // a stock turn while two waste cards lie fanned out.
         Move m = Find(x => kind == "waste king" ? x.Kind == "waste" && P(x.Card).no == 13 && Top(x.To) == null
             : x.Kind == kind && x.Card.tag != "Positioned" && (kind != "found" || (P(x.Card).no > 1 && Hub.diamondFlag))
-                && (kind != "waste" || Column(x.To).Count > P(x.Card).currentRow));
+                && (kind != "waste" || Column(x.To).Count > P(x.Card).currentRow)
+                && (kind != "stock" || Tagged("FaceUpDeck").Select(g => g.transform.position.x).Distinct().Count() > 1));
         string before = State();
         Do(m);
         string after = State();

@@ -127,8 +127,13 @@ public class FontControlTests
     [InlineData(3)]
     public void OverlayGoesOffWithTheWinFade(int game)
     {
-        StartGame(game, 16);
-        Assert.True(Play());
+        bool won = false;
+        for (int seed = 1; seed <= 40 && !won; seed++)
+        {
+            StartGame(game, seed);
+            won = Play();
+        }
+        Assert.True(won);
         Engine.RunSeconds(1);
         FontControl fc = GameObject.Find("PlayerObj").GetComponent<FontControl>();
         Assert.True(fc.enabled);
