@@ -166,6 +166,8 @@ public class ScoreDisplayD : MonoBehaviour
 		
 		// okay now match screen resolution and positions of ui elements
         if (isiPad) {
+            winRect = new Rect(0, 0, Screen.width, Screen.height);
+            loseRect = new Rect(0, 0, Screen.width, Screen.height);
             iPadInGamePanel.active = true;
 			return;
         }

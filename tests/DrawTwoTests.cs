@@ -45,6 +45,8 @@ public class DrawTwoTests
     /// <summary>A card is pressed on its uncovered top strip when another card lies over it.</summary>
     static Vector2 Grip(GameObject card) { return TestHost.ScreenOf(card.transform.position + new Vector3(0, 0, card.tag == "FaceUp" ? 0.4f : 0)); }
     static void Drag(GameObject card, Vector2 to) { Vector2 p = Grip(card); Program.Drag(p.x, p.y, to.x, to.y); }
+    /// <summary>The whole screen as the game draws it: where its frame lies.</summary>
+    static Rect WholeScreen() { return TestHost.Drawn("iPadInGameFrame/CTL_Ingameframe_Ipad").Rect; }
     static Vector2 DropOn(int c) { return TestHost.ScreenOf(Column(c).Count == 0 ? Anchor(c) : Top(c)); }
 
     class Move { public string Kind; public GameObject Card; public int To = -1; }
@@ -285,7 +287,7 @@ public class DrawTwoTests
         Assert.True(Deal(() => PlayUntil(x => false) == null && Tagged("Dest").Length == 52));
         Engine.RunSeconds(0.1f);
         Assert.True(Hud.win);
-        Assert.NotNull(TestHost.Drawn("youWin"));
+        Assert.Equal(WholeScreen(), TestHost.Drawn("youWin").Rect);
         Assert.Equal(1, PlayerPrefs.GetInt("DeckTwoWon"));
         Assert.Equal(1, PlayerPrefs.GetInt("OverallWon"));
         Assert.Equal(1, PlayerPrefs.GetInt("OverallNormalWon"));
@@ -308,7 +310,7 @@ public class DrawTwoTests
         Assert.True(Deal(() => PlayUntil(x => false) == null && Hub.noMoves));
         Engine.RunSeconds(0.1f);
         Assert.True(Hub.noMoves && Hub.gameOver && !Hud.win);
-        Assert.NotNull(TestHost.Drawn("youLose"));
+        Assert.Equal(WholeScreen(), TestHost.Drawn("youLose").Rect);
         Assert.Equal(1, PlayerPrefs.GetInt("OverallPlayed"));
         Assert.Equal(1, PlayerPrefs.GetInt("OverallNormalPlayed"));
         Assert.Equal(0, PlayerPrefs.GetInt("OverallWon"));
