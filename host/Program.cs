@@ -20,7 +20,7 @@ public static class Program
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
             try { Run(line, Console.Out); }
-            catch (FormatException) { Console.WriteLine("? " + line); }
+            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine("? " + line); }
         }
         return 0;
     }
