@@ -938,7 +938,7 @@ public class AutoMoveD : MonoBehaviour {
 
 				
 				// Evaluate has moves flag
-				if((dt.spadeCards != 13)&&(dt.heartCards != 13)&&(dt.clubCards != 13)&&(dt.diamondCards != 13))
+				if((dt.spadeCards != 13)||(dt.heartCards != 13)||(dt.clubCards != 13)||(dt.diamondCards != 13))
 				{
 					bool chk = true;
 					StockWasteMoveD swMove = obj2.GetComponent<StockWasteMoveD>();
