@@ -970,9 +970,8 @@ public class AutoMoveDT : MonoBehaviour
                     gos[j].collider.enabled = true;
                 }
 
-                // The remaining-move search runs only while none of the four foundations holds 13
-                // cards.
-                if (dt.spadeCards != 13 && dt.heartCards != 13 && dt.clubCards != 13 && dt.diamondCards != 13)
+                // The remaining-move search runs unless all four foundations hold 13 cards.
+                if (dt.spadeCards != 13 || dt.heartCards != 13 || dt.clubCards != 13 || dt.diamondCards != 13)
                 {
                     mhScript = gameObject.GetComponent<MoveHandlerDT>();
 
