@@ -602,6 +602,7 @@ public class CardGen : MonoBehaviour {
 				// card 23 sits 0.24 above the stock anchor.
 				while(fddVal<fddLim)
 				{
+					bool dealt=false;
 					x=UnityEngine.Random.Range(1,60);
 					
 					for(int cardNo=0;cardNo<52;cardNo++)
@@ -634,15 +635,18 @@ public class CardGen : MonoBehaviour {
 							obj2.currentCollider=false;
 
 							fddVal++; fddTop++;
+							dealt=true;
 							break;
 						}
 					}
-					// Runs after every draw attempt and enables the collider of whichever card
-					// obj2 last refers to.
-					obj2.collider.enabled=true;
+					// Enables the collider of the card just dealt, if the draw matched one.
+					if(dealt)
+					{
+						obj2.collider.enabled=true;
 
-					obj2.initialCollider=true;
-					obj2.currentCollider=true;
+						obj2.initialCollider=true;
+						obj2.currentCollider=true;
+					}
 					
 				}
 			}
