@@ -172,7 +172,7 @@ public GameObject obj2;
 											// theMostOne is the name at which the downward walk
 											// stops. When it is reached, its collider has already
 											// been disabled by the line before the break.
-											string theMostOne = objWithTag3[l].name;
+											string theMostOne = objWithTag3[j].name;
 											Vector3 dir4 = new Vector3 (0f, 0f, 0f);
 											if(currentCardStaring3Details.currentColumn == 1) {
 												if(currentCardStaring3Details.currentRow > 0) {
@@ -466,7 +466,7 @@ public GameObject obj2;
 									char currentCardStaring3 = objWithTag3[j].name[0];
 									if ((neededColor == 'r' && (currentCardStaring3 == 'h' || currentCardStaring3 == 'd')) || ((neededColor == 'b') && (currentCardStaring3 == 's' || currentCardStaring3 == 'c'))) {
 										if (currentCardStaring2Details.no == currentCardStaring3Details.no + 1) {
-											string theMostOne = objWithTag3[l].name;
+											string theMostOne = objWithTag3[j].name;
 											
 											Vector3 dir4 = new Vector3 (0f, 0f, 0f);
 											if(currentCardStaring3Details.currentColumn == 1) {
