@@ -125,14 +125,12 @@ public class FoundationBackMoveD : MonoBehaviour {
                                 // ranks below it, so that cp2.no + 1 == n.
                                 if ((cp2.no + 1) == n)
                                 {
-                                    // From here on, cards holds the IntTop set. That covers this
-                                    // inner loop and also the enclosing loop's bound and any later
-                                    // cards[i3] read in this search.
-                                    cards = GameObject.FindGameObjectsWithTag("IntTop");
-                                    for (int i2 = 0; i2 < cards.Length; i2++)
+                                    // piles holds the IntTop set for this inner loop.
+                                    GameObject[] piles = GameObject.FindGameObjectsWithTag("IntTop");
+                                    for (int i2 = 0; i2 < piles.Length; i2++)
                                     {
-                                        CardProperty cp1 = cards[i2].GetComponent<CardProperty>();
-                                        char c1 = cards[i2].name[0];
+                                        CardProperty cp1 = piles[i2].GetComponent<CardProperty>();
+                                        char c1 = piles[i2].name[0];
                                         // Looks for a pile top card one rank below the candidate
                                         // and of the other colour from the pile card, then probes
                                         // what lies under it.
@@ -140,7 +138,7 @@ public class FoundationBackMoveD : MonoBehaviour {
                                         {
                                             if ((ch == 'r' && (c1 == 'h' || c1 == 'd')) || (ch == 'b' && (c1 == 's' || c1 == 'c')))
                                             {
-                                                if (i2 != i3)
+                                                if (piles[i2] != cards[i3])
                                                 {
                                                     // cp3 starts as the pile card's own data. If the ray
                                                     // below misses, cp3 stays that card and aChar stays
@@ -149,15 +147,15 @@ public class FoundationBackMoveD : MonoBehaviour {
                                                     // letter matches 'z'.
                                                     CardProperty cp3 = null;
                                                     char aChar = 'z';
-                                                    cp3 = cards[i2].GetComponent<CardProperty>();
+                                                    cp3 = piles[i2].GetComponent<CardProperty>();
 
                                                     // Turning off this card's collider lets the ray cast
                                                     // from its screen position pass through it and hit
                                                     // whatever lies beneath. Physics.Raycast does not
                                                     // report disabled colliders. The collider stays off
                                                     // for the rest of this call and afterwards.
-                                                    cards[i2].collider.enabled = false;
-                                                    Vector3 v3 = Camera.main.WorldToScreenPoint(cards[i2].transform.position);
+                                                    piles[i2].collider.enabled = false;
+                                                    Vector3 v3 = Camera.main.WorldToScreenPoint(piles[i2].transform.position);
                                                     Ray r = Camera.main.ScreenPointToRay(v3);
                                                     RaycastHit hit;
                                                     if (Physics.Raycast(r, out hit))
@@ -253,7 +251,7 @@ public class FoundationBackMoveD : MonoBehaviour {
                                         {
                                             if (cp2.no == cp5.no + 1)
                                             {
-                                                string s = faceUps[i].name;
+                                                string s = faceUps[i8].name;
                                                 Vector3 v3 = new Vector3(0, 0, 0);
                                                 // currentColumn 1 to 7 selects which of CardGen's i1
                                                 // to i7 arrays is used. Any other value matches no
@@ -559,6 +557,10 @@ public class FoundationBackMoveD : MonoBehaviour {
 
                                                     CardProperty cp4 = hit.collider.gameObject.GetComponent<CardProperty>();
                                                     char aChar = hit.collider.gameObject.name[0];
+                                                    if (cp4 == null)
+                                                    {
+                                                        continue;
+                                                    }
 
                                                     // Same king and next-for-its-pile rules as the pile
                                                     // probe, applied to the card found under the open
@@ -640,13 +642,12 @@ public class FoundationBackMoveD : MonoBehaviour {
                             {
                                 if ((cp2.no + 1) == n)
                                 {
-                                    // cards again switches to the IntTop set for the rest of this
-                                    // iteration and for the enclosing loop's bound.
-                                    cards = GameObject.FindGameObjectsWithTag("IntTop");
-                                    for (int i2 = 0; i2 < cards.Length; i2++)
+                                    // piles again holds the IntTop set for this inner loop.
+                                    GameObject[] piles = GameObject.FindGameObjectsWithTag("IntTop");
+                                    for (int i2 = 0; i2 < piles.Length; i2++)
                                     {
-                                        CardProperty cp1 = cards[i2].GetComponent<CardProperty>();
-                                        char c1 = cards[i2].name[0];
+                                        CardProperty cp1 = piles[i2].GetComponent<CardProperty>();
+                                        char c1 = piles[i2].name[0];
                                         if (cp2.no == cp1.no + 1)
                                         {
                                             if ((ch == 'r' && (c1 == 'h' || c1 == 'd')) || (ch == 'b' && (c1 == 's' || c1 == 'c')))
@@ -657,12 +658,12 @@ public class FoundationBackMoveD : MonoBehaviour {
                                                     CardProperty cp3 = null;
                                                     char aChar = 'z';
                                                     
-                                                    cp3 = cards[i2].GetComponent<CardProperty>();
+                                                    cp3 = piles[i2].GetComponent<CardProperty>();
 
                                                     // Same pile probe as in the hidden-card search, and
                                                     // the collider is likewise left off.
-                                                    cards[i2].collider.enabled = false;
-                                                    Vector3 v3 = Camera.main.WorldToScreenPoint(cards[i2].transform.position);
+                                                    piles[i2].collider.enabled = false;
+                                                    Vector3 v3 = Camera.main.WorldToScreenPoint(piles[i2].transform.position);
                                                     Ray r = Camera.main.ScreenPointToRay(v3);
                                                     RaycastHit hit;
                                                     if (Physics.Raycast(r, out hit))
@@ -746,7 +747,7 @@ public class FoundationBackMoveD : MonoBehaviour {
                                         {
                                             if (cp2.no == cp5.no + 1)
                                             {
-                                                string s = faceUps[i].name;
+                                                string s = faceUps[i8].name;
                                                 Vector3 v3 = new Vector3(0, 0, 0);
                                                 // Same column walk as in the hidden-card search,
                                                 // stopping at a hit named s.
@@ -1028,6 +1029,10 @@ public class FoundationBackMoveD : MonoBehaviour {
 
                                                     CardProperty cp4 = hit.collider.gameObject.GetComponent<CardProperty>();
                                                     char aChar = hit.collider.gameObject.name[0];
+                                                    if (cp4 == null)
+                                                    {
+                                                        continue;
+                                                    }
 
                                                     if (cp4.no == 13 && cp4.currentRow != 0)
                                                     {
@@ -1487,6 +1492,10 @@ public class FoundationBackMoveD : MonoBehaviour {
 
                                     CardProperty cp4 = hit.collider.gameObject.GetComponent<CardProperty>();
                                     char aChar = hit.collider.gameObject.name[0];
+                                    if (cp4 == null)
+                                    {
+                                        continue;
+                                    }
 
                                     if (cp4.no == 13 && cp4.currentRow != 0)
                                     {
