@@ -93,13 +93,14 @@ using UnityEngine;
 								if(gameObject1.currentRow%3 == deckRow){
 									if(countColor=='b' && (cardColor1=='h' || cardColor1=='d') || countColor=='r' && (cardColor1=='s' || cardColor1=='c')){
 										if(gameObject1.no+1 == no){
+											GameObject[] faceDownCards = cardsC;
 											cardsC = GameObject.FindGameObjectsWithTag("IntTop");
 											for(int q=0; q<cardsC.Length;q++){
 												CardProperty gameObject2 = cardsC[q].GetComponent<CardProperty>();
 												char cardColor2 = cardsC[q].name[0];
 												if(gameObject1.no == gameObject2.no+1){
 													if((countColor=='r' && (cardColor2=='h' || cardColor2=='d')) || (countColor =='b' && (cardColor2=='s' || cardColor2 =='c'))){
-														if(q!=j){
+														if(cardsC[q] != faceDownCards[j]){
 															CardProperty gameObject3 = null;
 															char cardColor3 = 'z';
 
@@ -158,6 +159,7 @@ using UnityEngine;
 												}
 											}
 
+											cardsC = faceDownCards;
 											GameObject[] faceUpCards = GameObject.FindGameObjectsWithTag("FaceUp");
 											for(int w=0; w<faceUpCards.Length;w++){
 												print("Name ::: "+faceUpCards[w].name);
@@ -386,13 +388,14 @@ using UnityEngine;
 										// The deck card must be one rank below no, so it can chain
 										// under the qualifying top card.
 										if(gameObject2.no+1 == no){
+											GameObject[] faceUpDeckCards = cardsC;
 											cardsC = GameObject.FindGameObjectsWithTag("IntTop");
 											for(int w=0; w<cardsC.Length;w++){
 												CardProperty gameObject3 = cardsC[w].GetComponent<CardProperty>();
 												char cardColor3 = cardsC[w].name[0];
 												if(gameObject2.no == gameObject3.no+1){
 													if((countColor=='r' && (cardColor3=='h' || cardColor3=='d')) || (countColor =='b' && (cardColor3=='s' || cardColor3 =='c'))){
-														if(w!=q){
+														if(cardsC[w] != faceUpDeckCards[q]){
 															CardProperty gameObject4 = null;
 															char cardColor4 = 'z';
 
@@ -438,6 +441,7 @@ using UnityEngine;
 												}
 											}
 											
+											cardsC = faceUpDeckCards;
 											// These are face-up tableau cards one rank below the
 											// deck card and of the matching colour. The covered
 											// position under each one is examined.
