@@ -442,9 +442,9 @@ public class KingCardDrag : MonoBehaviour {
 						gos[i].collider.enabled = true;
 					}
 				
-					// Column 9 sources use no table position, and lastPos would still be zero, so
+					// Sources 9 to 13 use no table position, and lastPos would still be zero, so
 					// the raycast is skipped for them.
-					if(prevColumn!=9) {
+					if(prevColumn<9 || prevColumn>13) {
 					if(!noRay) {
 						print ("73");
 						Vector3 ScreenDownPos = Camera.main.WorldToScreenPoint(lastPos);
