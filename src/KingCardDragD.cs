@@ -69,6 +69,7 @@ public class KingCardDragD : MonoBehaviour {
 
 		prevColumn = cp.currentColumn;
 		prevRow = cp.currentRow;
+		noRay = (prevColumn < 1 || prevColumn > 7);
 		
 		// Index Top-2 is the card under the dragged king. A column of one card sets noRay, so
 		// nothing is turned over.
