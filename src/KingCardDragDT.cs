@@ -326,6 +326,7 @@ public class KingCardDragDT : MonoBehaviour {
 			// Taking a card back off a foundation reverses its points: 15 is lost before CTL, or
 			// 15 added to the CTL counter, and the suit's foundation count drops.
 			if(prevColumn == 10 || prevColumn == 11 || prevColumn == 12 || prevColumn == 13) {
+				noRay = true;
 				if(dt.CTL==false)
 					dt.scoreBeforeCTL=dt.scoreBeforeCTL-15;
 				else
