@@ -143,6 +143,7 @@ public class MoveFinder : MonoBehaviour {
 											// A hit on a "Positioned" object under the card counts
 											// as a move being available.
 											if(otdhit.collider.gameObject.tag == "Positioned"){
+												gos[i].collider.enabled = true;
 												return false;
 											}
 										}
@@ -154,6 +155,7 @@ public class MoveFinder : MonoBehaviour {
 											// A king not already in row 0 can move to an empty
 											// column, which counts as a move.
 											if(otd.currentRow!=0&&otd.no==13){
+												gos[i].collider.enabled = true;
 												return false;
 											}
 
@@ -190,7 +192,9 @@ public class MoveFinder : MonoBehaviour {
 											Ray r = Camera.main.ScreenPointToRay(p);
 											RaycastHit hit;
 											
-											if (Physics.Raycast(r, out hit)) {
+											bool remHit = Physics.Raycast(r, out hit);
+											gos[i].collider.enabled = true;
+											if (remHit) {
 												
 												if(hit.collider.gameObject.tag == "Positioned"){
 													return false;
@@ -302,9 +306,9 @@ public class MoveFinder : MonoBehaviour {
 													RaycastHit h;
 													
 													if (Physics.Raycast(s, out h)) {
-														// These colliders are left disabled until face-up
-														// colliders are switched back on, which happens only
-														// on the next candidate in the IntTop loop.
+														// These colliders are left disabled until the ray
+														// under the matched card has been cast, and are
+														// switched back on right after it.
 														h.collider.enabled = false;
 														if(h.collider.gameObject.name == psname){
 															break;
@@ -426,7 +430,10 @@ public class MoveFinder : MonoBehaviour {
 											Ray r = Camera.main.ScreenPointToRay(p);
 											RaycastHit hit;
 											
-											if (Physics.Raycast(r, out hit)) {
+											bool upHit = Physics.Raycast(r, out hit);
+											EnableColliders("FaceUp");
+											EnableColliders("IntTop");
+											if (upHit) {
 											
 												Debug.Log (hit.collider.gameObject.name);
 												
@@ -438,10 +445,9 @@ public class MoveFinder : MonoBehaviour {
 												
 												print ("Name : "+ hit.collider.gameObject.name);
 												
-												// Unlike the earlier king check, this one tests ss,
-												// the IntTop card's row, and not the row of the card
-												// hit.
-												if(cps.no == 13 && ss.currentRow!=0){
+												// Like the earlier king check, this one tests the row
+												// of the card hit.
+												if(cps.no == 13 && cps.currentRow!=0){
 	
 													if(cg.i1Top==0 || cg.i2Top==0 || cg.i3Top==0 || cg.i4Top==0 || cg.i5Top==0 || cg.i6Top==0 || cg.i7Top==0){
 															return false;
@@ -475,5 +481,12 @@ public class MoveFinder : MonoBehaviour {
 		}
 		// Reached only when no candidate returned false, so true means no move was found.
 		return true;
+	}
+	
+	private void EnableColliders(string tag){
+		GameObject[] objs = GameObject.FindGameObjectsWithTag(tag);
+		for (int c = 0; c < objs.Length; c++) {
+			objs[c].collider.enabled = true;
+		}
 	}
 }
