@@ -424,9 +424,9 @@ public class MoveFinderD : MonoBehaviour
 
 									CardProperty cpNext = hit.collider.gameObject.GetComponent<CardProperty>();
 									print ("Name : " + hit.collider.gameObject.name);
-									// Tests cp.currentRow, the candidate's row, not cpNext's,
-									// unlike the similar check above.
-									if(cpNext.no == 13 && cp.currentRow != 0)
+									// Tests cpNext.currentRow, the uncovered card's row, as in
+									// the similar check above.
+									if(cpNext.no == 13 && cpNext.currentRow != 0)
 									{
 										if(cg.i1Top == 0 || cg.i2Top == 0 || cg.i3Top == 0 || cg.i4Top == 0 || cg.i5Top == 0 || cg.i6Top == 0 || cg.i7Top == 0)
 											return false;
