@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class MoveFinderDT : MonoBehaviour {
 	public GameObject obj1;
@@ -140,6 +141,7 @@ public class MoveFinderDT : MonoBehaviour {
 							// The card's own collider is turned off so the ray cast from its
 							// screen position reaches whatever lies under it.
 							gos[j].collider.enabled = false;
+							try{
 
 							Vector3 ncpPos = Camera.main.WorldToScreenPoint(gos[j].transform.position);
 
@@ -270,6 +272,10 @@ public class MoveFinderDT : MonoBehaviour {
 									print ("No Ray");
 								}
 							}
+							}
+							finally{
+								gos[j].collider.enabled = true;
+							}
 						}
 					}
 				}
@@ -300,6 +306,7 @@ public class MoveFinderDT : MonoBehaviour {
 							fuCardNoPos.x = 0;
 							fuCardNoPos.y = 0;
 							fuCardNoPos.z = 0;
+							List<Collider> disabledColliders = new List<Collider>();
 
 							// A row-0 match that is not a king ends the search with false before
 							// any ray is cast.
@@ -315,8 +322,8 @@ public class MoveFinderDT : MonoBehaviour {
 								// This walks from the column's top slot down toward the card's
 								// row. It turns off each collider it hits so later rays pass
 								// through the cards stacked above, and it stops when the card
-								// itself is hit. Those colliders are not turned back on in this
-								// method.
+								// itself is hit. Those colliders are turned back on after the probe
+								// below.
 								for(int tempTop = cg.i1Top - 1; tempTop > fuCard.currentRow - 1 ;tempTop--){
 									Vector3 tempNoPos = Camera.main.WorldToScreenPoint(cg.i1Details[tempTop]);
 									Ray tempNoRay = Camera.main.ScreenPointToRay(tempNoPos);
@@ -324,6 +331,7 @@ public class MoveFinderDT : MonoBehaviour {
 									RaycastHit tempNoHit;
 									if (Physics.Raycast(tempNoRay, out tempNoHit)){
 										tempNoHit.collider.enabled = false;
+										disabledColliders.Add(tempNoHit.collider);
 										if(tempNoHit.collider.gameObject.name == fuCardName){
 											break;
 										}
@@ -344,6 +352,7 @@ public class MoveFinderDT : MonoBehaviour {
 									RaycastHit tempNoHit;
 									if (Physics.Raycast(tempNoRay, out tempNoHit)){
 										tempNoHit.collider.enabled = false;
+										disabledColliders.Add(tempNoHit.collider);
 										if(tempNoHit.collider.gameObject.name == fuCardName){
 											break;
 										}
@@ -361,6 +370,7 @@ public class MoveFinderDT : MonoBehaviour {
 									RaycastHit tempNoHit;
 									if (Physics.Raycast(tempNoRay, out tempNoHit)){
 										tempNoHit.collider.enabled = false;
+										disabledColliders.Add(tempNoHit.collider);
 										if(tempNoHit.collider.gameObject.name == fuCardName){
 											break;
 										}
@@ -379,6 +389,7 @@ public class MoveFinderDT : MonoBehaviour {
 									RaycastHit tempNoHit;
 									if (Physics.Raycast(tempNoRay, out tempNoHit)){
 										tempNoHit.collider.enabled = false;
+										disabledColliders.Add(tempNoHit.collider);
 										if(tempNoHit.collider.gameObject.name == fuCardName){
 											break;
 										}
@@ -397,6 +408,7 @@ public class MoveFinderDT : MonoBehaviour {
 									RaycastHit tempNoHit;
 									if (Physics.Raycast(tempNoRay, out tempNoHit)){
 										tempNoHit.collider.enabled = false;
+										disabledColliders.Add(tempNoHit.collider);
 										if(tempNoHit.collider.gameObject.name == fuCardName){
 											break;
 										}
@@ -414,6 +426,7 @@ public class MoveFinderDT : MonoBehaviour {
 									RaycastHit tempNoHit;
 									if (Physics.Raycast(tempNoRay, out tempNoHit)){
 										tempNoHit.collider.enabled = false;
+										disabledColliders.Add(tempNoHit.collider);
 										if(tempNoHit.collider.gameObject.name == fuCardName){
 											break;
 										}
@@ -432,6 +445,7 @@ public class MoveFinderDT : MonoBehaviour {
 									RaycastHit tempNoHit;
 									if (Physics.Raycast(tempNoRay, out tempNoHit)){
 										tempNoHit.collider.enabled = false;
+										disabledColliders.Add(tempNoHit.collider);
 										if(tempNoHit.collider.gameObject.name == fuCardName){
 											break;
 										}
@@ -454,7 +468,11 @@ public class MoveFinderDT : MonoBehaviour {
 
 							// The ray from the slot under the matched card finds the card lying
 							// beneath it.
-							if (Physics.Raycast(fuNoRay, out fuNoHit)){
+							bool fuNoHitFound = Physics.Raycast(fuNoRay, out fuNoHit);
+							for(int d = 0; d < disabledColliders.Count; d++){
+								disabledColliders[d].enabled = true;
+							}
+							if (fuNoHitFound){
 
 								Debug.Log (fuNoHit.collider.gameObject.name);
 
@@ -472,7 +490,7 @@ public class MoveFinderDT : MonoBehaviour {
 
 
 								//If the moving card is king and the stock is empty moving card cannot be moved
-								if(fuNoTopNo.no == 13 && cp.currentRow !=0){
+								if(fuNoTopNo.no == 13 && fuNoTopNo.currentRow !=0){
 									if(cg.i1Top == 0 || cg.i2Top == 0 || cg.i3Top == 0 || cg.i4Top == 0
 									   || cg.i5Top ==0 || cg.i6Top == 0 || cg.i7Top == 0){
 
