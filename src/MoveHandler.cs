@@ -28,11 +28,12 @@ public class MoveHandler : MonoBehaviour {
 	/// Returns false as soon as any move is found, and true only when every check fails. This is
 	/// the reverse of what the name suggests. With no "IntTop" cards the loop never runs and the
 	/// result is true. On return, nextCard holds the card being inspected when the result was
-	/// decided. Colliders may be left disabled by the raycast probes below.
+	/// decided. Colliders switched off by the raycast probes below are switched back on before it returns.
 	/// </summary>
 	public bool MoveChecker()
 	{
 		noMoreMoves = true;
+		try {
 		if(noMoreMoves) {
 			gos = GameObject.FindGameObjectsWithTag("IntTop");
 			for (int i = 0; i < gos.Length; i++) {
@@ -77,6 +78,7 @@ public class MoveHandler : MonoBehaviour {
 						for (int gi = 0; gi < gObjects.Length; gi++) {
 							gObjects[gi].collider.enabled = true;
 						}
+						RestoreColliders();
 						print("Name ::: "+topCards[j].name);
 						nextCard = topCards[j];
 						CardProperty c1 = topCards[j].GetComponent<CardProperty>();
@@ -169,7 +171,7 @@ public class MoveHandler : MonoBehaviour {
 										}
 										CardProperty c3 = hit.collider.gameObject.GetComponent<CardProperty>();
 										print("Name :: "+hit.collider.gameObject.name);
-										if(c3.no==13 && c.currentRow !=0) {
+										if(c3.no==13 && c3.currentRow !=0) {
 											if(cg.i1Top==0 || cg.i2Top==0 || cg.i3Top==0 || cg.i4Top==0 || cg.i5Top==0 || cg.i6Top==0 || cg.i7Top==0) {
 												noMoreMoves = false;
 												return noMoreMoves;
@@ -510,7 +512,7 @@ public class MoveHandler : MonoBehaviour {
 									}
 									CardProperty c1 = hit1.collider.gameObject.GetComponent<CardProperty>();
 									print("Name : "+hit1.collider.gameObject.name);
-									if(c1.no == 13 && c.currentRow != 0) {
+									if(c1.no == 13 && c1.currentRow != 0) {
 										if(cg.i1Top==0 || cg.i2Top==0 || cg.i3Top==0 || cg.i4Top==0 || cg.i5Top==0 || cg.i6Top==0 || cg.i7Top==0) {
 											noMoreMoves = false;
 											return noMoreMoves;
@@ -584,5 +586,19 @@ public class MoveHandler : MonoBehaviour {
 		}
 		// Reached only when no check found a move.
 		return noMoreMoves;
+		} finally {
+			RestoreColliders();
+		}
+	}
+
+	private void RestoreColliders() {
+		GameObject[] tops = GameObject.FindGameObjectsWithTag("IntTop");
+		for (int t = 0; t < tops.Length; t++) {
+			tops[t].collider.enabled = true;
+		}
+		GameObject[] ups = GameObject.FindGameObjectsWithTag("FaceUp");
+		for (int u = 0; u < ups.Length; u++) {
+			ups[u].collider.enabled = true;
+		}
 	}
 }
