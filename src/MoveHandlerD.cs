@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Hint scanner for the card layout. MoveFinderD returns false as soon as any move is found and
@@ -126,6 +127,7 @@ public class MoveHandlerD : MonoBehaviour {
 
 										if(hit1.collider.gameObject.tag == "Positioned")
 										{
+											gos1[i1].collider.enabled=true;
 											noMoreMoves = false;
 											return noMoreMoves;
 										}
@@ -143,6 +145,7 @@ public class MoveHandlerD : MonoBehaviour {
 										
 										if(hit1.collider.gameObject.tag == "Positioned")
 										{
+											gos[i].collider.enabled=true;
 											noMoreMoves = false;
 											return noMoreMoves;
 										}
@@ -157,6 +160,7 @@ public class MoveHandlerD : MonoBehaviour {
 								// above has already set cpsm, so the null branch is not reached
 								// from here.
 								if(cpsm.currentRow!=0 && cpsm.no == 13){
+									cpsm.collider.enabled=true;
 									noMoreMoves = false;
 									return noMoreMoves;
 								}
@@ -195,18 +199,20 @@ public class MoveHandlerD : MonoBehaviour {
 									Vector3 screenPosition2 = Camera.main.WorldToScreenPoint (ip);
 									Ray ray2 = Camera.main.ScreenPointToRay(screenPosition2);
 									RaycastHit hit2;
+									bool hitFound2 = Physics.Raycast(ray2, out hit2);
+									cpsm.collider.enabled=true;
 									// Whatever the ray hits at that position is the card that
 									// would be exposed. It is then tested as a foundation play, a
 									// king for an empty column, or the target of a card from the
 									// deck.
-									if(Physics.Raycast(ray2, out hit2)){
+									if(hitFound2){
 										if(hit2.collider.gameObject.tag == "Positioned"){
 											noMoreMoves = false;
 											return noMoreMoves;
 										}
 										CardProperty cps2 = hit2.collider.gameObject.GetComponent<CardProperty>();
 										print ("Name :: "+hit2.collider.gameObject.name);
-										if(cps2.no == 13 && cps.currentRow!=0){
+										if(cps2.no == 13 && cps2.currentRow!=0){
 											if (cg.i1Top == 0 || cg.i2Top == 0 || cg.i3Top == 0 || cg.i4Top == 0 || cg.i5Top == 0 || cg.i6Top == 0 || cg.i7Top == 0)
 											{
 												noMoreMoves = false;
@@ -471,6 +477,7 @@ public class MoveHandlerD : MonoBehaviour {
 						if((intt == 's' || intt == 'c') && (intt5 == 'h' || intt5 == 'd') || (intt == 'h' || intt == 'd') && (intt5 == 's' || intt5 == 'c')) {
 							if(cps.no == cpss.no+1){
 								Vector3 ippp;
+								List<Collider> offColliders = new List<Collider>();
 								ippp.x = 0f;
 								ippp.y = 0f;
 								ippp.z = 0f;
@@ -485,14 +492,15 @@ public class MoveHandlerD : MonoBehaviour {
 									// Working down from the column's top, each card covering cpss
 									// has its collider turned off until the ray reaches cpss
 									// itself. That clears the way for the ray below to reach the
-									// card under cpss. These colliders are turned back on at the
-									// start of the next FaceUp pass.
+									// card under cpss. These colliders are turned back on once
+									// that ray has been cast.
 									for(int ii = cg.i1Top-1;ii>cpss.currentRow-1;ii--){
 										Vector3 screenPosition3 = Camera.main.WorldToScreenPoint (cg.i1Details[ii]);
 										Ray ray3 = Camera.main.ScreenPointToRay(screenPosition3);
 										RaycastHit hit3;
 										if(Physics.Raycast(ray3, out hit3)){
 											hit3.collider.enabled=false;
+											offColliders.Add(hit3.collider);
 											if(hit3.collider.gameObject.name == cname){
 												break;
 											}
@@ -511,6 +519,7 @@ public class MoveHandlerD : MonoBehaviour {
 										RaycastHit hit3;
 										if(Physics.Raycast(ray3, out hit3)){
 											hit3.collider.enabled=false;
+											offColliders.Add(hit3.collider);
 											if(hit3.collider.gameObject.name == cname){
 												break;
 											}
@@ -527,6 +536,7 @@ public class MoveHandlerD : MonoBehaviour {
 										RaycastHit hit3;
 										if(Physics.Raycast(ray3, out hit3)){
 											hit3.collider.enabled=false;
+											offColliders.Add(hit3.collider);
 											if(hit3.collider.gameObject.name == cname){
 												break;
 											}
@@ -543,6 +553,7 @@ public class MoveHandlerD : MonoBehaviour {
 										RaycastHit hit3;
 										if(Physics.Raycast(ray3, out hit3)){
 											hit3.collider.enabled=false;
+											offColliders.Add(hit3.collider);
 											if(hit3.collider.gameObject.name == cname){
 												break;
 											}
@@ -559,6 +570,7 @@ public class MoveHandlerD : MonoBehaviour {
 										RaycastHit hit3;
 										if(Physics.Raycast(ray3, out hit3)){
 											hit3.collider.enabled=false;
+											offColliders.Add(hit3.collider);
 											if(hit3.collider.gameObject.name == cname){
 												break;
 											}
@@ -575,6 +587,7 @@ public class MoveHandlerD : MonoBehaviour {
 										RaycastHit hit3;
 										if(Physics.Raycast(ray3, out hit3)){
 											hit3.collider.enabled=false;
+											offColliders.Add(hit3.collider);
 											if(hit3.collider.gameObject.name == cname){
 												break;
 											}
@@ -591,6 +604,7 @@ public class MoveHandlerD : MonoBehaviour {
 										RaycastHit hit3;
 										if(Physics.Raycast(ray3, out hit3)){
 											hit3.collider.enabled=false;
+											offColliders.Add(hit3.collider);
 											if(hit3.collider.gameObject.name == cname){
 												break;
 											}
@@ -603,7 +617,11 @@ public class MoveHandlerD : MonoBehaviour {
 								Vector3 screenPosition2 = Camera.main.WorldToScreenPoint (ippp);
 								Ray ray2 = Camera.main.ScreenPointToRay(screenPosition2);
 								RaycastHit hit2;
-								if(Physics.Raycast(ray2, out hit2)){
+								bool hitFound2 = Physics.Raycast(ray2, out hit2);
+								foreach(Collider offCollider in offColliders){
+									offCollider.enabled=true;
+								}
+								if(hitFound2){
 									Debug.Log(hit2.collider.gameObject.name);
 									if(hit2.collider.gameObject.tag == "Positioned"){
 										noMoreMoves = false;
