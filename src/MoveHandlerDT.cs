@@ -130,6 +130,7 @@ public class MoveHandlerDT : MonoBehaviour {
 										// move available.
 										if (hit1.collider.gameObject.tag.Equals ("Positioned")) 
 										{
+											gos2[j].collider.enabled = true;
 											noMoreMoves = false;
 											return noMoreMoves;
 										}
@@ -146,6 +147,7 @@ public class MoveHandlerDT : MonoBehaviour {
 									RaycastHit hit2;
 									if (Physics.Raycast (ray2, out hit2)) {
 										if (hit2.collider.gameObject.tag.Equals ("Positioned")) {
+											gos [i].collider.enabled = true;
 											noMoreMoves = false;
 											return noMoreMoves;
 										}
@@ -159,6 +161,7 @@ public class MoveHandlerDT : MonoBehaviour {
 								// it is reported as a move without checking the column tops.
 								if(cp.currentRow != 0 && cp.no == 13)
 								{
+									cp.collider.enabled = true;
 									noMoreMoves = false;
 									return noMoreMoves;
 								}
@@ -201,7 +204,9 @@ public class MoveHandlerDT : MonoBehaviour {
 									Vector3 p = Camera.main.WorldToScreenPoint (newPos);
 									Ray ray = Camera.main.ScreenPointToRay (p);
 									RaycastHit hit;
-									if (Physics.Raycast (ray, out hit)) 
+									bool rayHit = Physics.Raycast (ray, out hit);
+									cp.collider.enabled = true;
+									if (rayHit) 
 									{
 										if (hit.collider.gameObject.tag.Equals ("Positioned")) 
 										{
@@ -214,7 +219,7 @@ public class MoveHandlerDT : MonoBehaviour {
 										// The newly exposed card, cp3, is checked for the same
 										// moves as a top card: king to an empty column, then the
 										// foundations, then the stock and waste.
-										if (cp3.no == 13 && cp1.currentRow != 0) 
+										if (cp3.no == 13 && cp3.currentRow != 0) 
 										{
 											if (cg.i1Top == 0 || cg.i2Top == 0 || cg.i3Top == 0 || cg.i4Top == 0 || cg.i5Top == 0|| cg.i6Top == 0|| cg.i7Top == 0)
 											{
@@ -700,7 +705,9 @@ public class MoveHandlerDT : MonoBehaviour {
 								Vector3 p1 = Camera.main.WorldToScreenPoint (newPos);
 								Ray ray1 = Camera.main.ScreenPointToRay (p1);
 								RaycastHit hit1;
-								if (Physics.Raycast (ray1, out hit1)) 
+								bool walkRayHit = Physics.Raycast (ray1, out hit1);
+								EnableCardColliders ();
+								if (walkRayHit) 
 								{
 									Debug.Log (hit1.collider.gameObject.name);
 									if (hit1.collider.gameObject.tag.Equals ("Positioned")) 
@@ -711,7 +718,7 @@ public class MoveHandlerDT : MonoBehaviour {
 									CardProperty cp3 = hit1.collider.gameObject.GetComponent<CardProperty> ();
 									print ("Name :: " + hit1.collider.gameObject.name);
 									nextCard = hit1.collider.gameObject;
-									if (cp3.no == 13 && cp1.currentRow != 0) 
+									if (cp3.no == 13 && cp3.currentRow != 0) 
 									{
 										if (cg.i1Top == 0 || cg.i2Top == 0 || cg.i3Top == 0 || cg.i4Top == 0 || cg.i5Top == 0|| cg.i6Top == 0|| cg.i7Top == 0)
 										{
@@ -973,5 +980,17 @@ public class MoveHandlerDT : MonoBehaviour {
 		}
 		// True here means no check above found a move.
 		return noMoreMoves;
+	}
+
+	private void EnableCardColliders()
+	{
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag ("FaceUp"))
+		{
+			go.collider.enabled = true;
+		}
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag ("IntTop"))
+		{
+			go.collider.enabled = true;
+		}
 	}
 }
