@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class Player : MonoBehaviour {
 
+	// Set once the run above the grabbed card has been parented for the current press.
+	private bool runCollected = false;
+
 	/// <summary>
 	/// Every frame the mouse is handled in three phases: press picks the card under the cursor,
 	/// hold drags it, and release decides whether it was a click or a drop and applies the move.
@@ -9,6 +12,7 @@ public partial class Player : MonoBehaviour {
 	void Update()
 	{
 		if (Input.GetMouseButtonDown (0)) {
+			runCollected = false;
 			Ray mousepos = Camera.main.ScreenPointToRay (Input.mousePosition);
 			// IntTop and FaceUp colliders are switched on before the raycast so either a column's
 			// top card or a face-up card inside a run can be picked.
@@ -82,8 +86,9 @@ public partial class Player : MonoBehaviour {
 				{
 					// For a run drag, the cards above the grabbed one are collected once and
 					// parented to it so the whole run follows the cursor.
-					if(mulDrag)
+					if(mulDrag && !runCollected)
 					{
+						runCollected = true;
 						// Positions are compared after Floor(x*10) so small float drift does not
 						// break the match. For example, 1.27 and 1.2999 both become 12.
 						initPos.x = Mathf.Floor(startPos.x*10);
