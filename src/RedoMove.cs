@@ -157,8 +157,8 @@ public class RedoMove : MonoBehaviour {
 			        uMove.stResMoveDet[uMove.noOfStockResets].noc = stResMoveDet[noOfStockResets-1].noc;
 			        int i = stResMoveDet[noOfStockResets-1].startIndex;
 			        // The loop covers startIndex through endIndex inclusive, and runs only when
-			        // startIndex is below endIndex.
-			        if(i < stResMoveDet[noOfStockResets-1].endIndex) {
+			        // startIndex is not above endIndex.
+			        if(i <= stResMoveDet[noOfStockResets-1].endIndex) {
 			            for(; i <= stResMoveDet[noOfStockResets-1].endIndex; i++) {
 			                if(stResCardDet[i].theCard != null) {
 			                    uMove.stResCardDet[uMove.noOfStResCards].theCard = stResCardDet[i].theCard;
