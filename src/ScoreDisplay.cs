@@ -91,6 +91,7 @@ public class ScoreDisplay : MonoBehaviour
 	private bool repeatCTLActive;
 	
 	private bool stopAudio;
+	private bool playEndClip = true;
 	
 	public int finalScore;
 	public int finalTime;
@@ -437,6 +438,7 @@ public class ScoreDisplay : MonoBehaviour
         if (!gh.gameOver)
         {
             timeDisplay = curGameTime.ToString();
+            bTime = curGameTime;
 
         }
 
@@ -741,7 +743,11 @@ public class ScoreDisplay : MonoBehaviour
                 GUI.DrawTexture(winRect, youWin);
 
 				audioManager.Muteparent(true);
-				AudioSource.PlayClipAtPoint(soundClip, transform.position);
+				if(playEndClip)
+				{
+					playEndClip = false;
+					AudioSource.PlayClipAtPoint(soundClip, transform.position);
+				}
 
                 GUI.DrawTexture(newTimeRect, BestTime);
                 GUI.DrawTexture(oldTimeRect, OldTime);
@@ -798,7 +804,11 @@ public class ScoreDisplay : MonoBehaviour
                 GUI.DrawTexture(loseRect, youLose);
 				
 				audioManager.Muteparent(true);
-				AudioSource.PlayClipAtPoint(soundClip2, transform.position);
+				if(playEndClip)
+				{
+					playEndClip = false;
+					AudioSource.PlayClipAtPoint(soundClip2, transform.position);
+				}
 
                 ScoreDisplayDT.setting_flag = false;
                 ScoreDisplayDT.customized_flag = false;
