@@ -75,6 +75,7 @@ public class ScoreDisplayD : MonoBehaviour
 	private bool repeatCTLActive  = false;  // logic bool variable which enables to display ctl is already activated or not
 	
 	private bool stopAudio = true ; 	// able play the audio
+	private bool playResultClip = true;	// lets the win or lose clip play only once
 	
 	public int finalScore;		// final score score before bonus is added to this variable.
 	public int finalTime;		// current game play time
@@ -202,9 +203,11 @@ public class ScoreDisplayD : MonoBehaviour
 	/// </summary>
     void OnGUI() 
     {
-        // GUI coordinates below are in a 640 by 960 virtual space; the matrix scales them to the
-        // real screen, so on a 1280 by 1920 screen every rect is drawn at twice its size.
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(Screen.width / 640f, Screen.height / 960f, 1)); 
+        // The iPhone rects below are in a 960 by 640 virtual space; the matrix scales them to the
+        // real screen, so on a 480 by 320 screen every rect is drawn at half its size. The iPad
+        // rects are in screen pixels already.
+        if (isiPhoneiPod)
+            GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(Screen.width / 960f, Screen.height / 640f, 1)); 
 
         GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), inGameFrame); // Game panel texture drawing
 		
@@ -385,8 +388,6 @@ public class ScoreDisplayD : MonoBehaviour
             // Time runs from the first move; firstMoveTime is zero until then, which makes this
             // raw value meaningless, and the block below overwrites it.
             curGameTime = (int)(Time.time - dt.firstMoveTime);
-            // bTime holds the elapsed time of this session only, without any saved time, and is
-            // what the best time records compare.
             bTime = curGameTime;
         }
             // ELSE  IF GAME IS OVER THEN CURRENT GAME PLAY TIME IS ZERO
@@ -419,6 +420,9 @@ public class ScoreDisplayD : MonoBehaviour
         if (!dt.gameOver) {
 
             timeDisplay = curGameTime.ToString();
+            // bTime, which the best time records compare, includes the time saved before a
+            // Continue.
+            bTime = curGameTime;
 		}
 
         // ##########################################  SCORING FOR NO  MOVE PARSE ADDED HERE ################
@@ -650,7 +654,10 @@ public class ScoreDisplayD : MonoBehaviour
                 GUI.DrawTexture(winRect, youWin);
 
                 audioManager.Muteparent(true);
-                AudioSource.PlayClipAtPoint(ScoreDisplay.soundClip, transform.position);
+                if (playResultClip) {
+                    playResultClip = false;
+                    AudioSource.PlayClipAtPoint(ScoreDisplay.soundClip, transform.position);
+                }
                 ScoreDisplayDT.setting_flag = false;
                
 
@@ -704,7 +711,10 @@ public class ScoreDisplayD : MonoBehaviour
 				
 				
                 audioManager.Muteparent(true);
-                AudioSource.PlayClipAtPoint(ScoreDisplay.soundClip2, transform.position);
+                if (playResultClip) {
+                    playResultClip = false;
+                    AudioSource.PlayClipAtPoint(ScoreDisplay.soundClip2, transform.position);
+                }
                 ScoreDisplayDT.setting_flag = false;
                 ScoreDisplayDT.customized_flag = false;
 
