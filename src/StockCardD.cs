@@ -54,8 +54,8 @@ public class StockCardD : MonoBehaviour {
 		// This function takes care of the event when the stock pile is clicked on draw three
 		public bool StockToWastePileD() {
 				
-				// success is set and whichMove code 3 is recorded before any check, so a click
-				// with an empty stock or a card that is not face down still adds an undo entry.
+				// success is set before any check; whichMove code 3 is recorded only when the stock
+				// is not empty, together with the draw record that is closed below.
 				dt = GetComponent<DrawTwo>();
 
 				// To make sure that the next choices have no problem
@@ -78,8 +78,6 @@ public class StockCardD : MonoBehaviour {
 				secondPosition.z = WastePile.transform.position.z;
 
 				// Variables used to make the undo function work
-				uM.whichMove[uM.noOfMoves] = 3;
-				uM.noOfMoves++;
 				
 				uM.wMove[uM.noOfWCardMoves].firstPos = firstPosition;
 				uM.wMove[uM.noOfWCardMoves].secondPos = secondPosition;
@@ -97,6 +95,10 @@ public class StockCardD : MonoBehaviour {
 				// Taking care of the case where there are no cards in the facedowndeck
 
 				if(cg.fddTop > 0) {
+
+						// Variables used to make the undo function work
+						uM.whichMove[uM.noOfMoves] = 3;
+						uM.noOfMoves++;
 
 						enableCollider = true;
 						gos = GameObject.FindGameObjectsWithTag("FaceDown");
@@ -381,10 +383,10 @@ public class StockCardD : MonoBehaviour {
 								dt.theCurrentCard = null;
 
 								gos = GameObject.FindGameObjectsWithTag("FaceUpDeck");
+								System.Array.Sort(gos, (g1, g2) => g1.GetComponent<CardProperty>().currentRow.CompareTo(g2.GetComponent<CardProperty>().currentRow));
 
-								// Cards are taken in reverse search order with no sort, unlike
-								// single card mode, so which card ends up on top of the stock
-								// follows the search order.
+								// Cards are sorted by waste row and taken from the highest row
+								// down, so the first drawn waste card ends up on top of the stock.
 								for(int x = gos.Length - 1; x >= 0; x--) {
 										uM.stResMDet[uM.noOfStRes].endIndex = uM.noOfStResCards;
 
