@@ -299,9 +299,11 @@ public class TableauMultipleMove : MonoBehaviour
 						Vector3 v2 = Camera.main.WorldToScreenPoint (vectorOne);
 						Ray r2 = Camera.main.ScreenPointToRay (v2);
 						RaycastHit hit2;
+						bool hasHit2 = Physics.Raycast (r2, out hit2);
+						EnableCardColliders ();
 						// The move counts only if it uncovers something useful. If nothing is hit,
 						// vectorOne may still be (0,0,0) and no move is reported from this pair.
-						if (Physics.Raycast (r2, out hit2)) {
+						if (hasHit2) {
 							// A Positioned card is hit, which means the move would uncover a card.
 							// That is treated as a move.
 							if(hit2.collider.gameObject.tag == "Positioned"){
@@ -336,5 +338,16 @@ public class TableauMultipleMove : MonoBehaviour
 			}
 		}
 		return true;
+	}
+
+	private void EnableCardColliders ()
+	{
+		string[] cardTags = { "Positioned", "IntTop", "FaceUp" };
+		foreach (string cardTag in cardTags) {
+			GameObject[] cards = GameObject.FindGameObjectsWithTag (cardTag);
+			for (int i=0; i<cards.Length; i++) {
+				cards [i].collider.enabled = true;
+			}
+		}
 	}
 }
