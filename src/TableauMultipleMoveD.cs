@@ -51,6 +51,7 @@ public class TableauMultipleMoveD : MonoBehaviour
 		*
 		*/
 		
+		try {
 		GameObject[] goAFaceDown = GameObject.FindGameObjectsWithTag ("FaceUp");
 		
 		for (int outer=0; outer<goAFaceDown.Length; outer++) {
@@ -328,8 +329,22 @@ public class TableauMultipleMoveD : MonoBehaviour
 				}
 			}
 		}
-		// No qualifying stack move was found. Colliders switched off during the last check stay
-		// off until the next call.
+		// No qualifying stack move was found. Colliders switched off during the checks are
+		// switched back on before returning.
 		return true;
+		} finally {
+			RestoreColliders ();
+		}
+	}
+
+	private void RestoreColliders ()
+	{
+		string[] tags = { "Positioned", "IntTop", "FaceUp" };
+		foreach (string t in tags) {
+			GameObject[] gos = GameObject.FindGameObjectsWithTag (t);
+			for (int i=0; i<gos.Length; i++) {
+				gos [i].collider.enabled = true;
+			}
+		}
 	}
 }
