@@ -142,10 +142,10 @@ public class UndoMove : MonoBehaviour {
 			if(moveDetails[noOfMoves - 1].stockResetMove == true) {
 				if(noOfStockResets > 0) {
 					int i = stResMoveDet[noOfStockResets-1].startIndex;
-					// The same strict test means a reset that recorded a single card is not
-					// restored and the stock collider is not re-enabled. The reset count still
+					// The range is inclusive, so a reset that recorded a single card is also
+					// restored and the stock collider re-enabled. The reset count then
 					// drops by one.
-					if(i < stResMoveDet[noOfStockResets-1].endIndex) {
+					if(i <= stResMoveDet[noOfStockResets-1].endIndex) {
 						for(;i<=stResMoveDet[noOfStockResets-1].endIndex;i++) {
 							if(stResCardDet[i].theCard != null) {
 								stResCardDet[i].theCard.transform.position = stResCardDet[i].pPos;
