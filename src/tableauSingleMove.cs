@@ -153,8 +153,8 @@ public class TableauSingleMove : MonoBehaviour {
 							cValue = hitInfo2.collider.gameObject.name[0];
 						}
 						else {
-							if (cP.currentRow == 0) {
-								if (cP.no != 13) {
+							if (cP2.currentRow == 0) {
+								if (cP2.no != 13) {
 									return false;								
 								}
 							}
