@@ -141,8 +141,8 @@ public class TableauSingleMoveD : MonoBehaviour {
 					}
 					else if ((cP.no-1) == cP2.no) {
 						
-						if (cP.currentRow == 0) {
-							if (cP.no != 13) {
+						if (cP2.currentRow == 0) {
+							if (cP2.no != 13) {
 								return false;								
 							}
 						}
