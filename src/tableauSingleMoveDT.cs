@@ -144,8 +144,8 @@ public class TableauSingleMoveDT : MonoBehaviour {
 							cValue = hitInfo2.collider.gameObject.name[0];
 						}
 						else {
-							if (cP.currentRow == 0) {
-								if (cP.no != 13) {
+							if (cP2.currentRow == 0) {
+								if (cP2.no != 13) {
 									return false;								
 								}
 							}
