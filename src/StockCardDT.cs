@@ -331,9 +331,10 @@ public class StockCardDT : MonoBehaviour {
 			uM.stResMDet[uM.noOfStRes].startIndex = uM.noOfStResCards;
 			dt.theCurrentCard = null;		
 			gos = GameObject.FindGameObjectsWithTag ("FaceUpDeck");
-			// Walking the cards from the last to the first and pushing each onto
-			// fddDetails[fddTop] rebuilds the stock. Each card takes the next stock slot, which is
-			// why fddTop is read before it is incremented.
+			System.Array.Sort(gos, (g1, g2) => g1.GetComponent<CardProperty>().currentRow.CompareTo(g2.GetComponent<CardProperty>().currentRow));
+			// Walking the cards from the highest waste row to the lowest and pushing each onto
+			// fddDetails[fddTop] rebuilds the stock, with the first drawn card on top. Each card
+			// takes the next stock slot, which is why fddTop is read before it is incremented.
 			for(int i=gos.Length-1;i>=0;i--){
 					// endIndex is rewritten on every pass, so it ends up at the last card stored,
 					// not one past it.

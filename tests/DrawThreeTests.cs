@@ -292,7 +292,7 @@ public class DrawThreeTests
         for (int i = 0; i < 250 && !Game.gameOver; i++)
         {
             string before = Table(), waste = WasteTop()?.name;
-            int stock = Stock().Count, piles = Tagged("Dest").Count, score = Game.score;
+            int stock = Stock().Count, piles = Tagged("Dest").Count, score = Game.score, again = idle;
             if (!PlayOne(ref idle)) break;
             string after = Table(false);
             if (Table() == before || Game.gameOver) continue;
@@ -302,7 +302,6 @@ public class DrawThreeTests
             TestHost.Press("myStyle");
             Assert.Equal(before, Table());
             if (kind == "column") Assert.Equal(score, Game.score);
-            int again = idle;
             Assert.True(PlayOne(ref again));
             Assert.Equal(after, Table(false));
         }
