@@ -883,9 +883,8 @@ public class AutoMove : MonoBehaviour
                     gos[j].collider.enabled = true;
                 }
 
-                // The remaining-move search runs only while none of the four foundations holds 13
-                // cards.
-                if (gh.spadeCards != 13 && gh.heartCards != 13 && gh.clubCards != 13 && gh.diamondCards != 13)
+                // The remaining-move search runs unless all four foundations hold 13 cards.
+                if (gh.spadeCards != 13 || gh.heartCards != 13 || gh.clubCards != 13 || gh.diamondCards != 13)
                 {
                     // Each check runs only if every earlier one returned true. noMoves ends true
                     // only when all four return true, and any false result skips the remaining

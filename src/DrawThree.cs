@@ -531,8 +531,8 @@ public class DrawThree : MonoBehaviour {
 						gos[i].collider.enabled = true;
 					}
 					
-					// The no-moves check only runs while no suit pile holds 13 cards.
-					if (spadeCards != 13 && heartCards != 13 && clubCards != 13 && diamondCards != 13) {
+					// The no-moves check runs unless every suit pile holds 13 cards.
+					if (spadeCards != 13 || heartCards != 13 || clubCards != 13 || diamondCards != 13) {
 						resetDraw = true;
 						bool kj = true;
 						
@@ -618,7 +618,7 @@ public class DrawThree : MonoBehaviour {
 						gos[i].collider.enabled = true;
 					}
 					
-					if (spadeCards != 13 && heartCards != 13 && clubCards != 13 && diamondCards != 13) {
+					if (spadeCards != 13 || heartCards != 13 || clubCards != 13 || diamondCards != 13) {
 						bool kj = true;
 						
 						StockWasteMoveDT w1 = obj2.GetComponent <StockWasteMoveDT>();

@@ -523,8 +523,8 @@ public class DrawTwo : MonoBehaviour {
 						gos[i].collider.enabled = true;
 					}
 					
-					// The no-moves check only runs while no suit pile holds 13 cards.
-					if (spadeCards != 13 && heartCards != 13 && clubCards != 13 && diamondCards != 13) {
+					// The no-moves check runs unless every suit pile holds 13 cards.
+					if (spadeCards != 13 || heartCards != 13 || clubCards != 13 || diamondCards != 13) {
 						bool kj = true;
 						
 						StockWasteMoveD w1 = obj2.GetComponent <StockWasteMoveD>();
@@ -607,7 +607,7 @@ public class DrawTwo : MonoBehaviour {
 						gos[i].collider.enabled = true;
 					}
 					
-					if (spadeCards != 13 && heartCards != 13 && clubCards != 13 && diamondCards != 13) {
+					if (spadeCards != 13 || heartCards != 13 || clubCards != 13 || diamondCards != 13) {
 						bool kj = true;
 						
 						StockWasteMoveD w1 = obj2.GetComponent <StockWasteMoveD>();

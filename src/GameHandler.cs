@@ -436,8 +436,8 @@ public class GameHandler : MonoBehaviour {
 							gos[i].collider.enabled = true;
 						}
 						
-						// The check is skipped once any suit has all 13 cards on its foundation.
-						if(spadeCards != 13 && heartCards != 13 && clubCards != 13 && diamondCards != 13){
+						// The check is skipped once every suit has all 13 cards on its foundation.
+						if(spadeCards != 13 || heartCards != 13 || clubCards != 13 || diamondCards != 13){
 							bool moveCalled = true;
 							StockWasteMove swScript = obj2.GetComponent< StockWasteMove >();
 							TableauSingleMove tsScript = obj2.GetComponent< TableauSingleMove >();
@@ -508,7 +508,7 @@ public class GameHandler : MonoBehaviour {
 							gos[i].collider.enabled = true;
 						}
 						
-						if(spadeCards != 13 && heartCards != 13 && clubCards != 13 && diamondCards != 13){
+						if(spadeCards != 13 || heartCards != 13 || clubCards != 13 || diamondCards != 13){
 							bool moveCalled = true;
 							StockWasteMove swScript = obj2.GetComponent< StockWasteMove >();
 							TableauSingleMove tsScript = obj2.GetComponent< TableauSingleMove >();
