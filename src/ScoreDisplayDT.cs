@@ -141,6 +141,7 @@ public class ScoreDisplayDT : MonoBehaviour
 		if (!dt.gameOver)
 		{
 			timeDisplay = curGameTime.ToString();
+			bTime = curGameTime;
 		}
 
 		// Idle penalty: two points for every ten seconds without a move.
