@@ -58,6 +58,7 @@ public class ScoreDisplayDT : MonoBehaviour
 	public Texture2D mm;
 
 	private bool stopAudio;
+	private bool playEndClip = true;
 
 	public int finalScore;
 	public int finalTime;
@@ -298,7 +299,11 @@ public class ScoreDisplayDT : MonoBehaviour
 				GUI.DrawTexture(winRect, youWin);
 
 				audioManager.Muteparent(true);
-				AudioSource.PlayClipAtPoint(ScoreDisplay.soundClip, transform.position);
+				if (playEndClip)
+				{
+					playEndClip = false;
+					AudioSource.PlayClipAtPoint(ScoreDisplay.soundClip, transform.position);
+				}
 			}
 			else
 			{
@@ -308,7 +313,11 @@ public class ScoreDisplayDT : MonoBehaviour
 				GUI.DrawTexture(loseRect, youLose);
 
 				audioManager.Muteparent(true);
-				AudioSource.PlayClipAtPoint(ScoreDisplay.soundClip2, transform.position);
+				if (playEndClip)
+				{
+					playEndClip = false;
+					AudioSource.PlayClipAtPoint(ScoreDisplay.soundClip2, transform.position);
+				}
 			}
 			ScoreDisplayDT.setting_flag = false;
 
