@@ -286,7 +286,14 @@ public class TableauMultipleMoveDT : MonoBehaviour {
 								}
 							}
 				}
-		// No face-up card gave a useful move.
+		// No face-up card gave a useful move. The colliders the last pair's walk switched off are
+		// switched back on for the checks that follow.
+		foreach (string tag in new string[] { "Positioned", "IntTop", "FaceUp" }) {
+			GameObject[] ToEnable = GameObject.FindGameObjectsWithTag (tag);
+			for(int k = 0; k< ToEnable.Length; k++) {
+				ToEnable[k].collider.enabled = true;
+			}
+		}
 		return true;
 	}
 }
