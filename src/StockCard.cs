@@ -285,13 +285,14 @@ public class StockCard : MonoBehaviour {
 						// earlier search.
 						gos = GameObject.FindGameObjectsWithTag("FaceUpDeck");
 
-						// Sort the gos array according to the initial row value
+						// Sort the gos array according to the row value: a waste card keeps its row in
+						// the stock, which a continued game restores and its initial row does not
 						for(int x = 1; x < gos.Length; x++) {
 									for(int y = 0; y < gos.Length - 1; y++) {
 											c1 = gos[y].GetComponent<CardProperty>();
 											c2 = gos[y + 1].GetComponent<CardProperty>();
-											v1 = c1.initialRow;
-											v2 = c2.initialRow;
+											v1 = c1.currentRow;
+											v2 = c2.currentRow;
 											if(v1 < v2) {
 													Swap(gos, y);
 											}
