@@ -79,6 +79,7 @@ public class ContinueTests
     {
         TestHost.ToMenu(seed);
         NewGame(game);
+        List<string> dealt = Cards.Where(g => g.tag == "FaceDown").OrderByDescending(g => g.transform.position.y).Select(g => g.name).ToList();
         FoundationMove();
         ColumnMove();
         Engine.RunSeconds(2);
@@ -98,6 +99,10 @@ public class ContinueTests
         int waste = Cards.Count(g => g.tag == "FaceUpDeck");
         TestHost.ClickOn(Stock);
         Assert.True(Cards.Count(g => g.tag == "FaceUpDeck") > waste, "the stock does not turn after Continue");
+        while (Cards.Any(g => g.tag == "FaceDown")) TestHost.ClickOn(Stock);
+        TestHost.ClickOn(Stock);
+        // Turned back, the stock lies in the order it was dealt.
+        Assert.Equal(dealt.Where(n => TestHost.Card(n).tag == "FaceDown"), Cards.Where(g => g.tag == "FaceDown").OrderByDescending(g => g.transform.position.y).Select(g => g.name));
         TestHost.NoErrors();
     }
 
