@@ -235,6 +235,19 @@ public class ContinueTests
         TestHost.NoErrors();
     }
 
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void AStuckGameIsLostAlsoWithOneSuitComplete(int game)
+    {
+        // All spades on their pile; black tops only, with the cards that could go on them or to the piles buried.
+        ContinueSaved(game, new[] { 13, 8, 9, 8 },
+            new[] { "c13" }, new[] { "h9", "h10", "h11", "h12", "h13", "c12" }, new[] { "d9", "d10", "d11", "d12", "d13", "c10", "c11" });
+        Engine.RunSeconds(11);
+        Assert.NotNull(TestHost.Drawn("youLose"));
+        TestHost.NoErrors();
+    }
+
     [Fact]
     public void ContinueIsDisabledWithoutASave()
     {
