@@ -162,6 +162,7 @@ public class ContinueTests
         PlayerPrefs.SetString("LastCardD3", "NULL");
         PlayerPrefs.SetString("LastCardD3P", "NULL");
         PlayerPrefs.SetString("LastCardD2", "NULL");
+        PlayerPrefs.SetFloat("Time", 500);
         PlayerPrefs.SetInt("LastGame", game);
         PlayerPrefs.SetInt("Game", game);
         PlayerPrefs.SetInt("Continue", 1);
@@ -199,6 +200,8 @@ public class ContinueTests
         Engine.RunSeconds(1);
         Assert.NotNull(TestHost.Drawn("youWin"));
         Assert.Equal(1, PlayerPrefs.GetInt("OverallPlayed"));
+        // The 500 seconds saved with the game count.
+        Assert.InRange(PlayerPrefs.GetInt("GameBestTime"), 499, 501);
 
         GuiDraw newGame = Engine.Drawn.Last(d => d.Name == "newGameStyle" && d.Rect.width > 0);
         Program.Click(newGame.Rect.x + newGame.Rect.width / 2, newGame.Rect.y + newGame.Rect.height / 2);
