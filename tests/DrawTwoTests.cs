@@ -287,6 +287,7 @@ public class DrawTwoTests
         Assert.True(Deal(() => PlayUntil(x => false) == null && Tagged("Dest").Length == 52));
         Engine.RunSeconds(0.1f);
         Assert.True(Hud.win);
+        Assert.Equal(new Rect(0, 0, Screen.width, Screen.height), WholeScreen());
         Assert.Equal(WholeScreen(), TestHost.Drawn("youWin").Rect);
         Assert.Equal(1, PlayerPrefs.GetInt("DeckTwoWon"));
         Assert.Equal(1, PlayerPrefs.GetInt("OverallWon"));
