@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 4: the deck choice on New Game, the draw-one game played with the mouse through the real
+/// The deck choice on New Game, the draw-one game played with the mouse through the real
 /// scenes (a simple player reads the cards' tags, CardProperty and screen positions), and AutoMove.
 /// </summary>
 public class DrawOneTests
