@@ -50,14 +50,14 @@ public class TableauMultipleMove : MonoBehaviour
 		*
 		*/
 		
-		GameObject[] goAFaceDown = GameObject.FindGameObjectsWithTag ("FaceUp");
+		GameObject[] faceUpCards = GameObject.FindGameObjectsWithTag ("FaceUp");
 		
-		for (int outer=0; outer<goAFaceDown.Length; outer++) {
+		for (int outer=0; outer<faceUpCards.Length; outer++) {
 			
-			CardProperty myCardPropertyOne = goAFaceDown [outer].GetComponent<CardProperty> ();
-			char myOuterNoTMove = goAFaceDown [outer].name [0];
-			print (goAFaceDown[outer].name);
-			gh.myNextMoveCard = goAFaceDown [outer];
+			CardProperty myCardPropertyOne = faceUpCards [outer].GetComponent<CardProperty> ();
+			char movingSuit = faceUpCards [outer].name [0];
+			print (faceUpCards[outer].name);
+			gh.myNextMoveCard = faceUpCards [outer];
 			
 			// CASE 1 (PART A)
 			
@@ -89,7 +89,7 @@ public class TableauMultipleMove : MonoBehaviour
 			for (int inner=0; inner<goAInternalTop.Length; inner++) {
 				
 				CardProperty myCardPropertyTwo = goAInternalTop [inner].GetComponent<CardProperty> ();
-				char myOuterNoTMoveTwo = goAInternalTop [inner].name [0];
+				char targetSuit = goAInternalTop [inner].name [0];
 				
 				// CASE 1 (PART B)
 				/*
@@ -107,27 +107,27 @@ public class TableauMultipleMove : MonoBehaviour
 				// CASE 1A PART BOTH POINTS
 				
 				
-				GameObject[] goAPositioned_New = GameObject.FindGameObjectsWithTag ("Positioned");
+				GameObject[] cardsToEnable = GameObject.FindGameObjectsWithTag ("Positioned");
 				// Turns colliders back on for every Positioned, IntTop and FaceUp card before each
 				// check. The raycasts further down switch colliders off, and without this step
 				// those cards would stay hidden from later rays.
-				for (int total=0; total<goAPositioned_New.Length; total++) {
-					goAPositioned_New [total].collider.enabled = true;
+				for (int total=0; total<cardsToEnable.Length; total++) {
+					cardsToEnable [total].collider.enabled = true;
 				}
-				goAPositioned_New = GameObject.FindGameObjectsWithTag ("IntTop");
-				for (int total=0; total<goAPositioned_New.Length; total++) {
-					goAPositioned_New [total].collider.enabled = true;
+				cardsToEnable = GameObject.FindGameObjectsWithTag ("IntTop");
+				for (int total=0; total<cardsToEnable.Length; total++) {
+					cardsToEnable [total].collider.enabled = true;
 				}
-				goAPositioned_New = GameObject.FindGameObjectsWithTag ("FaceUp");
-				for (int total=0; total<goAPositioned_New.Length; total++) {
-					goAPositioned_New [total].collider.enabled = true;
+				cardsToEnable = GameObject.FindGameObjectsWithTag ("FaceUp");
+				for (int total=0; total<cardsToEnable.Length; total++) {
+					cardsToEnable [total].collider.enabled = true;
 				}
 				
 				// The target must be the opposite colour and exactly one higher than the card
 				// being moved.
-				if ((myOuterNoTMove == 's' || myOuterNoTMove == 'c') && (myOuterNoTMoveTwo == 'h' || myOuterNoTMoveTwo == 'd') || (myOuterNoTMove == 'h' || myOuterNoTMove == 'd') && (myOuterNoTMoveTwo == 's' || myOuterNoTMoveTwo == 'c')) {
+				if ((movingSuit == 's' || movingSuit == 'c') && (targetSuit == 'h' || targetSuit == 'd') || (movingSuit == 'h' || movingSuit == 'd') && (targetSuit == 's' || targetSuit == 'c')) {
 					
-					string goAStockAllGameObjects_DragProblem = goAFaceDown [outer].name;
+					string movingCardName = faceUpCards [outer].name;
 					Vector3 vectorOne = new Vector3 (0, 0, 0);
 					if (myCardPropertyOne.no == (myCardPropertyTwo.no - 1)) {
 						
@@ -144,7 +144,7 @@ public class TableauMultipleMove : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -170,7 +170,7 @@ public class TableauMultipleMove : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -192,7 +192,7 @@ public class TableauMultipleMove : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -214,7 +214,7 @@ public class TableauMultipleMove : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -236,7 +236,7 @@ public class TableauMultipleMove : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -258,7 +258,7 @@ public class TableauMultipleMove : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -281,7 +281,7 @@ public class TableauMultipleMove : MonoBehaviour
 									
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -310,26 +310,26 @@ public class TableauMultipleMove : MonoBehaviour
 								return false;
 							}
 							
-							CardProperty ppp = hit2.collider.gameObject.GetComponent<CardProperty> ();
-							char myOUter = hit2.collider.gameObject.name [0];
+							CardProperty uncoveredCard = hit2.collider.gameObject.GetComponent<CardProperty> ();
+							char uncoveredSuit = hit2.collider.gameObject.name [0];
 							
 							// The uncovered card is also checked as a king for an empty column, or
 							// as the next card for its foundation.
-							if (ppp.no == 13 && ppp.currentRow != 0) {
+							if (uncoveredCard.no == 13 && uncoveredCard.currentRow != 0) {
 								if (cg.i1Top==0 || cg.i2Top==0 || cg.i3Top==0 || cg.i4Top==0 || cg.i5Top==0 || cg.i6Top==0 || cg.i7Top==0) {
 									return false;
 								}
 							}
-							if (myOUter == 's' && ppp.no == (gh.spadeCards + 1)) {
+							if (uncoveredSuit == 's' && uncoveredCard.no == (gh.spadeCards + 1)) {
 								return false;
 							}
-							else if (myOUter == 'h' && ppp.no == (gh.heartCards + 1)) {
+							else if (uncoveredSuit == 'h' && uncoveredCard.no == (gh.heartCards + 1)) {
 								return false;
 							}
-							else if (myOUter == 'c' && ppp.no == (gh.clubCards + 1)) {
+							else if (uncoveredSuit == 'c' && uncoveredCard.no == (gh.clubCards + 1)) {
 								return false;
 							}
-							else if (myOUter == 'd' && ppp.no == (gh.diamondCards + 1)) {
+							else if (uncoveredSuit == 'd' && uncoveredCard.no == (gh.diamondCards + 1)) {
 								return false;
 							}
 						} 

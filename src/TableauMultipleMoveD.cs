@@ -52,14 +52,14 @@ public class TableauMultipleMoveD : MonoBehaviour
 		*/
 		
 		try {
-		GameObject[] goAFaceDown = GameObject.FindGameObjectsWithTag ("FaceUp");
+		GameObject[] faceUpCards = GameObject.FindGameObjectsWithTag ("FaceUp");
 		
-		for (int outer=0; outer<goAFaceDown.Length; outer++) {
+		for (int outer=0; outer<faceUpCards.Length; outer++) {
 			
-			CardProperty myCardPropertyOne = goAFaceDown [outer].GetComponent<CardProperty> ();
-			char myOuterNoTMove = goAFaceDown [outer].name [0];
-			print (goAFaceDown[outer].name);
-			dt.myNextMoveCard = goAFaceDown [outer];
+			CardProperty myCardPropertyOne = faceUpCards [outer].GetComponent<CardProperty> ();
+			char movingSuit = faceUpCards [outer].name [0];
+			print (faceUpCards[outer].name);
+			dt.myNextMoveCard = faceUpCards [outer];
 			
 			// CASE 1 (PART A)
 			
@@ -91,7 +91,7 @@ public class TableauMultipleMoveD : MonoBehaviour
 			for (int inner=0; inner<goAInternalTop.Length; inner++) {
 				
 				CardProperty myCardPropertyTwo = goAInternalTop [inner].GetComponent<CardProperty> ();
-				char myOuterNoTMoveTwo = goAInternalTop [inner].name [0];
+				char targetSuit = goAInternalTop [inner].name [0];
 				
 				// CASE 1 (PART B)
 				/*
@@ -109,24 +109,24 @@ public class TableauMultipleMoveD : MonoBehaviour
 				// CASE 1A PART BOTH POINTS
 				
 				
-				GameObject[] goAPositioned_New = GameObject.FindGameObjectsWithTag ("Positioned");
+				GameObject[] cardsToEnable = GameObject.FindGameObjectsWithTag ("Positioned");
 				// Colliders are restored before testing each target. Otherwise cards switched off
 				// on an earlier pass would be skipped by the rays.
-				for (int total=0; total<goAPositioned_New.Length; total++) {
-					goAPositioned_New [total].collider.enabled = true;
+				for (int total=0; total<cardsToEnable.Length; total++) {
+					cardsToEnable [total].collider.enabled = true;
 				}
-				goAPositioned_New = GameObject.FindGameObjectsWithTag ("IntTop");
-				for (int total=0; total<goAPositioned_New.Length; total++) {
-					goAPositioned_New [total].collider.enabled = true;
+				cardsToEnable = GameObject.FindGameObjectsWithTag ("IntTop");
+				for (int total=0; total<cardsToEnable.Length; total++) {
+					cardsToEnable [total].collider.enabled = true;
 				}
-				goAPositioned_New = GameObject.FindGameObjectsWithTag ("FaceUp");
-				for (int total=0; total<goAPositioned_New.Length; total++) {
-					goAPositioned_New [total].collider.enabled = true;
+				cardsToEnable = GameObject.FindGameObjectsWithTag ("FaceUp");
+				for (int total=0; total<cardsToEnable.Length; total++) {
+					cardsToEnable [total].collider.enabled = true;
 				}
 				
-				if ((myOuterNoTMove == 's' || myOuterNoTMove == 'c') && (myOuterNoTMoveTwo == 'h' || myOuterNoTMoveTwo == 'd') || (myOuterNoTMove == 'h' || myOuterNoTMove == 'd') && (myOuterNoTMoveTwo == 's' || myOuterNoTMoveTwo == 'c')) {
+				if ((movingSuit == 's' || movingSuit == 'c') && (targetSuit == 'h' || targetSuit == 'd') || (movingSuit == 'h' || movingSuit == 'd') && (targetSuit == 's' || targetSuit == 'c')) {
 					
-					string goAStockAllGameObjects_DragProblem = goAFaceDown [outer].name;
+					string movingCardName = faceUpCards [outer].name;
 					Vector3 vectorOne = new Vector3 (0, 0, 0);
 					if (myCardPropertyOne.no == (myCardPropertyTwo.no - 1)) {
 						
@@ -142,7 +142,7 @@ public class TableauMultipleMoveD : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -168,7 +168,7 @@ public class TableauMultipleMoveD : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -190,7 +190,7 @@ public class TableauMultipleMoveD : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -212,7 +212,7 @@ public class TableauMultipleMoveD : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -234,7 +234,7 @@ public class TableauMultipleMoveD : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -256,7 +256,7 @@ public class TableauMultipleMoveD : MonoBehaviour
 									RaycastHit hit;
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -279,7 +279,7 @@ public class TableauMultipleMoveD : MonoBehaviour
 									
 									if (Physics.Raycast (r, out hit)) {
 										hit.collider.enabled = false;
-										if (hit.collider.gameObject.name == goAStockAllGameObjects_DragProblem) {
+										if (hit.collider.gameObject.name == movingCardName) {
 											break;
 										}
 									} 
@@ -304,24 +304,24 @@ public class TableauMultipleMoveD : MonoBehaviour
 							if(hit2.collider.gameObject.tag == "Positioned"){
 								return false;
 							}
-							CardProperty ppp = hit2.collider.gameObject.GetComponent<CardProperty> ();
-							char myOUter = hit2.collider.gameObject.name [0];
+							CardProperty uncoveredCard = hit2.collider.gameObject.GetComponent<CardProperty> ();
+							char uncoveredSuit = hit2.collider.gameObject.name [0];
 							
-							if (ppp.no == 13 && ppp.currentRow != 0) {
+							if (uncoveredCard.no == 13 && uncoveredCard.currentRow != 0) {
 								if (cg.i1Top==0 || cg.i2Top==0 || cg.i3Top==0 || cg.i4Top==0 || cg.i5Top==0 || cg.i6Top==0 || cg.i7Top==0) {
 									return false;
 								}
 							}
-							if (myOUter == 's' && ppp.no == (dt.spadeCards + 1)) {
+							if (uncoveredSuit == 's' && uncoveredCard.no == (dt.spadeCards + 1)) {
 								return false;
 							}
-							else if (myOUter == 'h' && ppp.no == (dt.heartCards + 1)) {
+							else if (uncoveredSuit == 'h' && uncoveredCard.no == (dt.heartCards + 1)) {
 								return false;
 							}
-							else if (myOUter == 'c' && ppp.no == (dt.clubCards + 1)) {
+							else if (uncoveredSuit == 'c' && uncoveredCard.no == (dt.clubCards + 1)) {
 								return false;
 							}
-							else if (myOUter == 'd' && ppp.no == (dt.diamondCards + 1)) {
+							else if (uncoveredSuit == 'd' && uncoveredCard.no == (dt.diamondCards + 1)) {
 								return false;
 							}
 						} 
