@@ -177,14 +177,14 @@ public class StockWasteMoveDT : MonoBehaviour
 
 
 
-		GameObject[] goAFaceDownF = GameObject.FindGameObjectsWithTag ("FaceUpDeck");
+		GameObject[] wasteCards = GameObject.FindGameObjectsWithTag ("FaceUpDeck");
 		// Works out how many cards would finish the last partial group of three in the waste: 2
 		// left over needs 1 more, 1 left over needs 2, 0 left over needs none.
-		int itemToAdd = goAFaceDownF.Length % 3;
+		int itemToAdd = wasteCards.Length % 3;
 
-		if (goAFaceDownF.Length % 3 == 2) {
+		if (wasteCards.Length % 3 == 2) {
 			itemToAdd = 1;
-		} else if (goAFaceDownF.Length % 3 == 1) {
+		} else if (wasteCards.Length % 3 == 1) {
 			itemToAdd = 2;
 		} else {
 			itemToAdd = 0;
