@@ -100,11 +100,11 @@ public class StockCardDT : MonoBehaviour {
 					uM.wMove[uM.noOfWCardMoves].howManyCards=2;}
 			}
 			gos[i].transform.position=WastePile.transform.position;
-			Vector3 periPos;
-			periPos.y=WastePile.transform.position.y+b*(i+1);
-			periPos.x=gos[i].transform.position.x;
-			periPos.z=gos[i].transform.position.z;
-			gos[i].transform.position=periPos;
+			Vector3 stackedPos;
+			stackedPos.y=WastePile.transform.position.y+b*(i+1);
+			stackedPos.x=gos[i].transform.position.x;
+			stackedPos.z=gos[i].transform.position.z;
+			gos[i].transform.position=stackedPos;
 			gos[i].collider.enabled=false;
 		}
 		if(dt.curCard.tag=="FaceDown"){

@@ -46,7 +46,7 @@ public class StockWasteMoveDT : MonoBehaviour
 		for (int outer=0; outer<goAFaceDown.Length; outer++) {
 
 			CardProperty myCardPropertyOne = goAFaceDown [outer].GetComponent<CardProperty> ();
-			char myOuterNoStockOne = goAFaceDown [outer].name [0];
+			char cardSuit = goAFaceDown [outer].name [0];
 			print (goAFaceDown[outer].name);
 			dt.myNextMoveCard = goAFaceDown [outer];
 
@@ -73,16 +73,16 @@ public class StockWasteMoveDT : MonoBehaviour
 				
 				// A card can go to its foundation when its number is one above the count already
 				// stacked there for that suit.
-				if (myOuterNoStockOne == 's' && myCardPropertyOne.no == (dt.spadeCards + 1)) {
+				if (cardSuit == 's' && myCardPropertyOne.no == (dt.spadeCards + 1)) {
 					return false;
 				}
-				else if (myOuterNoStockOne == 'h' && myCardPropertyOne.no == (dt.heartCards + 1)) {
+				else if (cardSuit == 'h' && myCardPropertyOne.no == (dt.heartCards + 1)) {
 					return false;
 				}
-				else if (myOuterNoStockOne == 'c' && myCardPropertyOne.no == (dt.clubCards + 1)) {
+				else if (cardSuit == 'c' && myCardPropertyOne.no == (dt.clubCards + 1)) {
 					return false;
 				}
-				else if (myOuterNoStockOne == 'd' && myCardPropertyOne.no == (dt.diamondCards + 1)) {
+				else if (cardSuit == 'd' && myCardPropertyOne.no == (dt.diamondCards + 1)) {
 					return false;
 				}
 				
@@ -99,13 +99,13 @@ public class StockWasteMoveDT : MonoBehaviour
 				for (int inner=0; inner<goAInternalTop.Length; inner++) {
 
 					CardProperty myCardPropertyTwo = goAInternalTop [inner].GetComponent<CardProperty> ();
-					char myOuterNoStockTwo = goAInternalTop [inner].name [0];
+					char targetSuit = goAInternalTop [inner].name [0];
 					print (goAInternalTop [inner].name);
 					
 					// Cards stack by alternating colour: spades and clubs are one colour, hearts
 					// and diamonds the other. The moving card must also be one lower than the card
 					// it lands on.
-					if ((myOuterNoStockOne == 's' || myOuterNoStockOne == 'c') && (myOuterNoStockTwo == 'h' || myOuterNoStockTwo == 'd') || (myOuterNoStockOne == 'h' || myOuterNoStockOne == 'd') && (myOuterNoStockTwo == 's' || myOuterNoStockTwo == 'c')) {
+					if ((cardSuit == 's' || cardSuit == 'c') && (targetSuit == 'h' || targetSuit == 'd') || (cardSuit == 'h' || cardSuit == 'd') && (targetSuit == 's' || targetSuit == 'c')) {
 						if (myCardPropertyOne.no == (myCardPropertyTwo.no - 1)) {
 							return false;
 						}
@@ -132,21 +132,21 @@ public class StockWasteMoveDT : MonoBehaviour
 		for (int outer=0; outer<goAFaceDown.Length; outer++) {
 			
 			CardProperty myCardPropertyOne = goAFaceDown [outer].GetComponent<CardProperty> ();
-			char myOuterNoStockOne = goAFaceDown [outer].name [0];
+			char cardSuit = goAFaceDown [outer].name [0];
 			print (goAFaceDown[outer].name);
 			dt.myNextMoveCard = goAFaceDown [outer];
 			if (myCardPropertyOne.currentRow % 3 == 0) {
 				
-				if (myOuterNoStockOne == 's' && myCardPropertyOne.no == (dt.spadeCards + 1)) {
+				if (cardSuit == 's' && myCardPropertyOne.no == (dt.spadeCards + 1)) {
 					return false;
 				}
-				else if (myOuterNoStockOne == 'h' && myCardPropertyOne.no == (dt.heartCards + 1)) {
+				else if (cardSuit == 'h' && myCardPropertyOne.no == (dt.heartCards + 1)) {
 					return false;
 				}
-				else if (myOuterNoStockOne == 'c' && myCardPropertyOne.no == (dt.clubCards + 1)) {
+				else if (cardSuit == 'c' && myCardPropertyOne.no == (dt.clubCards + 1)) {
 					return false;
 				}
-				else if (myOuterNoStockOne == 'd' && myCardPropertyOne.no == (dt.diamondCards + 1)) {
+				else if (cardSuit == 'd' && myCardPropertyOne.no == (dt.diamondCards + 1)) {
 					return false;
 				}
 
@@ -162,10 +162,10 @@ public class StockWasteMoveDT : MonoBehaviour
 				for (int inner=0; inner<goAInternalTop.Length; inner++) {
 					
 					CardProperty myCardPropertyTwo = goAInternalTop [inner].GetComponent<CardProperty> ();
-					char myOuterNoStockTwo = goAInternalTop [inner].name [0];
+					char targetSuit = goAInternalTop [inner].name [0];
 					print (goAInternalTop [inner].name);
 					
-					if ((myOuterNoStockOne == 's' || myOuterNoStockOne == 'c') && (myOuterNoStockTwo == 'h' || myOuterNoStockTwo == 'd') || (myOuterNoStockOne == 'h' || myOuterNoStockOne == 'd') && (myOuterNoStockTwo == 's' || myOuterNoStockTwo == 'c')) {
+					if ((cardSuit == 's' || cardSuit == 'c') && (targetSuit == 'h' || targetSuit == 'd') || (cardSuit == 'h' || cardSuit == 'd') && (targetSuit == 's' || targetSuit == 'c')) {
 						if (myCardPropertyOne.no == (myCardPropertyTwo.no - 1)) {
 							return false;
 						}
@@ -195,7 +195,7 @@ public class StockWasteMoveDT : MonoBehaviour
 		for (int outer=0; outer<goAFaceDown.Length; outer++) {
 			
 			CardProperty myCardPropertyOne = goAFaceDown [outer].GetComponent<CardProperty> ();
-			char myOuterNoStockOne = goAFaceDown [outer].name [0];
+			char cardSuit = goAFaceDown [outer].name [0];
 			Debug.Log(goAFaceDown[outer].name);
 			dt.myNextMoveCard = goAFaceDown [outer];
 			
@@ -229,28 +229,28 @@ public class StockWasteMoveDT : MonoBehaviour
 				for (int inner=0; inner<goAInternalTop.Length; inner++) {
 					
 					CardProperty myCardPropertyTwo = goAInternalTop [inner].GetComponent<CardProperty> ();
-					char myOuterNoStockTwo = goAInternalTop [inner].name [0];
+					char targetSuit = goAInternalTop [inner].name [0];
 					
 					// In this pass the tableau match is checked before the foundation match. Both
 					// end in the same false return, so the order only changes which card is left
 					// in dt.myNextMoveCard.
-					if ((myOuterNoStockTwo == 's' || myOuterNoStockTwo == 'c') && (myOuterNoStockOne == 'h' || myOuterNoStockOne == 'd') || (myOuterNoStockTwo == 'h' || myOuterNoStockTwo == 'd') && (myOuterNoStockOne == 's' || myOuterNoStockOne == 'c')) {
+					if ((targetSuit == 's' || targetSuit == 'c') && (cardSuit == 'h' || cardSuit == 'd') || (targetSuit == 'h' || targetSuit == 'd') && (cardSuit == 's' || cardSuit == 'c')) {
 						if (myCardPropertyOne.no == (myCardPropertyTwo.no - 1)) {
 							return false;
 						}
 					}
 				}
 
-				if (myOuterNoStockOne == 's' && myCardPropertyOne.no == (dt.spadeCards + 1)) {
+				if (cardSuit == 's' && myCardPropertyOne.no == (dt.spadeCards + 1)) {
 					return false;
 				}
-				else if (myOuterNoStockOne == 'h' && myCardPropertyOne.no == (dt.heartCards + 1)) {
+				else if (cardSuit == 'h' && myCardPropertyOne.no == (dt.heartCards + 1)) {
 					return false;
 				}
-				else if (myOuterNoStockOne == 'c' && myCardPropertyOne.no == (dt.clubCards + 1)) {
+				else if (cardSuit == 'c' && myCardPropertyOne.no == (dt.clubCards + 1)) {
 					return false;
 				}
-				else if (myOuterNoStockOne == 'd' && myCardPropertyOne.no == (dt.diamondCards + 1)) {
+				else if (cardSuit == 'd' && myCardPropertyOne.no == (dt.diamondCards + 1)) {
 					return false;
 				}
 	
@@ -279,7 +279,7 @@ public class StockWasteMoveDT : MonoBehaviour
 			print ("Name  : " + dt.theCurrentCard.name);
 			dt.myNextMoveCard = dt.theCurrentCard;
 			CardProperty myCardPropertyOne = dt.theCurrentCard.GetComponent<CardProperty> ();
-			char myOuterNoStockOne = dt.theCurrentCard.name [0];
+			char cardSuit = dt.theCurrentCard.name [0];
 			
 			if (myCardPropertyOne.no == 13) {
 				if (cg.i1Top==0 || cg.i2Top==0 || cg.i3Top==0 || cg.i4Top==0 || cg.i5Top==0 || cg.i6Top==0 || cg.i7Top==0) {
@@ -290,27 +290,27 @@ public class StockWasteMoveDT : MonoBehaviour
 			GameObject[] goAInternalTop = GameObject.FindGameObjectsWithTag ("IntTop");
 			for (int inner=0; inner<goAInternalTop.Length; inner++) {
 				print("Name :: " + goAInternalTop[inner].name);
-				char myOuterNoStockTwo = goAInternalTop [inner].name[0];
+				char targetSuit = goAInternalTop [inner].name[0];
 
 				CardProperty myCardPropertyTwo = goAInternalTop [inner].GetComponent<CardProperty> ();
 				
-				if ((myOuterNoStockOne == 's' || myOuterNoStockOne == 'c') && (myOuterNoStockTwo == 'h' || myOuterNoStockTwo == 'd') || (myOuterNoStockOne == 'h' || myOuterNoStockOne == 'd') && (myOuterNoStockTwo == 's' || myOuterNoStockTwo == 'c')) {
+				if ((cardSuit == 's' || cardSuit == 'c') && (targetSuit == 'h' || targetSuit == 'd') || (cardSuit == 'h' || cardSuit == 'd') && (targetSuit == 's' || targetSuit == 'c')) {
 					// Same rule as the earlier passes, written as no+1 == the target's number.
 					if (myCardPropertyOne.no+1 == myCardPropertyTwo.no) {
 						return false;
 					}
 				}
 			}
-			if (myOuterNoStockOne == 's' && myCardPropertyOne.no == (dt.spadeCards + 1)) {
+			if (cardSuit == 's' && myCardPropertyOne.no == (dt.spadeCards + 1)) {
 				return false;
 			}
-			else if (myOuterNoStockOne == 'h' && myCardPropertyOne.no == (dt.heartCards + 1)) {
+			else if (cardSuit == 'h' && myCardPropertyOne.no == (dt.heartCards + 1)) {
 				return false;
 			}
-			else if (myOuterNoStockOne == 'c' && myCardPropertyOne.no == (dt.clubCards + 1)) {
+			else if (cardSuit == 'c' && myCardPropertyOne.no == (dt.clubCards + 1)) {
 				return false;
 			}
-			else if (myOuterNoStockOne == 'd' && myCardPropertyOne.no == (dt.diamondCards + 1)) {
+			else if (cardSuit == 'd' && myCardPropertyOne.no == (dt.diamondCards + 1)) {
 				return false;
 			}
 		}
