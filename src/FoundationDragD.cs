@@ -416,8 +416,8 @@ public class FoundationDragD : MonoBehaviour {
 				cp.currentPosition = dt.curCard.transform.position;
 				cp.currentTag = dt.curCard.tag;
 
-				Vector3 lastV = Camera.main.WorldToScreenPoint(lastPos);
-				Ray ii = Camera.main.ScreenPointToRay(lastV);
+				Vector3 screenPos = Camera.main.WorldToScreenPoint(lastPos);
+				Ray ray = Camera.main.ScreenPointToRay(screenPos);
 				
 				// Positioned and FaceUp cards get colliders for the raycast, and Positioned ones
 				// lose them again afterwards, so only face-up cards stay clickable.
@@ -432,24 +432,24 @@ public class FoundationDragD : MonoBehaviour {
 					card.collider.enabled = true;
 				}
 
-				RaycastHit zz;
+				RaycastHit hit;
 				if(noRay == false)
 				{
 					// The card hit becomes the new column top; if it was still face down it is
 					// flipped 180 degrees with a sound, and its old tag is kept for undo.
-					if(Physics.Raycast(ii, out zz))
+					if(Physics.Raycast(ray, out hit))
 					{
-						uM.sDetails[uM.noOfSingleCardMoves].pCard = zz.collider.gameObject;
-						uM.sDetails[uM.noOfSingleCardMoves].prevCardTag = zz.collider.gameObject.tag;
-						CardProperty cpp = zz.collider.gameObject.GetComponent<CardProperty>();
-						if(zz.collider.gameObject.tag == "Positioned")
+						uM.sDetails[uM.noOfSingleCardMoves].pCard = hit.collider.gameObject;
+						uM.sDetails[uM.noOfSingleCardMoves].prevCardTag = hit.collider.gameObject.tag;
+						CardProperty cpp = hit.collider.gameObject.GetComponent<CardProperty>();
+						if(hit.collider.gameObject.tag == "Positioned")
 						{
 							GameObject.Find("CardFlip").audio.Play();
-							zz.collider.gameObject.transform.Rotate(0,0,180);
+							hit.collider.gameObject.transform.Rotate(0,0,180);
 							cpp.visible = true;
 						}
-						zz.collider.gameObject.tag = "IntTop";
-						cpp.currentTag = zz.collider.tag;
+						hit.collider.gameObject.tag = "IntTop";
+						cpp.currentTag = hit.collider.tag;
 					}
 					else
 						print ("No ray");
