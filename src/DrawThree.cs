@@ -75,7 +75,7 @@ public class DrawThree : MonoBehaviour {
 	ParticleEmitter pEm;
 	int xPos;
 	int yPos;
-	bool rd;
+	bool showTouchButton;
 	public Texture2D touchButton;
 	bool stopAudio;
 	public GameObject lastCard;
@@ -534,27 +534,27 @@ public class DrawThree : MonoBehaviour {
 					// The no-moves check runs unless every suit pile holds 13 cards.
 					if (spadeCards != 13 || heartCards != 13 || clubCards != 13 || diamondCards != 13) {
 						resetDraw = true;
-						bool kj = true;
+						bool moveCalled = true;
 						
-						StockWasteMoveDT w1 = obj2.GetComponent <StockWasteMoveDT>();
-						TableauSingleMoveDT ba1 = obj2.GetComponent <TableauSingleMoveDT>();
-						TableauMultipleMoveDT bab1 = obj2.GetComponent <TableauMultipleMoveDT>();
-						FoundationBackMoveDT bac1 = obj2.GetComponent <FoundationBackMoveDT>();
+						StockWasteMoveDT swScript = obj2.GetComponent <StockWasteMoveDT>();
+						TableauSingleMoveDT tsScript = obj2.GetComponent <TableauSingleMoveDT>();
+						TableauMultipleMoveDT tmScript = obj2.GetComponent <TableauMultipleMoveDT>();
+						FoundationBackMoveDT fbScript = obj2.GetComponent <FoundationBackMoveDT>();
 						// Each checker runs only while the previous ones returned true; noMoves is
 						// true only if all four do.
-						if (kj) {
-							kj = w1.StockWasteDT ();
+						if (moveCalled) {
+							moveCalled = swScript.StockWasteDT ();
 						}
-						if (kj) {
-							kj = ba1.TableauSingleDT ();
+						if (moveCalled) {
+							moveCalled = tsScript.TableauSingleDT ();
 						}
-						if (kj) {
-							kj = bab1.TableauMultipleDT ();
+						if (moveCalled) {
+							moveCalled = tmScript.TableauMultipleDT ();
 						}
-						if (kj) {
-							kj = bac1.BringBackDT ();
+						if (moveCalled) {
+							moveCalled = fbScript.BringBackDT ();
 						}
-						if (kj) {
+						if (moveCalled) {
 							noMoves = true;
 						}
 						else {
@@ -619,25 +619,25 @@ public class DrawThree : MonoBehaviour {
 					}
 					
 					if (spadeCards != 13 || heartCards != 13 || clubCards != 13 || diamondCards != 13) {
-						bool kj = true;
+						bool moveCalled = true;
 						
-						StockWasteMoveDT w1 = obj2.GetComponent <StockWasteMoveDT>();
-						TableauSingleMoveDT ba1 = obj2.GetComponent <TableauSingleMoveDT>();
-						TableauMultipleMoveDT bab1 = obj2.GetComponent <TableauMultipleMoveDT>();
-						FoundationBackMoveDT bac1 = obj2.GetComponent <FoundationBackMoveDT>();
-						if (kj) {
-							kj = w1.StockWasteDT ();
+						StockWasteMoveDT swScript = obj2.GetComponent <StockWasteMoveDT>();
+						TableauSingleMoveDT tsScript = obj2.GetComponent <TableauSingleMoveDT>();
+						TableauMultipleMoveDT tmScript = obj2.GetComponent <TableauMultipleMoveDT>();
+						FoundationBackMoveDT fbScript = obj2.GetComponent <FoundationBackMoveDT>();
+						if (moveCalled) {
+							moveCalled = swScript.StockWasteDT ();
 						}
-						if (kj) {
-							kj = ba1.TableauSingleDT ();
+						if (moveCalled) {
+							moveCalled = tsScript.TableauSingleDT ();
 						}
-						if (kj) {
-							kj = bab1.TableauMultipleDT ();
+						if (moveCalled) {
+							moveCalled = tmScript.TableauMultipleDT ();
 						}
-						if (kj) {
-							kj = bac1.BringBackDT ();
+						if (moveCalled) {
+							moveCalled = fbScript.BringBackDT ();
 						}
-						if (kj) {
+						if (moveCalled) {
 							noMoves = true;
 						}
 						else {
@@ -693,15 +693,15 @@ public class DrawThree : MonoBehaviour {
 		TouchAutoButtonDisplay tabd = GetComponent <TouchAutoButtonDisplay>();
 		bool callGUI = tabd.RingForAuto(3);
 		if (callGUI) {
-			rd = true;
+			showTouchButton = true;
 		}
 	}
 	/// <summary>
-	/// While rd is set, every GUI pass draws an 80 by 80 button centred on the tap, blocks input
-	/// and sets callTheFn again; each pass also starts another 0.3 second timer that clears rd.
+	/// While showTouchButton is set, every GUI pass draws an 80 by 80 button centred on the tap, blocks input
+	/// and sets callTheFn again; each pass also starts another 0.3 second timer that clears showTouchButton.
 	/// </summary>
 	void OnGUI () {
-		if (rd) {
+		if (showTouchButton) {
 			GUI.DrawTexture(new Rect(xPos - 40, yPos - 40, 80, 80), touchButton);
 			proceed = false;
 			AutoMoveDT amd = gameObject.GetComponent <AutoMoveDT>();
@@ -711,6 +711,6 @@ public class DrawThree : MonoBehaviour {
 	}
 	IEnumerator DisableButtonDisplay () {
 		yield return new WaitForSeconds (0.3f);
-		rd = false;
+		showTouchButton = false;
 	}
 }

@@ -71,7 +71,7 @@ public class DrawTwo : MonoBehaviour {
 	ParticleEmitter pEm;
 	int xPos;
 	int yPos;
-	bool rd;
+	bool showTouchButton;
 	public Texture2D touchButton;
 	bool stopAudio;
 	public bool spadeEmpty = true;
@@ -525,27 +525,27 @@ public class DrawTwo : MonoBehaviour {
 					
 					// The no-moves check runs unless every suit pile holds 13 cards.
 					if (spadeCards != 13 || heartCards != 13 || clubCards != 13 || diamondCards != 13) {
-						bool kj = true;
+						bool moveCalled = true;
 						
-						StockWasteMoveD w1 = obj2.GetComponent <StockWasteMoveD>();
-						TableauSingleMoveD ba1 = obj2.GetComponent <TableauSingleMoveD>();
-						TableauMultipleMoveD bab1 = obj2.GetComponent <TableauMultipleMoveD>();
-						FoundationBackMoveD bac1 = obj2.GetComponent <FoundationBackMoveD>();
+						StockWasteMoveD swScript = obj2.GetComponent <StockWasteMoveD>();
+						TableauSingleMoveD tsScript = obj2.GetComponent <TableauSingleMoveD>();
+						TableauMultipleMoveD tmScript = obj2.GetComponent <TableauMultipleMoveD>();
+						FoundationBackMoveD fbScript = obj2.GetComponent <FoundationBackMoveD>();
 						// Each checker runs only while the previous ones returned true; noMoves is
 						// true only if all four do.
-						if (kj) {
-							kj = w1.StockWasteD ();
+						if (moveCalled) {
+							moveCalled = swScript.StockWasteD ();
 						}
-						if (kj) {
-							kj = ba1.TableauSingleD ();
+						if (moveCalled) {
+							moveCalled = tsScript.TableauSingleD ();
 						}
-						if (kj) {
-							kj = bab1.TableauMultipleD ();
+						if (moveCalled) {
+							moveCalled = tmScript.TableauMultipleD ();
 						}
-						if (kj) {
-							kj = bac1.BringBackD ();
+						if (moveCalled) {
+							moveCalled = fbScript.BringBackD ();
 						}
-						if (kj) {
+						if (moveCalled) {
 							noMoves = true;
 						}
 						else {
@@ -608,25 +608,25 @@ public class DrawTwo : MonoBehaviour {
 					}
 					
 					if (spadeCards != 13 || heartCards != 13 || clubCards != 13 || diamondCards != 13) {
-						bool kj = true;
+						bool moveCalled = true;
 						
-						StockWasteMoveD w1 = obj2.GetComponent <StockWasteMoveD>();
-						TableauSingleMoveD ba1 = obj2.GetComponent <TableauSingleMoveD>();
-						TableauMultipleMoveD bab1 = obj2.GetComponent <TableauMultipleMoveD>();
-						FoundationBackMoveD bac1 = obj2.GetComponent <FoundationBackMoveD>();
-						if (kj) {
-							kj = w1.StockWasteD ();
+						StockWasteMoveD swScript = obj2.GetComponent <StockWasteMoveD>();
+						TableauSingleMoveD tsScript = obj2.GetComponent <TableauSingleMoveD>();
+						TableauMultipleMoveD tmScript = obj2.GetComponent <TableauMultipleMoveD>();
+						FoundationBackMoveD fbScript = obj2.GetComponent <FoundationBackMoveD>();
+						if (moveCalled) {
+							moveCalled = swScript.StockWasteD ();
 						}
-						if (kj) {
-							kj = ba1.TableauSingleD ();
+						if (moveCalled) {
+							moveCalled = tsScript.TableauSingleD ();
 						}
-						if (kj) {
-							kj = bab1.TableauMultipleD ();
+						if (moveCalled) {
+							moveCalled = tmScript.TableauMultipleD ();
 						}
-						if (kj) {
-							kj = bac1.BringBackD ();
+						if (moveCalled) {
+							moveCalled = fbScript.BringBackD ();
 						}
-						if (kj) {
+						if (moveCalled) {
 							noMoves = true;
 						}
 						else {
@@ -670,15 +670,15 @@ public class DrawTwo : MonoBehaviour {
 		TouchAutoButtonDisplay tabd = GetComponent <TouchAutoButtonDisplay>();
 		bool callGUI = tabd.RingForAuto(2);
 		if (callGUI) {
-			rd = true;
+			showTouchButton = true;
 		}
 	}
 	/// <summary>
-	/// While rd is set, every GUI pass draws an 80 by 80 button centred on the tap, blocks input
-	/// and sets callTheFn again; each pass also starts another 0.3 second timer that clears rd.
+	/// While showTouchButton is set, every GUI pass draws an 80 by 80 button centred on the tap, blocks input
+	/// and sets callTheFn again; each pass also starts another 0.3 second timer that clears showTouchButton.
 	/// </summary>
 	void OnGUI () {
-		if (rd) {
+		if (showTouchButton) {
 			GUI.DrawTexture(new Rect(xPos - 40, yPos - 40, 80, 80), touchButton);
 			proceed = false;
 			AutoMoveD amd = gameObject.GetComponent <AutoMoveD>();
@@ -688,6 +688,6 @@ public class DrawTwo : MonoBehaviour {
 	}
 	IEnumerator DisableButtonDisplay () {
 		yield return new WaitForSeconds (0.3f);
-		rd = false;
+		showTouchButton = false;
 	}
 }

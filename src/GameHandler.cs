@@ -55,7 +55,7 @@ public class GameHandler : MonoBehaviour {
 	public GUIStyle newStyle;
 	public Texture2D touchButton;
 	int xPos , yPos;
-	bool rd;
+	bool showTouchButton;
 	public bool test;
 	bool stopAudio;
 	
@@ -75,7 +75,7 @@ public class GameHandler : MonoBehaviour {
 		autoMoveBeginning = true;
 		noMoves = false;
 		lastCalledTime = 0.0f;
-		rd = false;
+		showTouchButton = false;
 		// Counts how many games have been started, kept across sessions in PlayerPrefs.
 		int i = PlayerPrefs.GetInt("DeckOnePlayed");
 		i++;
@@ -573,19 +573,19 @@ public class GameHandler : MonoBehaviour {
 	}
 	/// <summary>
 	/// After 0.1 seconds, asks TouchAutoButtonDisplay whether the button should show. OnGUI draws
-	/// it while rd is set.
+	/// it while showTouchButton is set.
 	/// </summary>
 	IEnumerator TouchButtonDisplay() {
   		yield return new WaitForSeconds(0.1f);
 		TouchAutoButtonDisplay tabd = GetComponent< TouchAutoButtonDisplay >();
 		bool callGUI = tabd.RingForAuto(1); 
 		if(callGUI){
-			rd = true;
+			showTouchButton = true;
 		}
 	}
 	
 	void OnGUI(){
-		if (rd){ 
+		if (showTouchButton){ 
 		// Draws an 80 by 80 button centred on the press point.
 		GUI.DrawTexture(new Rect(xPos-40, yPos-40, 80, 80), touchButton);
 		// Auto-play is started from the first OnGUI call where no move is in progress. Clearing
@@ -600,6 +600,6 @@ public class GameHandler : MonoBehaviour {
 	}
 	IEnumerator DisableButtonDisplay() {
   		yield return new WaitForSeconds(0.3f);
-		rd = false;
+		showTouchButton = false;
 	}
 }
