@@ -30,42 +30,42 @@ using UnityEngine;
 		for(int i=0; i<cards.Length;i++){
 
 					char cardColor = cards[i].name[0];
-					CardProperty gameObject = cards[i].GetComponent<CardProperty>();
+					CardProperty cp = cards[i].GetComponent<CardProperty>();
 
 					// The first character of a card's name is read as its suit letter (s, c, h or
 					// d). A top card qualifies only if its rank is one above the count on an
 					// opposite-colour foundation. Example: with heartCards 4, a black 5 qualifies
 					// and gives no = 4.
-					if((cardColor=='s' || cardColor=='c') && (gameObject.no == dt.heartCards+1 || gameObject.no == dt.diamondCards+1) || (cardColor=='h' || cardColor=='d') && (gameObject.no == dt.spadeCards+1 || gameObject.no == dt.clubCards+1)){
+					if((cardColor=='s' || cardColor=='c') && (cp.no == dt.heartCards+1 || cp.no == dt.diamondCards+1) || (cardColor=='h' || cardColor=='d') && (cp.no == dt.spadeCards+1 || cp.no == dt.clubCards+1)){
 
-						char countColor;
+						char neededColor;
 						int no = -1;
 						if(cardColor=='s' || cardColor=='c'){
-							if(gameObject.no == dt.heartCards+1 || gameObject.no == dt.diamondCards+1){
-								countColor = 'r';
-								no = gameObject.no-1;
+							if(cp.no == dt.heartCards+1 || cp.no == dt.diamondCards+1){
+								neededColor = 'r';
+								no = cp.no-1;
 							}else
-								countColor='z';
+								neededColor='z';
 						}else
 						if(cardColor=='h' || cardColor=='d'){
-							if(gameObject.no == dt.spadeCards+1 || gameObject.no == dt.clubCards+1){
-								countColor = 'b';
-								no = gameObject.no-1;
+							if(cp.no == dt.spadeCards+1 || cp.no == dt.clubCards+1){
+								neededColor = 'b';
+								no = cp.no-1;
 							}else
-								countColor='z';
+								neededColor='z';
 						}else
-							countColor='z';
+							neededColor='z';
 
-						// An ace gives no = 0, so it is skipped. countColor holds the colour a
+						// An ace gives no = 0, so it is skipped. neededColor holds the colour a
 						// partner card must have: 'r' for red, 'b' for black, and 'z' means none.
-						if(no>0 && countColor != 'z'){
+						if(no>0 && neededColor != 'z'){
 							GameObject[] cardsC = GameObject.FindGameObjectsWithTag("FaceDown");
 							for(int j=0; j<cardsC.Length;j++){
 								print("Name ::: "+cardsC[j].name);
 								// myNextMoveCard is overwritten with every card examined. When the
 								// method returns, it holds the last card looked at.
 								dt.myNextMoveCard = cardsC[j];
-								CardProperty gameObject1 = cardsC[j].GetComponent<CardProperty>();
+								CardProperty cp1 = cardsC[j].GetComponent<CardProperty>();
 								char cardColor1 = cardsC[j].name[0];
 
 								GameObject[] deckCards = GameObject.FindGameObjectsWithTag("FaceUpDeck");
@@ -90,21 +90,21 @@ using UnityEngine;
 
 								// Only face-down cards whose row modulo 3 equals the computed deck
 								// row are considered.
-								if(gameObject1.currentRow%3 == deckRow){
-									if(countColor=='b' && (cardColor1=='h' || cardColor1=='d') || countColor=='r' && (cardColor1=='s' || cardColor1=='c')){
-										if(gameObject1.no+1 == no){
+								if(cp1.currentRow%3 == deckRow){
+									if(neededColor=='b' && (cardColor1=='h' || cardColor1=='d') || neededColor=='r' && (cardColor1=='s' || cardColor1=='c')){
+										if(cp1.no+1 == no){
 											GameObject[] faceDownCards = cardsC;
 											cardsC = GameObject.FindGameObjectsWithTag("IntTop");
 											for(int q=0; q<cardsC.Length;q++){
-												CardProperty gameObject2 = cardsC[q].GetComponent<CardProperty>();
+												CardProperty cp2 = cardsC[q].GetComponent<CardProperty>();
 												char cardColor2 = cardsC[q].name[0];
-												if(gameObject1.no == gameObject2.no+1){
-													if((countColor=='r' && (cardColor2=='h' || cardColor2=='d')) || (countColor =='b' && (cardColor2=='s' || cardColor2 =='c'))){
+												if(cp1.no == cp2.no+1){
+													if((neededColor=='r' && (cardColor2=='h' || cardColor2=='d')) || (neededColor =='b' && (cardColor2=='s' || cardColor2 =='c'))){
 														if(cardsC[q] != faceDownCards[j]){
-															CardProperty gameObject3 = null;
+															CardProperty cp3 = null;
 															char cardColor3 = 'z';
 
-															gameObject3 = cardsC[q].GetComponent<CardProperty>();
+															cp3 = cardsC[q].GetComponent<CardProperty>();
 															// The collider is turned off so that the ray cast
 															// from this card's screen point hits the card lying
 															// beneath it. It stays off for the rest of this
@@ -122,18 +122,18 @@ using UnityEngine;
 																	return false;
 																}
 																print(hit.collider.gameObject.name);
-																gameObject3 = hit.collider.gameObject.GetComponent<CardProperty>();
+																cp3 = hit.collider.gameObject.GetComponent<CardProperty>();
 																cardColor3 = hit.collider.gameObject.name[0];
 															}else{
 																print("No Ray");
 															}
 
-															if(gameObject3!=null){
+															if(cp3!=null){
 																// A king that is not at row 0 counts as movable when
 																// any of the seven columns is empty. In that case a
 																// better move already exists, so the method answers
 																// false.
-																if(gameObject3.no == 13 && gameObject3.currentRow != 0){
+																if(cp3.no == 13 && cp3.currentRow != 0){
 																	if(cg.i1Top == 0 || cg.i2Top == 0 || cg.i3Top == 0 || cg.i4Top == 0 || cg.i5Top == 0 || cg.i6Top == 0 || cg.i7Top == 0){
 																		return false;
 																	}
@@ -141,16 +141,16 @@ using UnityEngine;
 																// If the uncovered card is the next card for its own
 																// suit's foundation (count + 1), it could go up
 																// directly, so bringing a card back is not needed.
-																if(cardColor3  == 's' && gameObject3.no == dt.spadeCards+1){
+																if(cardColor3  == 's' && cp3.no == dt.spadeCards+1){
 																	return false;
 																}
-																if(cardColor3  == 'h' && gameObject3.no == dt.heartCards+1){
+																if(cardColor3  == 'h' && cp3.no == dt.heartCards+1){
 																	return false;
 																}
-																if(cardColor3  == 'c' && gameObject3.no == dt.clubCards+1){
+																if(cardColor3  == 'c' && cp3.no == dt.clubCards+1){
 																	return false;
 																}
-																if(cardColor3  == 'd' && gameObject3.no == dt.diamondCards+1){
+																if(cardColor3  == 'd' && cp3.no == dt.diamondCards+1){
 																	return false;
 																}
 															}
@@ -164,20 +164,20 @@ using UnityEngine;
 											for(int w=0; w<faceUpCards.Length;w++){
 												print("Name ::: "+faceUpCards[w].name);
 												dt.myNextMoveCard = faceUpCards[w];
-												CardProperty gameObject2 = faceUpCards[w].GetComponent<CardProperty>();
+												CardProperty cp2 = faceUpCards[w].GetComponent<CardProperty>();
 												char cardColor2 = faceUpCards[w].name[0];
-												if((countColor=='r' && (cardColor2=='h' || cardColor2=='d')) || (countColor =='b' && (cardColor2=='s' || cardColor2 =='c'))){
-													if(gameObject1.no == gameObject2.no+1){
+												if((neededColor=='r' && (cardColor2=='h' || cardColor2=='d')) || (neededColor =='b' && (cardColor2=='s' || cardColor2 =='c'))){
+													if(cp1.no == cp2.no+1){
 														string name = cards[i].name;
 														Vector3 cardDetails = new Vector3(0,0,0);
-														if(gameObject2.currentColumn==1){
-															if(gameObject2.currentRow>0){
+														if(cp2.currentColumn==1){
+															if(cp2.currentRow>0){
 																// The loop walks the column from its top slot down
 																// to the slot just above the target card. It turns
 																// off each collider it hits so the next ray reaches
 																// the card below. It stops early when it reaches the
 																// foundation card being considered.
-																for(int k=cg.i1Top-1; k>gameObject2.currentRow-1; k--){
+																for(int k=cg.i1Top-1; k>cp2.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i1Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -193,18 +193,18 @@ using UnityEngine;
 																// The target row is at least 1 here, so the row - 1
 																// slot is the position directly under the target
 																// card.
-																cardDetails = cg.i1Details[gameObject2.currentRow-1];
+																cardDetails = cg.i1Details[cp2.currentRow-1];
 															}else{
 																// A non-king at row 0 has nothing under it to
 																// uncover, so the result is false. A king at row 0
 																// leaves cardDetails at the origin.
-																if(gameObject2.no != 13)
+																if(cp2.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject2.currentColumn==2){
-															if(gameObject2.currentRow>0){
-																for(int k=cg.i2Top-1; k>gameObject2.currentRow-1; k--){
+														if(cp2.currentColumn==2){
+															if(cp2.currentRow>0){
+																for(int k=cg.i2Top-1; k>cp2.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i2Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -217,15 +217,15 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i2Details[gameObject2.currentRow-1];
+																cardDetails = cg.i2Details[cp2.currentRow-1];
 															}else{
-																if(gameObject2.no != 13)
+																if(cp2.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject2.currentColumn==3){
-															if(gameObject2.currentRow>0){
-																for(int k=cg.i3Top-1; k>gameObject2.currentRow-1; k--){
+														if(cp2.currentColumn==3){
+															if(cp2.currentRow>0){
+																for(int k=cg.i3Top-1; k>cp2.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i3Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -238,15 +238,15 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i3Details[gameObject2.currentRow-1];
+																cardDetails = cg.i3Details[cp2.currentRow-1];
 															}else{
-																if(gameObject2.no != 13)
+																if(cp2.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject2.currentColumn==4){
-															if(gameObject2.currentRow>0){
-																for(int k=cg.i4Top-1; k>gameObject2.currentRow-1; k--){
+														if(cp2.currentColumn==4){
+															if(cp2.currentRow>0){
+																for(int k=cg.i4Top-1; k>cp2.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i4Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -259,15 +259,15 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i4Details[gameObject2.currentRow-1];
+																cardDetails = cg.i4Details[cp2.currentRow-1];
 															}else{
-																if(gameObject2.no != 13)
+																if(cp2.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject2.currentColumn==5){
-															if(gameObject2.currentRow>0){
-																for(int k=cg.i5Top-1; k>gameObject2.currentRow-1; k--){
+														if(cp2.currentColumn==5){
+															if(cp2.currentRow>0){
+																for(int k=cg.i5Top-1; k>cp2.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i5Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -280,15 +280,15 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i5Details[gameObject2.currentRow-1];
+																cardDetails = cg.i5Details[cp2.currentRow-1];
 															}else{
-																if(gameObject2.no != 13)
+																if(cp2.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject2.currentColumn==6){
-															if(gameObject2.currentRow>0){
-																for(int k=cg.i6Top-1; k>gameObject2.currentRow-1; k--){
+														if(cp2.currentColumn==6){
+															if(cp2.currentRow>0){
+																for(int k=cg.i6Top-1; k>cp2.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i6Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -301,15 +301,15 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i6Details[gameObject2.currentRow-1];
+																cardDetails = cg.i6Details[cp2.currentRow-1];
 															}else{
-																if(gameObject2.no != 13)
+																if(cp2.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject2.currentColumn==7){
-															if(gameObject2.currentRow>0){
-																for(int k=cg.i7Top-1; k>gameObject2.currentRow-1; k--){
+														if(cp2.currentColumn==7){
+															if(cp2.currentRow>0){
+																for(int k=cg.i7Top-1; k>cp2.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i7Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -322,9 +322,9 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i7Details[gameObject2.currentRow-1];
+																cardDetails = cg.i7Details[cp2.currentRow-1];
 															}else{
-																if(gameObject2.no != 13)
+																if(cp2.no != 13)
 																	return false;
 															}
 														}
@@ -342,27 +342,27 @@ using UnityEngine;
 																return false;
 															}
 
-															CardProperty gameObject3 = hit.collider.gameObject.GetComponent<CardProperty>();
+															CardProperty cp3 = hit.collider.gameObject.GetComponent<CardProperty>();
 															char cardColor3 = hit.collider.gameObject.name[0];
 
 															// This applies the same empty-column and
 															// foundation-ready rules as above to the card found
 															// under the target.
-															if(gameObject3.no == 13 && gameObject3.currentRow != 0){
+															if(cp3.no == 13 && cp3.currentRow != 0){
 																if(cg.i1Top == 0 || cg.i2Top == 0 || cg.i3Top == 0 || cg.i4Top == 0 || cg.i5Top == 0 || cg.i6Top == 0 || cg.i7Top == 0){
 																	return false;
 																}
 															}
-															if(cardColor3  == 's' && gameObject3.no == dt.spadeCards+1){
+															if(cardColor3  == 's' && cp3.no == dt.spadeCards+1){
 																return false;
 															}
-															if(cardColor3  == 'h' && gameObject3.no == dt.heartCards+1){
+															if(cardColor3  == 'h' && cp3.no == dt.heartCards+1){
 																return false;
 															}
-															if(cardColor3  == 'c' && gameObject3.no == dt.clubCards+1){
+															if(cardColor3  == 'c' && cp3.no == dt.clubCards+1){
 																return false;
 															}
-															if(cardColor3  == 'd' && gameObject3.no == dt.diamondCards+1){
+															if(cardColor3  == 'd' && cp3.no == dt.diamondCards+1){
 																return false;
 															}
 														}
@@ -380,26 +380,26 @@ using UnityEngine;
 							for(int q=0; q<cardsC.Length;q++){
 								print("Name ::: "+cardsC[q].name);
 								dt.myNextMoveCard = cardsC[q];
-								CardProperty gameObject2 = cardsC[q].GetComponent<CardProperty>();
+								CardProperty cp2 = cardsC[q].GetComponent<CardProperty>();
 								char cardColor2 = cardsC[q].name[0];
 
-								if(gameObject2.currentRow%3 == 0){
-									if(countColor=='b' && (cardColor2=='h' || cardColor2=='d') || countColor=='r' && (cardColor2=='s' || cardColor2=='c')){
+								if(cp2.currentRow%3 == 0){
+									if(neededColor=='b' && (cardColor2=='h' || cardColor2=='d') || neededColor=='r' && (cardColor2=='s' || cardColor2=='c')){
 										// The deck card must be one rank below no, so it can chain
 										// under the qualifying top card.
-										if(gameObject2.no+1 == no){
+										if(cp2.no+1 == no){
 											GameObject[] faceUpDeckCards = cardsC;
 											cardsC = GameObject.FindGameObjectsWithTag("IntTop");
 											for(int w=0; w<cardsC.Length;w++){
-												CardProperty gameObject3 = cardsC[w].GetComponent<CardProperty>();
+												CardProperty cp3 = cardsC[w].GetComponent<CardProperty>();
 												char cardColor3 = cardsC[w].name[0];
-												if(gameObject2.no == gameObject3.no+1){
-													if((countColor=='r' && (cardColor3=='h' || cardColor3=='d')) || (countColor =='b' && (cardColor3=='s' || cardColor3 =='c'))){
+												if(cp2.no == cp3.no+1){
+													if((neededColor=='r' && (cardColor3=='h' || cardColor3=='d')) || (neededColor =='b' && (cardColor3=='s' || cardColor3 =='c'))){
 														if(cardsC[w] != faceUpDeckCards[q]){
-															CardProperty gameObject4 = null;
+															CardProperty cp4 = null;
 															char cardColor4 = 'z';
 
-															gameObject4 = cardsC[w].GetComponent<CardProperty>();
+															cp4 = cardsC[w].GetComponent<CardProperty>();
 															cardsC[w].collider.enabled = false;
 
 															Vector3 pos = Camera.main.WorldToScreenPoint(cardsC[w].transform.position);
@@ -411,28 +411,28 @@ using UnityEngine;
 																	return false;
 																}
 																print(hit.collider.gameObject.name);
-																gameObject4 = hit.collider.gameObject.GetComponent<CardProperty>();
+																cp4 = hit.collider.gameObject.GetComponent<CardProperty>();
 																cardColor4 = hit.collider.gameObject.name[0];
 															}else{
 																print("No Ray");
 															}
 
-															if(gameObject4!=null){
-																if(gameObject4.no == 13 && gameObject4.currentRow != 0){
+															if(cp4!=null){
+																if(cp4.no == 13 && cp4.currentRow != 0){
 																	if(cg.i1Top == 0 || cg.i2Top == 0 || cg.i3Top == 0 || cg.i4Top == 0 || cg.i5Top == 0 || cg.i6Top == 0 || cg.i7Top == 0){
 																		return false;
 																	}
 																}
-																if(cardColor4  == 's' && gameObject4.no == dt.spadeCards+1){
+																if(cardColor4  == 's' && cp4.no == dt.spadeCards+1){
 																	return false;
 																}
-																if(cardColor4  == 'h' && gameObject4.no == dt.heartCards+1){
+																if(cardColor4  == 'h' && cp4.no == dt.heartCards+1){
 																	return false;
 																}
-																if(cardColor4  == 'c' && gameObject4.no == dt.clubCards+1){
+																if(cardColor4  == 'c' && cp4.no == dt.clubCards+1){
 																	return false;
 																}
-																if(cardColor4  == 'd' && gameObject4.no == dt.diamondCards+1){
+																if(cardColor4  == 'd' && cp4.no == dt.diamondCards+1){
 																	return false;
 																}
 															}
@@ -449,15 +449,15 @@ using UnityEngine;
 											for(int w=0; w<faceUpCards.Length;w++){
 												print("Name ::: "+faceUpCards[w].name);
 												dt.myNextMoveCard = faceUpCards[w];
-												CardProperty gameObject3 = faceUpCards[w].GetComponent<CardProperty>();
+												CardProperty cp3 = faceUpCards[w].GetComponent<CardProperty>();
 												char cardColor3 = faceUpCards[w].name[0];
-												if((countColor=='r' && (cardColor3=='h' || cardColor3=='d')) || (countColor =='b' && (cardColor3=='s' || cardColor3 =='c'))){
-													if(gameObject2.no == gameObject3.no+1){
+												if((neededColor=='r' && (cardColor3=='h' || cardColor3=='d')) || (neededColor =='b' && (cardColor3=='s' || cardColor3 =='c'))){
+													if(cp2.no == cp3.no+1){
 														string name = cards[i].name;
 														Vector3 cardDetails = new Vector3(0,0,0);
-														if(gameObject3.currentColumn==1){
-															if(gameObject3.currentRow>0){
-																for(int k=cg.i1Top-1; k>gameObject3.currentRow-1; k--){
+														if(cp3.currentColumn==1){
+															if(cp3.currentRow>0){
+																for(int k=cg.i1Top-1; k>cp3.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i1Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -470,15 +470,15 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i1Details[gameObject3.currentRow-1];
+																cardDetails = cg.i1Details[cp3.currentRow-1];
 															}else{
-																if(gameObject3.no != 13)
+																if(cp3.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject3.currentColumn==2){
-															if(gameObject3.currentRow>0){
-																for(int k=cg.i2Top-1; k>gameObject3.currentRow-1; k--){
+														if(cp3.currentColumn==2){
+															if(cp3.currentRow>0){
+																for(int k=cg.i2Top-1; k>cp3.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i2Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -491,15 +491,15 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i2Details[gameObject3.currentRow-1];
+																cardDetails = cg.i2Details[cp3.currentRow-1];
 															}else{
-																if(gameObject3.no != 13)
+																if(cp3.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject3.currentColumn==3){
-															if(gameObject3.currentRow>0){
-																for(int k=cg.i3Top-1; k>gameObject3.currentRow-1; k--){
+														if(cp3.currentColumn==3){
+															if(cp3.currentRow>0){
+																for(int k=cg.i3Top-1; k>cp3.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i3Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -512,15 +512,15 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i3Details[gameObject3.currentRow-1];
+																cardDetails = cg.i3Details[cp3.currentRow-1];
 															}else{
-																if(gameObject3.no != 13)
+																if(cp3.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject3.currentColumn==4){
-															if(gameObject3.currentRow>0){
-																for(int k=cg.i4Top-1; k>gameObject3.currentRow-1; k--){
+														if(cp3.currentColumn==4){
+															if(cp3.currentRow>0){
+																for(int k=cg.i4Top-1; k>cp3.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i4Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -533,15 +533,15 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i4Details[gameObject3.currentRow-1];
+																cardDetails = cg.i4Details[cp3.currentRow-1];
 															}else{
-																if(gameObject3.no != 13)
+																if(cp3.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject3.currentColumn==5){
-															if(gameObject3.currentRow>0){
-																for(int k=cg.i5Top-1; k>gameObject3.currentRow-1; k--){
+														if(cp3.currentColumn==5){
+															if(cp3.currentRow>0){
+																for(int k=cg.i5Top-1; k>cp3.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i5Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -554,15 +554,15 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i5Details[gameObject3.currentRow-1];
+																cardDetails = cg.i5Details[cp3.currentRow-1];
 															}else{
-																if(gameObject3.no != 13)
+																if(cp3.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject3.currentColumn==6){
-															if(gameObject3.currentRow>0){
-																for(int k=cg.i6Top-1; k>gameObject3.currentRow-1; k--){
+														if(cp3.currentColumn==6){
+															if(cp3.currentRow>0){
+																for(int k=cg.i6Top-1; k>cp3.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i6Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -575,15 +575,15 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i6Details[gameObject3.currentRow-1];
+																cardDetails = cg.i6Details[cp3.currentRow-1];
 															}else{
-																if(gameObject3.no != 13)
+																if(cp3.no != 13)
 																	return false;
 															}
 														}
-														if(gameObject3.currentColumn==7){
-															if(gameObject3.currentRow>0){
-																for(int k=cg.i7Top-1; k>gameObject3.currentRow-1; k--){
+														if(cp3.currentColumn==7){
+															if(cp3.currentRow>0){
+																for(int k=cg.i7Top-1; k>cp3.currentRow-1; k--){
 																	Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i7Details[k]);
 																	Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 																	RaycastHit hit1;
@@ -596,9 +596,9 @@ using UnityEngine;
 																		print("No Ray");
 																	}
 																}
-																cardDetails = cg.i7Details[gameObject3.currentRow-1];
+																cardDetails = cg.i7Details[cp3.currentRow-1];
 															}else{
-																if(gameObject3.no != 13)
+																if(cp3.no != 13)
 																	return false;
 															}
 														}
@@ -613,24 +613,24 @@ using UnityEngine;
 																return false;
 															}
 															
-															CardProperty gameObject4 = hit.collider.gameObject.GetComponent<CardProperty>();
+															CardProperty cp4 = hit.collider.gameObject.GetComponent<CardProperty>();
 															char cardColor4 = hit.collider.gameObject.name[0];
 															
-															if(gameObject4.no == 13 && gameObject4.currentRow != 0){
+															if(cp4.no == 13 && cp4.currentRow != 0){
 																if(cg.i1Top == 0 || cg.i2Top == 0 || cg.i3Top == 0 || cg.i4Top == 0 || cg.i5Top == 0 || cg.i6Top == 0 || cg.i7Top == 0){
 																	return false;
 																}
 															}
-															if(cardColor4  == 's' && gameObject4.no == dt.spadeCards+1){
+															if(cardColor4  == 's' && cp4.no == dt.spadeCards+1){
 																return false;
 															}
-															if(cardColor4  == 'h' && gameObject4.no == dt.heartCards+1){
+															if(cardColor4  == 'h' && cp4.no == dt.heartCards+1){
 																return false;
 															}
-															if(cardColor4  == 'c' && gameObject4.no == dt.clubCards+1){
+															if(cardColor4  == 'c' && cp4.no == dt.clubCards+1){
 																return false;
 															}
-															if(cardColor4  == 'd' && gameObject4.no == dt.diamondCards+1){
+															if(cardColor4  == 'd' && cp4.no == dt.diamondCards+1){
 																return false;
 															}
 														}
@@ -648,15 +648,15 @@ using UnityEngine;
 							for(int q=0; q<cardsC.Length;q++){
 								print("Name ::: "+cardsC[q].name);
 								dt.myNextMoveCard = cardsC[q];
-								CardProperty gameObject1 = cardsC[q].GetComponent<CardProperty>();
+								CardProperty cp1 = cardsC[q].GetComponent<CardProperty>();
 								char cardColor1 = cardsC[q].name[0];
 
-								if(countColor=='b' && (cardColor1=='h' || cardColor1=='d') || countColor=='r' && (cardColor1=='s' || cardColor1=='c')){
-									if(no == gameObject1.no+1){
-										CardProperty gameObject3 = null;
+								if(neededColor=='b' && (cardColor1=='h' || cardColor1=='d') || neededColor=='r' && (cardColor1=='s' || cardColor1=='c')){
+									if(no == cp1.no+1){
+										CardProperty cp3 = null;
 										char cardColor3 = 'z';
 										
-										gameObject3 = cardsC[q].GetComponent<CardProperty>();
+										cp3 = cardsC[q].GetComponent<CardProperty>();
 										// The collider is disabled so the ray from this card's
 										// position reaches the card under it.
 										cardsC[q].collider.enabled = false;
@@ -670,28 +670,28 @@ using UnityEngine;
 												return false;
 											}
 											print(hit.collider.gameObject.name);
-											gameObject3 = hit.collider.gameObject.GetComponent<CardProperty>();
+											cp3 = hit.collider.gameObject.GetComponent<CardProperty>();
 											cardColor3 = hit.collider.gameObject.name[0];
 										}else{
 											print("No Ray");
 										}
 										
-										if(gameObject3!=null){
-											if(gameObject3.no == 13 && gameObject3.currentRow != 0){
+										if(cp3!=null){
+											if(cp3.no == 13 && cp3.currentRow != 0){
 												if(cg.i1Top == 0 || cg.i2Top == 0 || cg.i3Top == 0 || cg.i4Top == 0 || cg.i5Top == 0 || cg.i6Top == 0 || cg.i7Top == 0){
 													return false;
 												}
 											}
-											if(cardColor3  == 's' && gameObject3.no == dt.spadeCards+1){
+											if(cardColor3  == 's' && cp3.no == dt.spadeCards+1){
 												return false;
 											}
-											if(cardColor3  == 'h' && gameObject3.no == dt.heartCards+1){
+											if(cardColor3  == 'h' && cp3.no == dt.heartCards+1){
 												return false;
 											}
-											if(cardColor3  == 'c' && gameObject3.no == dt.clubCards+1){
+											if(cardColor3  == 'c' && cp3.no == dt.clubCards+1){
 												return false;
 											}
-											if(cardColor3  == 'd' && gameObject3.no == dt.diamondCards+1){
+											if(cardColor3  == 'd' && cp3.no == dt.diamondCards+1){
 												return false;
 											}
 										}
@@ -705,18 +705,18 @@ using UnityEngine;
 							for(int q=0; q<cardsC.Length;q++){
 								print("Name ::: "+cardsC[q].name);
 								dt.myNextMoveCard = cardsC[q];
-								CardProperty gameObject1 = cardsC[q].GetComponent<CardProperty>();
+								CardProperty cp1 = cardsC[q].GetComponent<CardProperty>();
 								char cardColor1 = cardsC[q].name[0];
 								
-								if(countColor=='b' && (cardColor1=='h' || cardColor1=='d') || countColor=='r' && (cardColor1=='s' || cardColor1=='c')){
-									if(no == gameObject1.no+1){
+								if(neededColor=='b' && (cardColor1=='h' || cardColor1=='d') || neededColor=='r' && (cardColor1=='s' || cardColor1=='c')){
+									if(no == cp1.no+1){
 										// The loops below stop when they reach this foundation
 										// card's name.
 										string name = cards[i].name;
 										Vector3 cardDetails = new Vector3(0,0,0);
-										if(gameObject1.currentColumn==1){
-											if(gameObject1.currentRow>0){
-												for(int k=cg.i1Top-1; k>gameObject1.currentRow-1; k--){
+										if(cp1.currentColumn==1){
+											if(cp1.currentRow>0){
+												for(int k=cg.i1Top-1; k>cp1.currentRow-1; k--){
 													Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i1Details[k]);
 													Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 													RaycastHit hit1;
@@ -729,15 +729,15 @@ using UnityEngine;
 														print("No Ray");
 													}
 												}
-												cardDetails = cg.i1Details[gameObject1.currentRow-1];
+												cardDetails = cg.i1Details[cp1.currentRow-1];
 											}else{
-												if(gameObject1.no != 13)
+												if(cp1.no != 13)
 													return false;
 											}
 										}
-										if(gameObject1.currentColumn==2){
-											if(gameObject1.currentRow>0){
-												for(int k=cg.i2Top-1; k>gameObject1.currentRow-1; k--){
+										if(cp1.currentColumn==2){
+											if(cp1.currentRow>0){
+												for(int k=cg.i2Top-1; k>cp1.currentRow-1; k--){
 													Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i2Details[k]);
 													Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 													RaycastHit hit1;
@@ -750,15 +750,15 @@ using UnityEngine;
 														print("No Ray");
 													}
 												}
-												cardDetails = cg.i2Details[gameObject1.currentRow-1];
+												cardDetails = cg.i2Details[cp1.currentRow-1];
 											}else{
-												if(gameObject1.no != 13)
+												if(cp1.no != 13)
 													return false;
 											}
 										}
-										if(gameObject1.currentColumn==3){
-											if(gameObject1.currentRow>0){
-												for(int k=cg.i3Top-1; k>gameObject1.currentRow-1; k--){
+										if(cp1.currentColumn==3){
+											if(cp1.currentRow>0){
+												for(int k=cg.i3Top-1; k>cp1.currentRow-1; k--){
 													Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i3Details[k]);
 													Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 													RaycastHit hit1;
@@ -771,15 +771,15 @@ using UnityEngine;
 														print("No Ray");
 													}
 												}
-												cardDetails = cg.i3Details[gameObject1.currentRow-1];
+												cardDetails = cg.i3Details[cp1.currentRow-1];
 											}else{
-												if(gameObject1.no != 13)
+												if(cp1.no != 13)
 													return false;
 											}
 										}
-										if(gameObject1.currentColumn==4){
-											if(gameObject1.currentRow>0){
-												for(int k=cg.i4Top-1; k>gameObject1.currentRow-1; k--){
+										if(cp1.currentColumn==4){
+											if(cp1.currentRow>0){
+												for(int k=cg.i4Top-1; k>cp1.currentRow-1; k--){
 													Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i4Details[k]);
 													Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 													RaycastHit hit1;
@@ -792,15 +792,15 @@ using UnityEngine;
 														print("No Ray");
 													}
 												}
-												cardDetails = cg.i4Details[gameObject1.currentRow-1];
+												cardDetails = cg.i4Details[cp1.currentRow-1];
 											}else{
-												if(gameObject1.no != 13)
+												if(cp1.no != 13)
 													return false;
 											}
 										}
-										if(gameObject1.currentColumn==5){
-											if(gameObject1.currentRow>0){
-												for(int k=cg.i5Top-1; k>gameObject1.currentRow-1; k--){
+										if(cp1.currentColumn==5){
+											if(cp1.currentRow>0){
+												for(int k=cg.i5Top-1; k>cp1.currentRow-1; k--){
 													Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i5Details[k]);
 													Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 													RaycastHit hit1;
@@ -813,15 +813,15 @@ using UnityEngine;
 														print("No Ray");
 													}
 												}
-												cardDetails = cg.i5Details[gameObject1.currentRow-1];
+												cardDetails = cg.i5Details[cp1.currentRow-1];
 											}else{
-												if(gameObject1.no != 13)
+												if(cp1.no != 13)
 													return false;
 											}
 										}
-										if(gameObject1.currentColumn==6){
-											if(gameObject1.currentRow>0){
-												for(int k=cg.i6Top-1; k>gameObject1.currentRow-1; k--){
+										if(cp1.currentColumn==6){
+											if(cp1.currentRow>0){
+												for(int k=cg.i6Top-1; k>cp1.currentRow-1; k--){
 													Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i6Details[k]);
 													Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 													RaycastHit hit1;
@@ -834,15 +834,15 @@ using UnityEngine;
 														print("No Ray");
 													}
 												}
-												cardDetails = cg.i6Details[gameObject1.currentRow-1];
+												cardDetails = cg.i6Details[cp1.currentRow-1];
 											}else{
-												if(gameObject1.no != 13)
+												if(cp1.no != 13)
 													return false;
 											}
 										}
-										if(gameObject1.currentColumn==7){
-											if(gameObject1.currentRow>0){
-												for(int k=cg.i7Top-1; k>gameObject1.currentRow-1; k--){
+										if(cp1.currentColumn==7){
+											if(cp1.currentRow>0){
+												for(int k=cg.i7Top-1; k>cp1.currentRow-1; k--){
 													Vector3 pos1 = Camera.main.WorldToScreenPoint(cg.i7Details[k]);
 													Ray ray1 = Camera.main.ScreenPointToRay (pos1);
 													RaycastHit hit1;
@@ -855,9 +855,9 @@ using UnityEngine;
 														print("No Ray");
 													}
 												}
-												cardDetails = cg.i7Details[gameObject1.currentRow-1];
+												cardDetails = cg.i7Details[cp1.currentRow-1];
 											}else{
-												if(gameObject1.no != 13)
+												if(cp1.no != 13)
 													return false;
 											}
 										}
@@ -872,24 +872,24 @@ using UnityEngine;
 												return false;
 											}
 											
-											CardProperty gameObject3 = hit.collider.gameObject.GetComponent<CardProperty>();
+											CardProperty cp3 = hit.collider.gameObject.GetComponent<CardProperty>();
 											char cardColor3 = hit.collider.gameObject.name[0];
 											
-											if(gameObject3.no == 13 && gameObject3.currentRow != 0){
+											if(cp3.no == 13 && cp3.currentRow != 0){
 												if(cg.i1Top == 0 || cg.i2Top == 0 || cg.i3Top == 0 || cg.i4Top == 0 || cg.i5Top == 0 || cg.i6Top == 0 || cg.i7Top == 0){
 													return false;
 												}
 											}
-											if(cardColor3  == 's' && gameObject3.no == dt.spadeCards+1){
+											if(cardColor3  == 's' && cp3.no == dt.spadeCards+1){
 												return false;
 											}
-											if(cardColor3  == 'h' && gameObject3.no == dt.heartCards+1){
+											if(cardColor3  == 'h' && cp3.no == dt.heartCards+1){
 												return false;
 											}
-											if(cardColor3  == 'c' && gameObject3.no == dt.clubCards+1){
+											if(cardColor3  == 'c' && cp3.no == dt.clubCards+1){
 												return false;
 											}
-											if(cardColor3  == 'd' && gameObject3.no == dt.diamondCards+1){
+											if(cardColor3  == 'd' && cp3.no == dt.diamondCards+1){
 												return false;
 											}
 										}
