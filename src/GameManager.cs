@@ -9,7 +9,7 @@ using UnityEngine.SocialPlatforms.GameCenter;
 public class GameManager : MonoBehaviour
 {
     private bool activated;
-    private int x;
+    private int game;
     private CardGen cg;
     private GameHandler ghScript;
     private MouseDrag dragScript;
@@ -198,9 +198,9 @@ public class GameManager : MonoBehaviour
         {
             // "Game" selects the variant: 1, 2 or 3. Any other value leaves activated false, so
             // this block runs again on every frame and no scripts are enabled.
-            x = PlayerPrefs.GetInt("Game");
+            game = PlayerPrefs.GetInt("Game");
 
-            if (x == 1)
+            if (game == 1)
             {
                 ghScript.enabled = true;
                 dragScript.enabled = true;
@@ -226,7 +226,7 @@ public class GameManager : MonoBehaviour
                 activated = true;
             }
 
-            if (x == 2)
+            if (game == 2)
             {
                 dtScript.enabled = true;
                 dragScriptDT.enabled = true;
@@ -249,7 +249,7 @@ public class GameManager : MonoBehaviour
                 activated = true;
             }
 
-            if (x == 3)
+            if (game == 3)
             {
                 dtwoScript.enabled = true;
                 dragScriptD.enabled = true;
@@ -277,7 +277,7 @@ public class GameManager : MonoBehaviour
         // after gameOver would increment the counters again.
         if (activated && !scoreUpdated)
         {
-            if (x == 1)
+            if (game == 1)
             {
                 if (ghScript.gameOver)
                 {
@@ -433,9 +433,9 @@ public class GameManager : MonoBehaviour
                     }
                 }
             }
-            else if (x == 2)
+            else if (game == 2)
             {
-                // This is the draw-three path, keyed on x == 2. It applies the same statistics
+                // This is the draw-three path, keyed on game == 2. It applies the same statistics
                 // rules as draw-one but has no achievement step.
                 if (dtScript.gameOver)
                 {
@@ -532,9 +532,9 @@ public class GameManager : MonoBehaviour
                     }
                 }
             }
-            else if (x == 3)
+            else if (game == 3)
             {
-                // This is the draw-two path, keyed on x == 3. Here normalWon is incremented before
+                // This is the draw-two path, keyed on game == 3. Here normalWon is incremented before
                 // "CTLGame" is set, which has no effect because the two are independent.
                 if (dtwoScript.gameOver)
                 {

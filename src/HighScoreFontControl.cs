@@ -236,24 +236,23 @@ public class HighScoreFontControl : MonoBehaviour {
 			display(overallBestTime[0], 42);			
 		}		
 
-		// This shows "OverallPlayed", not "OverallNormalPlayed". Slots 45 and 46 sit 24 and 22
-		// pixels apart, not 20 like the others.
-		string overallNormalPlayed = PlayerPrefs.GetInt("OverallPlayed").ToString();
+		// Slots 45 and 46 sit 24 and 22 pixels apart, not 20 like the others.
+		string overallPlayed = PlayerPrefs.GetInt("OverallPlayed").ToString();
 			
-		if(overallNormalPlayed.Length == 1){
-			display(overallNormalPlayed[0], 43);
-		}else if(overallNormalPlayed.Length == 2){
-			display(overallNormalPlayed[1], 43);	
-			display(overallNormalPlayed[0], 44);
-		}else if(overallNormalPlayed.Length == 3){
-			display(overallNormalPlayed[2], 43);
-			display(overallNormalPlayed[1], 44);	
-			display(overallNormalPlayed[0], 45);			
-		}else if(overallNormalPlayed.Length == 4){
-			display(overallNormalPlayed[3], 43);
-			display(overallNormalPlayed[2], 44);
-			display(overallNormalPlayed[1], 45);	
-			display(overallNormalPlayed[0], 46);
+		if(overallPlayed.Length == 1){
+			display(overallPlayed[0], 43);
+		}else if(overallPlayed.Length == 2){
+			display(overallPlayed[1], 43);	
+			display(overallPlayed[0], 44);
+		}else if(overallPlayed.Length == 3){
+			display(overallPlayed[2], 43);
+			display(overallPlayed[1], 44);	
+			display(overallPlayed[0], 45);			
+		}else if(overallPlayed.Length == 4){
+			display(overallPlayed[3], 43);
+			display(overallPlayed[2], 44);
+			display(overallPlayed[1], 45);	
+			display(overallPlayed[0], 46);
 		}		
 		
 		// Integer division runs before the result is stored as a double, so the fraction is always

@@ -362,11 +362,11 @@ public class KingCardDragDT : MonoBehaviour {
 			
 			// The uncovered card is found by casting from the camera through the screen point of
 			// its stored slot position.
-			Vector3 ray = Camera.main.WorldToScreenPoint(lastPos);
-			Ray ray1 = Camera.main.ScreenPointToRay(ray);
+			Vector3 ScreenDownPos = Camera.main.WorldToScreenPoint(lastPos);
+			Ray ray = Camera.main.ScreenPointToRay(ScreenDownPos);
 			if(noRay != true) {
 				RaycastHit hit;
-				if(Physics.Raycast(ray1, out hit)) {
+				if(Physics.Raycast(ray, out hit)) {
 					
 					uM.sDetails[uM.noOfSingleCardMoves].pCard = hit.collider.gameObject;
 					uM.sDetails[uM.noOfSingleCardMoves].prevCardTag = hit.collider.gameObject.tag;

@@ -20,7 +20,7 @@ public class MoveFinder : MonoBehaviour {
 	
 	}
 	
-	public bool MoveFundation(){
+	public bool MoveCheckerFoundation(){
 		gos = GameObject.FindGameObjectsWithTag("IntTop");
 		
 		for(int j=0; j<gos.Length; j++){

@@ -162,8 +162,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 			{
 				if(cg.i1Top > 0)
 				{
-					Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
-					Ray ray = Camera.main.ScreenPointToRay(worldPos);
+					Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
+					Ray ray = Camera.main.ScreenPointToRay(screenPos);
 					RaycastHit hit;
 					if(Physics.Raycast(ray, out hit))
 					{
@@ -211,8 +211,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 			{
 				if(cg.i2Top > 0)
 				{
-					Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
-					Ray ray = Camera.main.ScreenPointToRay(worldPos);
+					Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
+					Ray ray = Camera.main.ScreenPointToRay(screenPos);
 					RaycastHit hit;
 					if(Physics.Raycast(ray, out hit))
 					{
@@ -245,8 +245,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 			{
 				if(cg.i3Top > 0)
 				{
-					Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
-					Ray ray = Camera.main.ScreenPointToRay(worldPos);
+					Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
+					Ray ray = Camera.main.ScreenPointToRay(screenPos);
 					RaycastHit hit;
 					if(Physics.Raycast(ray, out hit))
 					{
@@ -280,8 +280,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 			{
 				if(cg.i4Top > 0)
 				{
-					Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
-					Ray ray = Camera.main.ScreenPointToRay(worldPos);
+					Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
+					Ray ray = Camera.main.ScreenPointToRay(screenPos);
 					RaycastHit hit;
 					if(Physics.Raycast(ray, out hit))
 					{
@@ -315,8 +315,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 			{
 				if(cg.i5Top > 0)
 				{
-					Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
-					Ray ray = Camera.main.ScreenPointToRay(worldPos);
+					Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
+					Ray ray = Camera.main.ScreenPointToRay(screenPos);
 					RaycastHit hit;
 					if(Physics.Raycast(ray, out hit))
 					{
@@ -350,8 +350,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 			{
 				if(cg.i6Top > 0)
 				{
-					Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
-					Ray ray = Camera.main.ScreenPointToRay(worldPos);
+					Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
+					Ray ray = Camera.main.ScreenPointToRay(screenPos);
 					RaycastHit hit;
 					if(Physics.Raycast(ray, out hit))
 					{
@@ -384,8 +384,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 			{
 				if(cg.i7Top > 0)
 				{
-					Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
-					Ray ray = Camera.main.ScreenPointToRay(worldPos);
+					Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
+					Ray ray = Camera.main.ScreenPointToRay(screenPos);
 					RaycastHit hit;
 					if(Physics.Raycast(ray, out hit))
 					{
@@ -536,8 +536,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						// card. This only walks down the run because cg.i1Top is decremented after
 						// each card and the moved card has left that spot. Changing the decrement
 						// order would make the ray hit the wrong card.
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -596,8 +596,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -638,8 +638,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -680,8 +680,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -722,8 +722,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -766,8 +766,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i1Details[cg.i1Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -814,8 +814,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -858,8 +858,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -901,8 +901,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -943,8 +943,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -985,8 +985,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1029,8 +1029,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i2Details[cg.i2Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1077,8 +1077,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1121,8 +1121,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1165,8 +1165,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1209,8 +1209,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1253,8 +1253,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1297,8 +1297,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i3Details[cg.i3Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1345,8 +1345,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1389,8 +1389,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1433,8 +1433,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1477,8 +1477,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1521,8 +1521,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1565,8 +1565,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i4Details[cg.i4Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1613,8 +1613,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1657,8 +1657,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1701,8 +1701,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1745,8 +1745,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1789,8 +1789,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1833,8 +1833,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i5Details[cg.i5Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1881,8 +1881,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1925,8 +1925,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -1969,8 +1969,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -2013,8 +2013,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -2057,8 +2057,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -2101,8 +2101,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i6Details[cg.i6Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -2149,8 +2149,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -2193,10 +2193,10 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
 						
 						
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -2239,8 +2239,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -2283,8 +2283,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -2327,8 +2327,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{
@@ -2371,8 +2371,8 @@ public class MultipleCardDragDT : MonoBehaviour {
 						uM.mDetails[uM.noOfMulCardMoves].endIndex = uM.noOfCards;
 						halfPos.y = nextPos.y + noc * 0.01f;
 						halfPos.z = nextPos.z - (noc - 1) * 0.17f;
-						Vector3 worldPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
-						Ray ray1 = Camera.main.ScreenPointToRay(worldPos);
+						Vector3 screenPos = Camera.main.WorldToScreenPoint(cg.i7Details[cg.i7Top-1]);
+						Ray ray1 = Camera.main.ScreenPointToRay(screenPos);
 						RaycastHit hit1;
 						if(Physics.Raycast(ray1, out hit1))
 						{

@@ -532,12 +532,12 @@ public partial class Player : MonoBehaviour {
 		int tim = (int)(Time.time-firstMoveTime+1);
 		if(!gameOver)
 		{
-			timeDsplay = tim.ToString();
+			timeDisplay = tim.ToString();
 		}
 		
 		if(firstMoveTime != 0){
 			GUI.Label(new Rect(15,40,90,40),"TIME:",scoreStyle);
-			GUI.Label(new Rect(80,40,40,40),timeDsplay,scoreStyle);
+			GUI.Label(new Rect(80,40,40,40),timeDisplay,scoreStyle);
 		}
 		// Takes 2 points for each idle stretch of more than about 10 seconds since lastMoveTime.
 		// lastMoveTime is floored so the next penalty comes roughly 10 seconds later.

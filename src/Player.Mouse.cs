@@ -113,9 +113,9 @@ public partial class Player : MonoBehaviour {
 									// (iTop-1, iTop-2, …). It runs once for each card above the
 									// grabbed one.
 									Vector3 pos55 = Camera.main.WorldToScreenPoint(obj3.i1Details[obj3.i1Top-j]);
-									Ray mousepos = Camera.main.ScreenPointToRay(pos55);
+									Ray slotRay = Camera.main.ScreenPointToRay(pos55);
 									RaycastHit hit;
-									if(Physics.Raycast(mousepos, out hit))
+									if(Physics.Raycast(slotRay, out hit))
 									{
 										// Each card hit becomes a child of the grabbed card. Its
 										// collider is turned off so the next ray reaches the card
@@ -139,9 +139,9 @@ public partial class Player : MonoBehaviour {
 								for(;i<obj3.i2Top;i++)
 								{
 									Vector3 pos55 = Camera.main.WorldToScreenPoint(obj3.i2Details[obj3.i2Top-j]);
-									Ray mousepos = Camera.main.ScreenPointToRay(pos55);
+									Ray slotRay = Camera.main.ScreenPointToRay(pos55);
 									RaycastHit hit;
-									if(Physics.Raycast(mousepos, out hit))
+									if(Physics.Raycast(slotRay, out hit))
 									{
 										hit.transform.parent = temp.transform;
 										hit.collider.enabled = false;
@@ -164,9 +164,9 @@ public partial class Player : MonoBehaviour {
 								for(;i<obj3.i3Top;i++)
 								{
 									Vector3 pos55 = Camera.main.WorldToScreenPoint(obj3.i3Details[obj3.i3Top-j]);
-									Ray mousepos = Camera.main.ScreenPointToRay(pos55);
+									Ray slotRay = Camera.main.ScreenPointToRay(pos55);
 									RaycastHit hit;
-									if(Physics.Raycast(mousepos, out hit))
+									if(Physics.Raycast(slotRay, out hit))
 									{
 										hit.transform.parent = temp.transform;
 										hit.collider.enabled = false;
@@ -188,9 +188,9 @@ public partial class Player : MonoBehaviour {
 								for(;i<obj3.i4Top;i++)
 								{
 									Vector3 pos55 = Camera.main.WorldToScreenPoint(obj3.i4Details[obj3.i4Top-j]);
-									Ray mousepos = Camera.main.ScreenPointToRay(pos55);
+									Ray slotRay = Camera.main.ScreenPointToRay(pos55);
 									RaycastHit hit;
-									if(Physics.Raycast(mousepos, out hit))
+									if(Physics.Raycast(slotRay, out hit))
 									{
 										hit.transform.parent = temp.transform;
 										hit.collider.enabled = false;
@@ -212,9 +212,9 @@ public partial class Player : MonoBehaviour {
 								for(;i<obj3.i5Top;i++)
 								{
 									Vector3 pos55 = Camera.main.WorldToScreenPoint(obj3.i5Details[obj3.i5Top-j]);
-									Ray mousepos = Camera.main.ScreenPointToRay(pos55);
+									Ray slotRay = Camera.main.ScreenPointToRay(pos55);
 									RaycastHit hit;
-									if(Physics.Raycast(mousepos, out hit))
+									if(Physics.Raycast(slotRay, out hit))
 									{
 										hit.transform.parent = temp.transform;
 										hit.collider.enabled = false;
@@ -237,9 +237,9 @@ public partial class Player : MonoBehaviour {
 								for(;i<obj3.i6Top;i++)
 								{
 									Vector3 pos55 = Camera.main.WorldToScreenPoint(obj3.i6Details[obj3.i6Top-j]);
-									Ray mousepos = Camera.main.ScreenPointToRay(pos55);
+									Ray slotRay = Camera.main.ScreenPointToRay(pos55);
 									RaycastHit hit;
-									if(Physics.Raycast(mousepos, out hit))
+									if(Physics.Raycast(slotRay, out hit))
 									{
 										hit.transform.parent = temp.transform;
 										hit.collider.enabled = false;
@@ -262,9 +262,9 @@ public partial class Player : MonoBehaviour {
 								for(;i<obj3.i7Top;i++)
 								{
 									Vector3 pos55 = Camera.main.WorldToScreenPoint(obj3.i7Details[obj3.i7Top-j]);
-									Ray mousepos = Camera.main.ScreenPointToRay(pos55);
+									Ray slotRay = Camera.main.ScreenPointToRay(pos55);
 									RaycastHit hit;
-									if(Physics.Raycast(mousepos, out hit))
+									if(Physics.Raycast(slotRay, out hit))
 									{
 										hit.transform.parent = temp.transform;
 										hit.collider.enabled = false;
@@ -425,8 +425,8 @@ public partial class Player : MonoBehaviour {
 									if(kk >= 0)
 									{
 										Vector3 pos55 = Camera.main.WorldToScreenPoint(obj3.fddDetails[kk]);
-										Ray xx = Camera.main.ScreenPointToRay(pos55);
-										if(Physics.Raycast(xx, out h))
+										Ray stockRay = Camera.main.ScreenPointToRay(pos55);
+										if(Physics.Raycast(stockRay, out h))
 										{
 											trr = h.collider.gameObject;
 											// Only the new top stock card needs to be clickable

@@ -115,7 +115,7 @@ public partial class Player : MonoBehaviour
   private bool lastMoveFlag = true;
   private bool firstMoveFlag = true;
   private bool gameOver = false;
-  private string timeDsplay;
+  private string timeDisplay;
  
   // scoring ability
   
@@ -139,7 +139,7 @@ public partial class Player : MonoBehaviour
 	score = 0;
 	
 	// Set to an empty string so the timer text is never null before the first move is timed.
-	timeDsplay = String.Empty;
+	timeDisplay = String.Empty;
     
     /* 
      * find the unscaled size of each card on the grid.

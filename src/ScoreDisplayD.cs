@@ -487,13 +487,13 @@ public class ScoreDisplayD : MonoBehaviour
                 // With CTL on, the game ends once no Positioned cards are left, both stock piles
                 // are empty and no cards are in the foundations.
                 gos = GameObject.FindGameObjectsWithTag("Positioned");
-                bool stockFlag = false;
+                bool empty = false;
                 if (gos.Length == 0) {
-                    stockFlag = true;
+                    empty = true;
                 }
                 sc = gameObject.GetComponent<StockCardD>();
                 cg = obj1.GetComponent<CardGen>();
-                if (stockFlag && cg.fddTop == 0 && sc.fudTop == 0 && dt.spadeCards == 0
+                if (empty && cg.fddTop == 0 && sc.fudTop == 0 && dt.spadeCards == 0
                     && dt.heartCards == 0 && dt.clubCards == 0 && dt.diamondCards == 0) {
                     dt.gameOver = true;
                     gameoverTime = Time.time;

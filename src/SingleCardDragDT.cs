@@ -566,7 +566,7 @@ public class SingleCardDragDT : MonoBehaviour
 				Diamond.collider.enabled=true;
 				
 				Vector3 spaPos=Camera.main.WorldToScreenPoint(Spade.transform.position);
-				Ray sparay=Camera.main.ScreenPointToRay(spaPos);
+				Ray spaRay=Camera.main.ScreenPointToRay(spaPos);
 				RaycastHit spaHit;
 				
 				Vector3 heaPos=Camera.main.WorldToScreenPoint(Heart.transform.position);
@@ -590,7 +590,7 @@ public class SingleCardDragDT : MonoBehaviour
 					if(dt.spadeCards==0)
 					{
 						dt.spadeFlag=true;
-						if(Physics.Raycast(sparay, out spaHit))
+						if(Physics.Raycast(spaRay, out spaHit))
 						{
 							if(spaHit.collider.name=="Spade")
 							{dt.spadeEmpty=true;}
@@ -633,7 +633,7 @@ public class SingleCardDragDT : MonoBehaviour
 					if(dt.heartCards==0)
 					{
 						dt.heartFlag=true;
-						if(Physics.Raycast(sparay, out spaHit))
+						if(Physics.Raycast(spaRay, out spaHit))
 						{
 							if(spaHit.collider.name=="Spade")
 							{dt.spadeEmpty=true;}
@@ -677,7 +677,7 @@ public class SingleCardDragDT : MonoBehaviour
 					if(dt.clubCards==0)
 					{
 						dt.clubFlag=true;
-						if(Physics.Raycast(sparay, out spaHit))
+						if(Physics.Raycast(spaRay, out spaHit))
 						{
 							if(spaHit.collider.name=="Spade")
 							{dt.spadeEmpty=true;}
@@ -721,7 +721,7 @@ public class SingleCardDragDT : MonoBehaviour
 					if(dt.diamondCards==0)
 					{
 						dt.diamondFlag=true;
-						if(Physics.Raycast(sparay, out spaHit))
+						if(Physics.Raycast(spaRay, out spaHit))
 						{
 							if(spaHit.collider.name=="Spade")
 							{dt.spadeEmpty=true;}

@@ -68,7 +68,7 @@ public class UndoDrawOne : MonoBehaviour
 	
 	void Start () 
 	{
-		dt = this.GetComponent<GameHandler>();
+		gh = this.GetComponent<GameHandler>();
 		cg = GameObject.Find ("CardGenObj").GetComponent<CardGen>();
 		sc = this.GetComponent<StockCard>();
 		
@@ -101,7 +101,7 @@ public class UndoDrawOne : MonoBehaviour
 		}
 	}
 	
-	private GameHandler dt;
+	private GameHandler gh;
 	private CardGen cg;
 	
 	private enum undoState
@@ -160,7 +160,7 @@ public class UndoDrawOne : MonoBehaviour
 							if(sDetails[noOfSingleCardMoves - 1].cCol < 9)
 							{
 								Debug.Log("undo1_6");
-								dt.scoreBeforeCTL = dt.scoreBeforeCTL - 5;
+								gh.scoreBeforeCTL = gh.scoreBeforeCTL - 5;
 							}
 						}
 						sDetails[noOfSingleCardMoves - 1].pCard.tag = sDetails[noOfSingleCardMoves - 1].prevCardTag;
@@ -190,22 +190,22 @@ public class UndoDrawOne : MonoBehaviour
 						if(sDetails[noOfSingleCardMoves - 1].cCol == 10)
 						{
 							Debug.Log("undo1_10");
-							dt.spadeCards--;
+							gh.spadeCards--;
 						}
 						else if(sDetails[noOfSingleCardMoves - 1].cCol == 11)
 						{
 							Debug.Log("undo1_11");
-							dt.heartCards--;
+							gh.heartCards--;
 						}
 						else if(sDetails[noOfSingleCardMoves - 1].cCol == 12)
 						{
 							Debug.Log("undo1_12");
-							dt.clubCards--;
+							gh.clubCards--;
 						}
 						else if(sDetails[noOfSingleCardMoves - 1].cCol == 13)
 						{
 							Debug.Log("undo1_13");
-							dt.diamondCards--;
+							gh.diamondCards--;
 						}
 						
 						// Columns 1 to 7 keep a count (iNTop) and a position list. Popping clears
@@ -342,7 +342,7 @@ public class UndoDrawOne : MonoBehaviour
 							
 							if(sDetails[noOfSingleCardMoves - 1].cCol < 9)
 							{
-								dt.scoreBeforeCTL = dt.scoreBeforeCTL - 5;
+								gh.scoreBeforeCTL = gh.scoreBeforeCTL - 5;
 							}
 							
 							sc.fudTop++;
@@ -350,22 +350,22 @@ public class UndoDrawOne : MonoBehaviour
 						}
 						else if(sDetails[noOfSingleCardMoves - 1].pCol == 10)
 						{
-							dt.spadeCards++;
+							gh.spadeCards++;
 							Debug.Log("x10");
 						}
 						else if(sDetails[noOfSingleCardMoves - 1].pCol == 11)
 						{
-							dt.heartCards++;
+							gh.heartCards++;
 							Debug.Log("x11");
 						}
 						else if(sDetails[noOfSingleCardMoves - 1].pCol == 12)
 						{
-							dt.clubCards++;
+							gh.clubCards++;
 							Debug.Log("x11");
 						}
 						else if(sDetails[noOfSingleCardMoves - 1].pCol == 13)
 						{
-							dt.diamondCards++;
+							gh.diamondCards++;
 							Debug.Log("x12");
 						}
 						
@@ -373,22 +373,22 @@ public class UndoDrawOne : MonoBehaviour
 						// state for all four suits as it was saved before the move.
 						if(sDetails[noOfSingleCardMoves - 1].pCol > 9)
 						{
-							dt.spadeEmpty = sDetails[noOfSingleCardMoves - 1].sE;
-							dt.heartEmpty = sDetails[noOfSingleCardMoves - 1].hE;
-							dt.clubEmpty = sDetails[noOfSingleCardMoves - 1].cE;
-							dt.diamondEmpty = sDetails[noOfSingleCardMoves - 1].dE;
+							gh.spadeEmpty = sDetails[noOfSingleCardMoves - 1].sE;
+							gh.heartEmpty = sDetails[noOfSingleCardMoves - 1].hE;
+							gh.clubEmpty = sDetails[noOfSingleCardMoves - 1].cE;
+							gh.diamondEmpty = sDetails[noOfSingleCardMoves - 1].dE;
 							
-							dt.spadeFlag = sDetails[noOfSingleCardMoves - 1].sF;
-							dt.heartFlag = sDetails[noOfSingleCardMoves - 1].hF;
-							dt.clubFlag = sDetails[noOfSingleCardMoves - 1].cF;
-							dt.diamondFlag = sDetails[noOfSingleCardMoves - 1].dF;
+							gh.spadeFlag = sDetails[noOfSingleCardMoves - 1].sF;
+							gh.heartFlag = sDetails[noOfSingleCardMoves - 1].hF;
+							gh.clubFlag = sDetails[noOfSingleCardMoves - 1].cF;
+							gh.diamondFlag = sDetails[noOfSingleCardMoves - 1].dF;
 						}
 						
 						CardProperty cP = sDetails[noOfSingleCardMoves - 1].cCard.GetComponent<CardProperty> ();
 						// Undoing a move onto a foundation takes back 15 points.
 						if(sDetails[noOfSingleCardMoves - 1].cCol > 9)
 						{
-							dt.scoreBeforeCTL = dt.scoreBeforeCTL - 15;
+							gh.scoreBeforeCTL = gh.scoreBeforeCTL - 15;
 							
 							Debug.Log("-15 done");
 							
@@ -397,21 +397,21 @@ public class UndoDrawOne : MonoBehaviour
 							// when its count is 0.
 							if(cP.no == 1)
 							{
-								if(dt.spadeCards == 0)
+								if(gh.spadeCards == 0)
 								{
-									dt.spadeFlag = true;
+									gh.spadeFlag = true;
 								}
-								if(dt.heartCards == 0)
+								if(gh.heartCards == 0)
 								{
-									dt.heartFlag = true;
+									gh.heartFlag = true;
 								}
-								if(dt.clubCards == 0)
+								if(gh.clubCards == 0)
 								{
-									dt.clubFlag = true;
+									gh.clubFlag = true;
 								}
-								if(dt.diamondCards == 0)
+								if(gh.diamondCards == 0)
 								{
-									dt.diamondFlag = true;
+									gh.diamondFlag = true;
 								}
 								
 								// The foundation colliders are switched on only for these raycasts
@@ -445,64 +445,64 @@ public class UndoDrawOne : MonoBehaviour
             					{
             						if(hit.collider.name == "Spade")
             						{
-										dt.spadeEmpty = true;
+										gh.spadeEmpty = true;
             						}
             						else
             						{
-										dt.spadeEmpty = false;
+										gh.spadeEmpty = false;
             						}
             					}
 								else
             					{
-									dt.spadeEmpty = false;
+									gh.spadeEmpty = false;
             					}
 								
 								if(Physics.Raycast(rayPos1, out hit1))
             					{
             						if(hit1.collider.name == "Heart")
             						{
-										dt.heartEmpty = true;
+										gh.heartEmpty = true;
             						}
             						else
             						{
-										dt.heartEmpty = false;
+										gh.heartEmpty = false;
             						}
             					}
 								else
             					{
-									dt.heartEmpty = false;
+									gh.heartEmpty = false;
             					}
 								
 								if(Physics.Raycast(rayPos2, out hit2))
             					{
             						if(hit2.collider.name == "Club")
             						{
-										dt.clubEmpty = true;
+										gh.clubEmpty = true;
             						}
             						else
             						{
-										dt.clubEmpty = false;
+										gh.clubEmpty = false;
             						}
             					}
 								else
             					{
-									dt.clubEmpty = false;
+									gh.clubEmpty = false;
             					}
 								
 								if(Physics.Raycast(rayPos3, out hit3))
             					{
             						if(hit3.collider.name == "Diamond")
             						{
-										dt.diamondEmpty = true;
+										gh.diamondEmpty = true;
             						}
             						else
             						{
-										dt.diamondEmpty = false;
+										gh.diamondEmpty = false;
             						}
             					}
 								else
             					{
-									dt.diamondEmpty = false;
+									gh.diamondEmpty = false;
             					}
 								
 								Spade.collider.enabled = false;
@@ -544,7 +544,7 @@ public class UndoDrawOne : MonoBehaviour
 								mDetails[noOfMulCardMoves - 1].pCard.transform.Rotate(0, 0, 180);
 								mDetails[noOfMulCardMoves - 1].pCard.collider.enabled = false;
 								
-								dt.scoreBeforeCTL = dt.scoreBeforeCTL - 5;
+								gh.scoreBeforeCTL = gh.scoreBeforeCTL - 5;
 								
 							}
 							mDetails[noOfMulCardMoves - 1].pCard.tag = mDetails[noOfMulCardMoves - 1].pTag;
@@ -716,7 +716,7 @@ public class UndoDrawOne : MonoBehaviour
 					// undoing the first reset leaves the score unchanged.
 					if(sc.stockReset > 1)
 					{
-						dt.scoreBeforeCTL = dt.scoreBeforeCTL + 50;
+						gh.scoreBeforeCTL = gh.scoreBeforeCTL + 50;
 					}
 					
 					sc.stockReset--;

@@ -511,11 +511,11 @@ public class WasteToTableauDT : MonoBehaviour // this script moves a card from t
 				}
 				
 				gos = GameObject.FindGameObjectsWithTag("FaceUpDeck");
-				foreach (GameObject word in gos)
+				foreach (GameObject wasteCard in gos)
 				{
-					CardProperty fudProperties = word.GetComponent<CardProperty>();
+					CardProperty fudProperties = wasteCard.GetComponent<CardProperty>();
 					// Waste cards above the removed one move down one row so rows stay gapless.
-					if(fudProperties.currentRow>previousRow && word != dt.curCard)
+					if(fudProperties.currentRow>previousRow && wasteCard != dt.curCard)
 					{
 						fudProperties.currentRow--;
 					}							
@@ -537,9 +537,9 @@ public class WasteToTableauDT : MonoBehaviour // this script moves a card from t
 				{
 					uM.wMove[uM.noOfWCardMoves].thirdCard = null;
 					gos = GameObject.FindGameObjectsWithTag("FaceUpDeck");
-					foreach (GameObject word in gos)
+					foreach (GameObject wasteCard in gos)
 					{
-						word.collider.enabled =true;
+						wasteCard.collider.enabled =true;
 					}
 				}
 				if(sc.lastCard != null)

@@ -16,10 +16,10 @@ public class TouchAutoButtonDisplay : MonoBehaviour {
 	
 	/// <summary>
 	/// Returns true as soon as one tableau top or the waste card is the next card for its suit
-	/// pile. Any other value of x returns false.
+	/// pile. Any other value of mode returns false.
 	/// </summary>
-	public bool RingForAuto(int x) {
-		if (x == 1) {
+	public bool RingForAuto(int mode) {
+		if (mode == 1) {
 			GameHandler gh = GetComponent<GameHandler>();
 			GameObject[] mySelectedCards = GameObject.FindGameObjectsWithTag("IntTop");
 			
@@ -93,7 +93,7 @@ public class TouchAutoButtonDisplay : MonoBehaviour {
 				}
 			}
 		}
-		else if (x == 2) {
+		else if (mode == 2) {
 			DrawTwo dtwo = GetComponent<DrawTwo>();
 			GameObject[] mySelectedCards = GameObject.FindGameObjectsWithTag("IntTop");
 			
@@ -171,7 +171,7 @@ public class TouchAutoButtonDisplay : MonoBehaviour {
 				}
 			}
 		}
-		else if (x == 3) {
+		else if (mode == 3) {
 			DrawThree dthree = GetComponent<DrawThree>();
 			GameObject[] mySelectedCards = GameObject.FindGameObjectsWithTag("IntTop");
 			
