@@ -445,8 +445,7 @@ public class FoundationDragDT : MonoBehaviour {
 					// sound before being marked as the column top.
 					if(hPTop.collider.gameObject.tag=="Positioned")
 					{
-						GameObject gO= GameObject.Find("CardFlip");
-						gO.audio.Play();
+						GameObject.Find("CardFlip").audio.Play();
 						hPTop.collider.gameObject.transform.Rotate(0.0f,0.0f,180.0f);
 						cPTop.visible= true;
 					}

@@ -511,9 +511,7 @@ public partial class Player : MonoBehaviour {
 									tr.transform.Rotate(0,0,180);
 									// The card takes a stock slot position recorded on earlier
 									// deals, so it lands exactly where a stock card used to sit.
-									Vector3 temp3 = obj3.fddDetails[h1++];
-									
-									tr.transform.position = temp3;
+									tr.transform.position = obj3.fddDetails[h1++];
 									tr.tag = "FaceDown";
 									// The collider is turned off so the next ray passes through to
 									// the waste card beneath.

@@ -278,8 +278,6 @@ public class StockCard : MonoBehaviour {
 							}
 							CardProperty c1;
 							CardProperty c2;
-							int v1;
-						int v2;
 					
 						// The array is fetched again so the ordering does not depend on the
 						// earlier search.
@@ -291,9 +289,7 @@ public class StockCard : MonoBehaviour {
 									for(int y = 0; y < gos.Length - 1; y++) {
 											c1 = gos[y].GetComponent<CardProperty>();
 											c2 = gos[y + 1].GetComponent<CardProperty>();
-											v1 = c1.currentRow;
-											v2 = c2.currentRow;
-											if(v1 < v2) {
+											if(c1.currentRow < c2.currentRow) {
 													Swap(gos, y);
 											}
 									}

@@ -134,8 +134,7 @@ public class TableauSingleCardDrag : MonoBehaviour {
 				// An empty column is never a legal target here, so nothing is moved onto it by
 				// this method.
 				if (cg.i1Top > 0) {
-					Vector3 temp5 = cg.i1Details[cg.i1Top-1];
-					Vector3 screenArg = Camera.main.WorldToScreenPoint (temp5);
+					Vector3 screenArg = Camera.main.WorldToScreenPoint (cg.i1Details[cg.i1Top-1]);
 					Ray ary = Camera.main.ScreenPointToRay (screenArg); 
 					RaycastHit hitY;
 					if (Physics.Raycast (ary, out hitY)) {
@@ -166,8 +165,7 @@ public class TableauSingleCardDrag : MonoBehaviour {
 			 && gh.endPos.y > i2Pos.y - (2*valY + 0.7*cg.i2Top*valY)
 			 && gh.endPos.y < i2Pos.y + 2*valY) {
 			if (cg.i2Top > 0) {
-				Vector3 temp5 = cg.i2Details[cg.i2Top-1];
-				Vector3 screenArg = Camera.main.WorldToScreenPoint (temp5);
+				Vector3 screenArg = Camera.main.WorldToScreenPoint (cg.i2Details[cg.i2Top-1]);
 				Ray ary = Camera.main.ScreenPointToRay (screenArg); 
 				RaycastHit hitY;
 				if (Physics.Raycast (ary, out hitY)) {
@@ -197,8 +195,7 @@ public class TableauSingleCardDrag : MonoBehaviour {
 			 && gh.endPos.y > i3Pos.y - (2*valY + 0.7*cg.i3Top*valY)
 			 && gh.endPos.y < i3Pos.y + 2*valY) {
 			if (cg.i3Top > 0) {
-				Vector3 temp5 = cg.i3Details[cg.i3Top-1];
-				Vector3 screenArg = Camera.main.WorldToScreenPoint (temp5);
+				Vector3 screenArg = Camera.main.WorldToScreenPoint (cg.i3Details[cg.i3Top-1]);
 				Ray ary = Camera.main.ScreenPointToRay (screenArg); 
 				RaycastHit hitY;
 				if (Physics.Raycast (ary, out hitY)) {
@@ -226,8 +223,7 @@ public class TableauSingleCardDrag : MonoBehaviour {
 			 && gh.endPos.y > i4Pos.y - (2*valY + 0.7*cg.i4Top*valY)
 			 && gh.endPos.y < i4Pos.y + 2*valY) {
 			if (cg.i4Top > 0) {
-				Vector3 temp5 = cg.i4Details[cg.i4Top-1];
-				Vector3 screenArg = Camera.main.WorldToScreenPoint (temp5);
+				Vector3 screenArg = Camera.main.WorldToScreenPoint (cg.i4Details[cg.i4Top-1]);
 				Ray ary = Camera.main.ScreenPointToRay (screenArg); 
 				RaycastHit hitY;
 				if (Physics.Raycast (ary, out hitY)) {
@@ -255,8 +251,7 @@ public class TableauSingleCardDrag : MonoBehaviour {
 			 && gh.endPos.y > i5Pos.y - (2*valY + 0.7*cg.i5Top*valY)
 			 && gh.endPos.y < i5Pos.y + 2*valY) {
 			if (cg.i5Top > 0) {
-				Vector3 temp5 = cg.i5Details[cg.i5Top-1];
-				Vector3 screenArg = Camera.main.WorldToScreenPoint (temp5);
+				Vector3 screenArg = Camera.main.WorldToScreenPoint (cg.i5Details[cg.i5Top-1]);
 				Ray ary = Camera.main.ScreenPointToRay (screenArg); 
 				RaycastHit hitY;
 				if (Physics.Raycast (ary, out hitY)) {
@@ -284,8 +279,7 @@ public class TableauSingleCardDrag : MonoBehaviour {
 			 && gh.endPos.y > i6Pos.y - (2*valY + 0.7*cg.i6Top*valY)
 			 && gh.endPos.y < i6Pos.y + 2*valY) {
 			if (cg.i6Top > 0) {
-				Vector3 temp5 = cg.i6Details[cg.i6Top-1];
-				Vector3 screenArg = Camera.main.WorldToScreenPoint (temp5);
+				Vector3 screenArg = Camera.main.WorldToScreenPoint (cg.i6Details[cg.i6Top-1]);
 				Ray ary = Camera.main.ScreenPointToRay (screenArg); 
 				RaycastHit hitY;
 				if (Physics.Raycast (ary, out hitY)) {
@@ -313,8 +307,7 @@ public class TableauSingleCardDrag : MonoBehaviour {
 			 && gh.endPos.y > i7Pos.y - (2*valY + 0.7*cg.i7Top*valY)
 			 && gh.endPos.y < i7Pos.y + 2*valY) {
 				if (cg.i7Top > 0) {
-					Vector3 temp5 = cg.i7Details[cg.i7Top-1];
-					Vector3 screenArg = Camera.main.WorldToScreenPoint (temp5);
+					Vector3 screenArg = Camera.main.WorldToScreenPoint (cg.i7Details[cg.i7Top-1]);
 					Ray ary = Camera.main.ScreenPointToRay (screenArg); 
 					RaycastHit hitY;
 					if (Physics.Raycast (ary, out hitY)) {
