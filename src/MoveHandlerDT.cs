@@ -701,7 +701,7 @@ public class MoveHandlerDT : MonoBehaviour {
 									}
 									newPos = cg.i7Details [cp7.currentRow - 1];
 								}
-								// The exposed card gets the same checks as at line 177.
+								// The exposed card gets the same checks as the one the pairing above exposes.
 								Vector3 p1 = Camera.main.WorldToScreenPoint (newPos);
 								Ray ray1 = Camera.main.ScreenPointToRay (p1);
 								RaycastHit hit1;

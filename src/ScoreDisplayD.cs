@@ -247,8 +247,8 @@ public class ScoreDisplayD : MonoBehaviour
 			if(dt.proceed && !dt.success) {
 				
                 print("Reset");
-                // Each tag is folded into NewCard first, so the loop at 274 can find every card in
-                // one search; face-up cards are turned back by 180 degrees.
+                // Each tag is folded into NewCard first, so the NewCard loop below can find every
+                // card in one search; face-up cards are turned back by 180 degrees.
                 gos = GameObject.FindGameObjectsWithTag("Positioned");
                 for (int i = 0; i < gos.Length; i++)
                     gos[i].tag = "NewCard";

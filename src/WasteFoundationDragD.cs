@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Handles a card dropped from the waste pile onto a foundation in the draw-one game. The drop is
+/// Handles a card dropped from the waste pile onto a foundation in the draw-two game. The drop is
 /// accepted only if the card is the next rank of its suit and lands near a free foundation slot. On
 /// success it moves the card, plays a particle effect, adds 15 to the score and records an undo
 /// entry.
