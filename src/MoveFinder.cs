@@ -31,39 +31,39 @@ public class MoveFinder : MonoBehaviour {
 			if(	((csuit =='s' || csuit == 'c') && ( ss.no == gh.heartCards+1 || ss.no == gh.diamondCards+1)) ||
 				((csuit =='h' || csuit == 'd') && ( ss.no == gh.spadeCards+1 || ss.no == gh.clubCards+1))	){
 				
-					char csuitValue;
-					int csuitNo;
+					char color;
+					int value;
 
 					if( (csuit =='s' || csuit == 'c') ){
 						if(ss.no == gh.heartCards+1 || ss.no == gh.diamondCards+1){
-							csuitValue = 'r';
-							csuitNo = ss.no - 1;
+							color = 'r';
+							value = ss.no - 1;
 						}
 						else{
-							csuitValue ='z';
-							csuitNo =-1;
+							color ='z';
+							value =-1;
 						}
 					}
 					else if( (csuit =='h' || csuit == 'd') ){
 						if(ss.no == gh.spadeCards+1 || ss.no== gh.clubCards+1){
-							csuitValue = 'b';	
-							csuitNo = ss.no - 1;
+							color = 'b';	
+							value = ss.no - 1;
 						}
 						else{
-							csuitValue ='z';
-							// Only the first guard sets csuitValue to 'z'; this fallback is
+							color ='z';
+							// Only the first guard sets color to 'z'; this fallback is
 							// reached only if that guard and these branches disagree.
-							csuitNo =-1;
+							value =-1;
 						}
 					}
 					else{
-						csuitValue ='z';
-							csuitNo =-1;
+						color ='z';
+							value =-1;
 					}
 
-					// csuitNo is the number one rank below this top card; requiring it above 0
+					// value is the number one rank below this top card; requiring it above 0
 					// skips the search when the top card is an ace sitting on a foundation at 0.
-					if( csuitNo > 0 && csuitValue != 'z'){
+					if( value > 0 && color != 'z'){
 						GameObject[] cards = GameObject.FindGameObjectsWithTag("FaceDown");
 						
 						for(int i=0; i<cards.Length; i++){
@@ -73,13 +73,13 @@ public class MoveFinder : MonoBehaviour {
 							CardProperty ps =cards[i].GetComponent<CardProperty>();
 							char chk = cards[i].name[0];
 							
-							if(	(csuitValue == 'b' && ( chk == 'h' || chk == 'd') ) ||
-								(csuitValue == 'r' && ( chk == 's' || chk == 'c') )	){
+							if(	(color == 'b' && ( chk == 'h' || chk == 'd') ) ||
+								(color == 'r' && ( chk == 's' || chk == 'c') )	){
 									
 									// A match is a card of the colour opposite the top card and
-									// one rank lower than csuitNo, so a value of no + 1 equal to
-									// csuitNo means it fits the same chain.
-									if(csuitNo == ps.no + 1){
+									// one rank lower than value, so a value of no + 1 equal to
+									// value means it fits the same chain.
+									if(value == ps.no + 1){
 										return false;
 									}
 							
@@ -95,10 +95,10 @@ public class MoveFinder : MonoBehaviour {
 							CardProperty ps =cards[i].GetComponent<CardProperty>();
 							char chk = cards[i].name[0];
 							
-							if(	(csuitValue == 'b' && ( chk == 'h' || chk == 'd') ) ||
-								(csuitValue == 'r' && ( chk == 's' || chk == 'c') )	){
+							if(	(color == 'b' && ( chk == 'h' || chk == 'd') ) ||
+								(color == 'r' && ( chk == 's' || chk == 'c') )	){
 									
-									if(csuitNo == ps.no + 1){
+									if(value == ps.no + 1){
 										return false;
 									}
 							
@@ -120,10 +120,10 @@ public class MoveFinder : MonoBehaviour {
 								faceUps[c].collider.enabled = true;
 							}
 
-							if(	(csuitValue == 'b' && ( chk == 'h' || chk == 'd') ) ||
-								(csuitValue == 'r' && ( chk == 's' || chk == 'c') )	){
+							if(	(color == 'b' && ( chk == 'h' || chk == 'd') ) ||
+								(color == 'r' && ( chk == 's' || chk == 'c') )	){
 									
-									if(csuitNo == ps.no + 1){
+									if(value == ps.no + 1){
 
 										CardProperty otd = null;
 
@@ -279,10 +279,10 @@ public class MoveFinder : MonoBehaviour {
 							string psname =cards[i].name;
 							char chk = cards[i].name[0];
 							
-							if(	(csuitValue == 'b' && ( chk == 'h' || chk == 'd') ) ||
-								(csuitValue == 'r' && ( chk == 's' || chk == 'c') )	){
+							if(	(color == 'b' && ( chk == 'h' || chk == 'd') ) ||
+								(color == 'r' && ( chk == 's' || chk == 'c') )	){
 									
-									if(csuitNo == ps.no + 1){
+									if(value == ps.no + 1){
 										Vector3 rem;
 										rem.x=0;
 										rem.y=0;

@@ -357,7 +357,7 @@ public class MoveHandler : MonoBehaviour {
 						}
 						print("Name : "+gameObjects[z].name);
 						nextCard = gameObjects[z];
-						string q = gameObjects[z].name;
+						string cardName = gameObjects[z].name;
 						char ch = gameObjects[z].name[0];
 						if(upCard.currentRow != 0 && upCard.no == 13) {
 							if(cg.i1Top==0 || cg.i2Top==0 || cg.i3Top==0 || cg.i4Top==0 || cg.i5Top==0 || cg.i6Top==0 || cg.i7Top==0) {
@@ -367,7 +367,7 @@ public class MoveHandler : MonoBehaviour {
 						}
 						if((cardType == 's' || cardType == 'c') && (ch == 'h' || ch == 'd') || (cardType == 'h' || cardType == 'd') && (ch == 's' || ch == 'c')) {
 							if(c.no == upCard.no+1) {
-								Vector3 z1 = new Vector3(0,0,0);
+								Vector3 belowPos = new Vector3(0,0,0);
 								// A run that starts at row 0 empties its column when moved, so any
 								// non-king there counts as a move. A king at row 0 gains nothing
 								// by moving.
@@ -377,12 +377,13 @@ public class MoveHandler : MonoBehaviour {
 								}
 								Debug.Log(noMoreMoves);
 								Debug.Log (upCard.currentColumn);
-								Debug.Log (q);
+								Debug.Log (cardName);
 								// Walks from the column's top index down to upCard's row, casting
 								// at each stored card position. Each card hit has its collider
 								// turned off so the next ray reaches the card below. The walk
-								// stops once the ray hits the card named q. z1 is then the stored
-								// position of the card directly beneath upCard, at currentRow - 1.
+								// stops once the ray hits the card named cardName. belowPos is then
+								// the stored position of the card directly beneath upCard, at
+								// currentRow - 1.
 								if(upCard.currentColumn == 1 && upCard.currentRow > 0) {
 									for(int k=cg.i1Top-1 ; k>upCard.currentRow-1 ; k--) {
 										Vector3 point = Camera.main.WorldToScreenPoint(cg.i1Details[k]);
@@ -390,14 +391,14 @@ public class MoveHandler : MonoBehaviour {
 										RaycastHit hit;
 										if(Physics.Raycast(ray,out hit)) {
 											hit.collider.enabled = false;
-											if(hit.collider.gameObject.name == q) {
+											if(hit.collider.gameObject.name == cardName) {
 												break;
 											}
 										} else {
 											print("No Ray");
 										}
 									}
-									z1 = cg.i1Details[upCard.currentRow-1];
+									belowPos = cg.i1Details[upCard.currentRow-1];
 								}
 
 								// Same walk for column 2, and likewise for columns 3 to 7 below.
@@ -408,14 +409,14 @@ public class MoveHandler : MonoBehaviour {
 										RaycastHit hit;
 										if(Physics.Raycast(ray,out hit)) {
 											hit.collider.enabled = false;
-											if(hit.collider.gameObject.name == q) {
+											if(hit.collider.gameObject.name == cardName) {
 												break;
 											}
 										} else {
 											print("No Ray");
 										}
 									}
-									z1 = cg.i2Details[upCard.currentRow-1];
+									belowPos = cg.i2Details[upCard.currentRow-1];
 								} 
 
 								if(upCard.currentColumn == 3 && upCard.currentRow > 0) {
@@ -425,14 +426,14 @@ public class MoveHandler : MonoBehaviour {
 										RaycastHit hit;
 										if(Physics.Raycast(ray,out hit)) {
 											hit.collider.enabled = false;
-											if(hit.collider.gameObject.name == q) {
+											if(hit.collider.gameObject.name == cardName) {
 												break;
 											}
 										} else {
 											print("No Ray");
 										}
 									}
-									z1 = cg.i3Details[upCard.currentRow-1];
+									belowPos = cg.i3Details[upCard.currentRow-1];
 								}
 								if(upCard.currentColumn == 4 && upCard.currentRow > 0) {
 									for(int k=cg.i4Top-1 ; k>upCard.currentRow-1 ; k--) {
@@ -441,14 +442,14 @@ public class MoveHandler : MonoBehaviour {
 										RaycastHit hit;
 										if(Physics.Raycast(ray,out hit)) {
 											hit.collider.enabled = false;
-											if(hit.collider.gameObject.name == q) {
+											if(hit.collider.gameObject.name == cardName) {
 												break;
 											}
 										} else {
 											print("No Ray");
 										}
 									}
-									z1 = cg.i4Details[upCard.currentRow-1];
+									belowPos = cg.i4Details[upCard.currentRow-1];
 								}
 								if(upCard.currentColumn == 5 && upCard.currentRow > 0) {
 									for(int k=cg.i5Top-1 ; k>upCard.currentRow-1 ; k--) {
@@ -457,14 +458,14 @@ public class MoveHandler : MonoBehaviour {
 										RaycastHit hit;
 										if(Physics.Raycast(ray,out hit)) {
 											hit.collider.enabled = false;
-											if(hit.collider.gameObject.name == q) {
+											if(hit.collider.gameObject.name == cardName) {
 												break;
 											}
 										} else {
 											print("No Ray");
 										}
 									}
-									z1 = cg.i5Details[upCard.currentRow-1];
+									belowPos = cg.i5Details[upCard.currentRow-1];
 								}
 								if(upCard.currentColumn == 6 && upCard.currentRow > 0) {
 									for(int k=cg.i6Top-1 ; k>upCard.currentRow-1 ; k--) {
@@ -473,14 +474,14 @@ public class MoveHandler : MonoBehaviour {
 										RaycastHit hit;
 										if(Physics.Raycast(ray,out hit)) {
 											hit.collider.enabled = false;
-											if(hit.collider.gameObject.name == q) {
+											if(hit.collider.gameObject.name == cardName) {
 												break;
 											}
 										} else {
 											print("No Ray");
 										}
 									}
-									z1 = cg.i6Details[upCard.currentRow-1];
+									belowPos = cg.i6Details[upCard.currentRow-1];
 								}
 								if(upCard.currentColumn == 7 && upCard.currentRow > 0) {
 									for(int k=cg.i7Top-1 ; k>upCard.currentRow-1 ; k--) {
@@ -489,19 +490,19 @@ public class MoveHandler : MonoBehaviour {
 										RaycastHit hit;
 										if(Physics.Raycast(ray,out hit)) {
 											hit.collider.enabled = false;
-											if(hit.collider.gameObject.name == q) {
+											if(hit.collider.gameObject.name == cardName) {
 												break;
 											}
 										} else {
 											print("No Ray");
 										}
 									}
-									z1 = cg.i7Details[upCard.currentRow-1];
+									belowPos = cg.i7Details[upCard.currentRow-1];
 								}
 								// Casts at the position beneath the run. Whatever is hit there is
 								// what the move would uncover, and it gets the same checks as the
 								// uncovered card in the earlier pairing block.
-								Vector3 point1 = Camera.main.WorldToScreenPoint(z1);
+								Vector3 point1 = Camera.main.WorldToScreenPoint(belowPos);
 								Ray ray1 = Camera.main.ScreenPointToRay(point1);
 								RaycastHit hit1;
 								if(Physics.Raycast(ray1,out hit1)) {

@@ -47,10 +47,10 @@ public class TableauMultipleMoveDT : MonoBehaviour {
 							// Every face-up card is compared with every column top ("IntTop"); the
 							// collider reset below runs once per pair, clearing what the raycasts
 							// of the previous pair disabled.
-							GameObject[] FaceUpNo = GameObject.FindGameObjectsWithTag ("IntTop");
-							for(int j = 0; j< FaceUpNo.Length; j++) {
-								CardProperty cut = FaceUpNo[j].GetComponent("CardProperty") as CardProperty;
-								char cut_name = FaceUpNo[j].name[0];
+							GameObject[] columnTops = GameObject.FindGameObjectsWithTag ("IntTop");
+							for(int j = 0; j< columnTops.Length; j++) {
+								CardProperty cut = columnTops[j].GetComponent("CardProperty") as CardProperty;
+								char cut_name = columnTops[j].name[0];
 						
 								GameObject[] ToEnable = GameObject.FindGameObjectsWithTag ("Positioned");
 								for(int k = 0; k< ToEnable.Length; k++) {

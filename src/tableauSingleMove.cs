@@ -102,7 +102,7 @@ public class TableauSingleMove : MonoBehaviour {
 				// Only cards of opposite colours are compared; same-colour pairs skip the whole
 				// block.
 				if (((c1 == 's' || c1 == 'c') && (c2 == 'h' || c2 == 'd')) || ((c1 == 'h' || c1 == 'd') && (c2 == 's' || c2 == 'c'))) {
-					CardProperty otherPositioned = null;
+					CardProperty uncoveredCard = null;
 					char cValue = 'z';
 					
 					if (cP.no == (cP2.no-1)) {
@@ -120,7 +120,7 @@ public class TableauSingleMove : MonoBehaviour {
 							}
 							
 							print (hitInfo1.collider.gameObject.name);
-							otherPositioned = hitInfo1.collider.gameObject.GetComponent<CardProperty>();
+							uncoveredCard = hitInfo1.collider.gameObject.GetComponent<CardProperty>();
 							cValue = hitInfo1.collider.gameObject.name[0];
 						}
 						else {
@@ -133,12 +133,12 @@ public class TableauSingleMove : MonoBehaviour {
 								}
 							}
 							else {
-								otherPositioned = null;
+								uncoveredCard = null;
 							}
 						}
 					}
 					else if ((cP.no-1) == cP2.no) {
-						otherPositioned = comparedCards[j].GetComponent<CardProperty>();
+						uncoveredCard = comparedCards[j].GetComponent<CardProperty>();
 						comparedCards[j].collider.enabled = false;
 						Vector3 nP2 = Camera.main.WorldToScreenPoint(comparedCards[j].transform.position);
 						Ray ray2 = Camera.main.ScreenPointToRay(nP2);
@@ -149,7 +149,7 @@ public class TableauSingleMove : MonoBehaviour {
 							}
 							
 							print (hitInfo2.collider.gameObject.name);
-							otherPositioned = hitInfo2.collider.gameObject.GetComponent<CardProperty>();
+							uncoveredCard = hitInfo2.collider.gameObject.GetComponent<CardProperty>();
 							cValue = hitInfo2.collider.gameObject.name[0];
 						}
 						else {
@@ -161,35 +161,35 @@ public class TableauSingleMove : MonoBehaviour {
 						}
 					}
 					else {
-						otherPositioned = null;
+						uncoveredCard = null;
 					}
 					
 					// Checks the card that a move would uncover: whether it is a king that could
 					// go to an empty column or a card that could go to its suit pile.
-					if (otherPositioned != null) {
-						if (otherPositioned.no == 13 && otherPositioned.currentRow != 0) {
+					if (uncoveredCard != null) {
+						if (uncoveredCard.no == 13 && uncoveredCard.currentRow != 0) {
 							if ((cg.i1Top == 0) || (cg.i2Top == 0) || (cg.i3Top == 0) || (cg.i4Top == 0) || (cg.i5Top == 0) || (cg.i6Top == 0) || (cg.i7Top == 0)) {
 								return false;
 							}
 						}
 											
 						if (cValue == 's') {
-							if (otherPositioned.no == (gh.spadeCards+1)) {
+							if (uncoveredCard.no == (gh.spadeCards+1)) {
 								return false;	
 							}
 						}
 						else if (cValue == 'h') {
-							if (otherPositioned.no == (gh.heartCards+1)) {
+							if (uncoveredCard.no == (gh.heartCards+1)) {
 								return false;	
 							}
 						}
 						else if (cValue == 'c') {
-							if (otherPositioned.no == (gh.clubCards+1)) {
+							if (uncoveredCard.no == (gh.clubCards+1)) {
 								return false;	
 							}
 						}
 						else if (cValue == 'd') {
-							if (otherPositioned.no == (gh.diamondCards+1)) {
+							if (uncoveredCard.no == (gh.diamondCards+1)) {
 								return false;	
 							}
 						}

@@ -97,7 +97,7 @@ public class TableauSingleMoveDT : MonoBehaviour {
 				
 				// Only pairs of opposite colours are considered.
 				if (((c1 == 's' || c1 == 'c') && (c2 == 'h' || c2 == 'd')) || ((c1 == 'h' || c1 == 'd') && (c2 == 's' || c2 == 'c'))) {
-					CardProperty otherPositioned = null;
+					CardProperty uncoveredCard = null;
 					char cValue = 'z';
 					
 					if (cP.no == (cP2.no-1)) {
@@ -113,7 +113,7 @@ public class TableauSingleMoveDT : MonoBehaviour {
 							}
 							
 							print (hitInfo1.collider.gameObject.name);
-							otherPositioned = hitInfo1.collider.gameObject.GetComponent<CardProperty>();
+							uncoveredCard = hitInfo1.collider.gameObject.GetComponent<CardProperty>();
 							cValue = hitInfo1.collider.gameObject.name[0];
 						}
 						else {
@@ -124,12 +124,12 @@ public class TableauSingleMoveDT : MonoBehaviour {
 								}
 							}
 							else {
-								otherPositioned = null;
+								uncoveredCard = null;
 							}
 						}
 					}
 					else if ((cP.no-1) == cP2.no) {
-						otherPositioned = comparedCards[j].GetComponent<CardProperty>();
+						uncoveredCard = comparedCards[j].GetComponent<CardProperty>();
 						comparedCards[j].collider.enabled = false;
 						Vector3 nP2 = Camera.main.WorldToScreenPoint(comparedCards[j].transform.position);
 						Ray ray2 = Camera.main.ScreenPointToRay(nP2);
@@ -140,7 +140,7 @@ public class TableauSingleMoveDT : MonoBehaviour {
 							}
 							
 							print (hitInfo2.collider.gameObject.name);
-							otherPositioned = hitInfo2.collider.gameObject.GetComponent<CardProperty>();
+							uncoveredCard = hitInfo2.collider.gameObject.GetComponent<CardProperty>();
 							cValue = hitInfo2.collider.gameObject.name[0];
 						}
 						else {
@@ -152,35 +152,35 @@ public class TableauSingleMoveDT : MonoBehaviour {
 						}
 					}
 					else {
-						otherPositioned = null;
+						uncoveredCard = null;
 					}
 					
 					// The uncovered card counts as a move if it is a king with an empty column
 					// free or the next card for its suit pile.
-					if (otherPositioned != null) {
-						if (otherPositioned.no == 13 && otherPositioned.currentRow != 0) {
+					if (uncoveredCard != null) {
+						if (uncoveredCard.no == 13 && uncoveredCard.currentRow != 0) {
 							if ((cg.i1Top == 0) || (cg.i2Top == 0) || (cg.i3Top == 0) || (cg.i4Top == 0) || (cg.i5Top == 0) || (cg.i6Top == 0) || (cg.i7Top == 0)) {
 								return false;
 							}
 						}
 											
 						if (cValue == 's') {
-							if (otherPositioned.no == (dt.spadeCards+1)) {
+							if (uncoveredCard.no == (dt.spadeCards+1)) {
 								return false;	
 							}
 						}
 						else if (cValue == 'h') {
-							if (otherPositioned.no == (dt.heartCards+1)) {
+							if (uncoveredCard.no == (dt.heartCards+1)) {
 								return false;	
 							}
 						}
 						else if (cValue == 'c') {
-							if (otherPositioned.no == (dt.clubCards+1)) {
+							if (uncoveredCard.no == (dt.clubCards+1)) {
 								return false;	
 							}
 						}
 						else if (cValue == 'd') {
-							if (otherPositioned.no == (dt.diamondCards+1)) {
+							if (uncoveredCard.no == (dt.diamondCards+1)) {
 								return false;	
 							}
 						}
