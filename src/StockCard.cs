@@ -284,7 +284,7 @@ public class StockCard : MonoBehaviour {
 						gos = GameObject.FindGameObjectsWithTag("FaceUpDeck");
 
 						// Sort the gos array according to the row value: a waste card keeps its row in
-						// the stock, which a continued game restores and its initial row does not
+						// the stock, which a continued game restores and its initial row does not.
 						for(int x = 1; x < gos.Length; x++) {
 									for(int y = 0; y < gos.Length - 1; y++) {
 											c1 = gos[y].GetComponent<CardProperty>();
