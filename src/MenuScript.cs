@@ -765,7 +765,7 @@ public class MenuScript : MonoBehaviour
 					// The "00.00" format pads the value to two digits on each side. For 1 won of
 					// 30 it gives "03.33", which splits into "03" and "33". The integer part goes
 					// into detail[12] and the fraction into detail[13].
-					percent = percent1.ToString("00.00");
+					percent = percent1.ToString("00.00", System.Globalization.CultureInfo.InvariantCulture);
                     percent1 = (float)(PlayerPrefs.GetInt("OverallNormalWon") * 100) / (float)PlayerPrefs.GetInt("OverallNormalPlayed");
 					
 					temp = percent.Split('.');
@@ -803,7 +803,7 @@ public class MenuScript : MonoBehaviour
                     percent1 = (float)(PlayerPrefs.GetInt("OverallCTLWon") * 100) / (float)PlayerPrefs.GetInt("OverallCTLPlayed");
 
 
-					percent = percent1.ToString("00.00");
+					percent = percent1.ToString("00.00", System.Globalization.CultureInfo.InvariantCulture);
                     percent1 = (float)(PlayerPrefs.GetInt("OverallCTLWon") * 100) / (float)PlayerPrefs.GetInt("OverallCTLPlayed");
 
 					
@@ -837,7 +837,7 @@ public class MenuScript : MonoBehaviour
                     percent1 = (float)(PlayerPrefs.GetInt("OverallWon") * 100) / (float)(PlayerPrefs.GetInt("OverallNormalPlayed") + PlayerPrefs.GetInt("OverallCTLPlayed"));
 
 
-					percent = percent1.ToString("00.00");
+					percent = percent1.ToString("00.00", System.Globalization.CultureInfo.InvariantCulture);
 										
 					temp = percent.Split('.');
 					for(int x =0; x< temp.Length; x++)
