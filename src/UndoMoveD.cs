@@ -1009,9 +1009,8 @@ public class UndoMoveD : MonoBehaviour {
 				if (noOfStRes > 0)
 				{
 					int i = stResMDet[noOfStRes - 1].startIndex;
-					// A reset whose start index is not below its end index restores no cards, but
-					// its entry is still popped.
-					if (i < stResMDet[noOfStRes - 1].endIndex)
+					// A reset of a single card has equal start and end indices.
+					if (i <= stResMDet[noOfStRes - 1].endIndex)
 					{
 						// Each card goes back to the waste face up with its saved tag and collider
 						// state. The face-down count drops and the face-up count rises by one for

@@ -767,9 +767,8 @@ public class UndoMoveDT : MonoBehaviour {
 			}
 			else if(whichMove[noOfMoves-1] == 4) {
 				if(noOfStRes > 0) {
-					// A reset record with startIndex not below endIndex is skipped, so a reset of
-					// a single card is not replayed even though the record is still popped.
-					if(stResMDet[noOfStRes-1].startIndex < stResMDet[noOfStRes-1].endIndex) {
+					// A reset of a single card has equal startIndex and endIndex.
+					if(stResMDet[noOfStRes-1].startIndex <= stResMDet[noOfStRes-1].endIndex) {
 						for(int i=stResMDet[noOfStRes-1].startIndex; i <= stResMDet[noOfStRes-1].endIndex;i++) {
 							if(stResCDet[i].theCard != null) {
 								stResCDet[i].theCard.transform.position = stResCDet[i].pPos;

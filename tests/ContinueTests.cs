@@ -251,6 +251,31 @@ public class ContinueTests
         TestHost.NoErrors();
     }
 
+    [Theory]
+    [InlineData(2)]
+    [InlineData(3)]
+    public void UndoingTheTurnBackOfAOneCardWasteGivesTheCardBack(int game)
+    {
+        TestHost.Start(7);
+        SaveTable(game, new[] { 13, 13, 13, 11 }, new[] { "d13" });
+        // The queen of diamonds alone in the stock.
+        SaveCard("d12", new Vector3(-2.9f, 0.01f, 3.19f), 8, 0, "FaceDown");
+        PlayerPrefs.SetInt("Fdd", 1);
+        PlayerPrefs.SetFloat("FDDArray0X", -2.9f);
+        PlayerPrefs.SetFloat("FDDArray0Y", 0.01f);
+        PlayerPrefs.SetFloat("FDDArray0Z", 3.19f);
+        Engine.RunSeconds(4.2f);
+        TestHost.Press("continueStyle");
+        Engine.RunSeconds(1.5f);
+        TestHost.ClickOn(Stock);
+        string drawn = Table();
+        TestHost.ClickOn(Stock);
+        Assert.Equal("FaceDown", TestHost.Card("d12").tag);
+        TestHost.Press(game == 2 ? "myStyle" : "undoStyle");
+        Assert.Equal(drawn, Table());
+        TestHost.NoErrors();
+    }
+
     [Fact]
     public void ContinueIsDisabledWithoutASave()
     {
