@@ -59,20 +59,18 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(normalHighScore2.Length == 1){
 			display(normalHighScore2[0], 4);
 		}else if(normalHighScore2.Length == 2){
-			// In this row and the rows below it, the last character always takes the row's lowest
-			// slot. The left end of the row holds the ones digit, so 57 appears as "75" with '7'
-			// at x=400 and '5' at x=420.
-			display(normalHighScore2[1], 4);	
-			display(normalHighScore2[0], 5);
-		}else if(normalHighScore2.Length == 3){
-			display(normalHighScore2[2], 4);
+			// This row and the rows below it run left to right like the first one.
 			display(normalHighScore2[1], 5);	
-			display(normalHighScore2[0], 6);			
+			display(normalHighScore2[0], 4);
+		}else if(normalHighScore2.Length == 3){
+			display(normalHighScore2[2], 6);
+			display(normalHighScore2[1], 5);	
+			display(normalHighScore2[0], 4);			
 		}else if(normalHighScore2.Length == 4){
-			display(normalHighScore2[3], 4);
-			display(normalHighScore2[2], 5);
-			display(normalHighScore2[1], 6);	
-			display(normalHighScore2[0], 7);
+			display(normalHighScore2[3], 7);
+			display(normalHighScore2[2], 6);
+			display(normalHighScore2[1], 5);	
+			display(normalHighScore2[0], 4);
 		}
 		
 		String normalHighScore3 = PlayerPrefs.GetInt("NormalHighScore3").ToString();
@@ -80,17 +78,17 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(normalHighScore3.Length == 1){
 			display(normalHighScore3[0], 8);
 		}else if(normalHighScore3.Length == 2){
-			display(normalHighScore3[1], 8);	
-			display(normalHighScore3[0], 9);
-		}else if(normalHighScore3.Length == 3){
-			display(normalHighScore3[2], 8);
 			display(normalHighScore3[1], 9);	
-			display(normalHighScore3[0], 10);			
+			display(normalHighScore3[0], 8);
+		}else if(normalHighScore3.Length == 3){
+			display(normalHighScore3[2], 10);
+			display(normalHighScore3[1], 9);	
+			display(normalHighScore3[0], 8);			
 		}else if(normalHighScore3.Length == 4){
-			display(normalHighScore3[3], 8);
-			display(normalHighScore3[2], 9);
-			display(normalHighScore3[1], 10);	
-			display(normalHighScore3[0], 11);
+			display(normalHighScore3[3], 11);
+			display(normalHighScore3[2], 10);
+			display(normalHighScore3[1], 9);	
+			display(normalHighScore3[0], 8);
 		}
 		
 		string normalHighScore4 = PlayerPrefs.GetInt("NormalHighScore4").ToString();
@@ -98,17 +96,17 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(normalHighScore4.Length == 1){
 			display(normalHighScore4[0], 12);
 		}else if(normalHighScore4.Length == 2){
-			display(normalHighScore4[1], 12);	
-			display(normalHighScore4[0], 13);
-		}else if(normalHighScore4.Length == 3){
-			display(normalHighScore4[2], 12);
 			display(normalHighScore4[1], 13);	
-			display(normalHighScore4[0], 14);			
+			display(normalHighScore4[0], 12);
+		}else if(normalHighScore4.Length == 3){
+			display(normalHighScore4[2], 14);
+			display(normalHighScore4[1], 13);	
+			display(normalHighScore4[0], 12);			
 		}else if(normalHighScore4.Length == 4){
-			display(normalHighScore4[3], 12);
-			display(normalHighScore4[2], 13);
-			display(normalHighScore4[1], 14);	
-			display(normalHighScore4[0], 15);
+			display(normalHighScore4[3], 15);
+			display(normalHighScore4[2], 14);
+			display(normalHighScore4[1], 13);	
+			display(normalHighScore4[0], 12);
 		}
 		
 		string normalHighScore5 = PlayerPrefs.GetInt("NormalHighScore5").ToString();
@@ -116,17 +114,17 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(normalHighScore5.Length == 1){
 			display(normalHighScore5[0], 16);
 		}else if(normalHighScore5.Length == 2){
-			display(normalHighScore5[1], 16);	
-			display(normalHighScore5[0], 17);
-		}else if(normalHighScore5.Length == 3){
-			display(normalHighScore5[2], 16);
 			display(normalHighScore5[1], 17);	
-			display(normalHighScore5[0], 18);			
+			display(normalHighScore5[0], 16);
+		}else if(normalHighScore5.Length == 3){
+			display(normalHighScore5[2], 18);
+			display(normalHighScore5[1], 17);	
+			display(normalHighScore5[0], 16);			
 		}else if(normalHighScore5.Length == 4){
-			display(normalHighScore5[3], 16);
-			display(normalHighScore5[2], 17);
-			display(normalHighScore5[1], 18);	
-			display(normalHighScore5[0], 19);
+			display(normalHighScore5[3], 19);
+			display(normalHighScore5[2], 18);
+			display(normalHighScore5[1], 17);	
+			display(normalHighScore5[0], 16);
 		}
 		
 		string cTLHighScore1 = PlayerPrefs.GetInt("CTLHighScore1").ToString();
@@ -154,17 +152,17 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(cTLHighScore2.Length == 1){
 			display(cTLHighScore2[0], 24);
 		}else if(cTLHighScore2.Length == 2){
-			display(cTLHighScore2[1], 24);	
-			display(cTLHighScore2[0], 25);
-		}else if(cTLHighScore2.Length == 3){
-			display(cTLHighScore2[2], 24);
 			display(cTLHighScore2[1], 25);	
-			display(cTLHighScore2[0], 26);			
+			display(cTLHighScore2[0], 24);
+		}else if(cTLHighScore2.Length == 3){
+			display(cTLHighScore2[2], 26);
+			display(cTLHighScore2[1], 25);	
+			display(cTLHighScore2[0], 24);			
 		}else if(cTLHighScore2.Length == 4){
-			display(cTLHighScore2[3], 24);
-			display(cTLHighScore2[2], 25);
-			display(cTLHighScore2[1], 26);	
-			display(cTLHighScore2[0], 27);
+			display(cTLHighScore2[3], 27);
+			display(cTLHighScore2[2], 26);
+			display(cTLHighScore2[1], 25);	
+			display(cTLHighScore2[0], 24);
 		}
 
 		string cTLHighScore3 = PlayerPrefs.GetInt("CTLHighScore3").ToString();
@@ -172,17 +170,17 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(cTLHighScore3.Length == 1){
 			display(cTLHighScore3[0], 28);
 		}else if(cTLHighScore3.Length == 2){
-			display(cTLHighScore3[1], 28);	
-			display(cTLHighScore3[0], 29);
-		}else if(cTLHighScore3.Length == 3){
-			display(cTLHighScore3[2], 28);
 			display(cTLHighScore3[1], 29);	
-			display(cTLHighScore3[0], 30);			
+			display(cTLHighScore3[0], 28);
+		}else if(cTLHighScore3.Length == 3){
+			display(cTLHighScore3[2], 30);
+			display(cTLHighScore3[1], 29);	
+			display(cTLHighScore3[0], 28);			
 		}else if(cTLHighScore3.Length == 4){
-			display(cTLHighScore3[3], 28);
-			display(cTLHighScore3[2], 29);
-			display(cTLHighScore3[1], 30);	
-			display(cTLHighScore3[0], 31);
+			display(cTLHighScore3[3], 31);
+			display(cTLHighScore3[2], 30);
+			display(cTLHighScore3[1], 29);	
+			display(cTLHighScore3[0], 28);
 		}
 		
 		string cTLHighScore4 = PlayerPrefs.GetInt("CTLHighScore4").ToString();
@@ -190,17 +188,17 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(cTLHighScore4.Length == 1){
 			display(cTLHighScore4[0], 32);
 		}else if(cTLHighScore4.Length == 2){
-			display(cTLHighScore4[1], 32);	
-			display(cTLHighScore4[0], 33);
-		}else if(cTLHighScore4.Length == 3){
-			display(cTLHighScore4[2], 32);
 			display(cTLHighScore4[1], 33);	
-			display(cTLHighScore4[0], 34);			
+			display(cTLHighScore4[0], 32);
+		}else if(cTLHighScore4.Length == 3){
+			display(cTLHighScore4[2], 34);
+			display(cTLHighScore4[1], 33);	
+			display(cTLHighScore4[0], 32);			
 		}else if(cTLHighScore4.Length == 4){
-			display(cTLHighScore4[3], 32);
-			display(cTLHighScore4[2], 33);
-			display(cTLHighScore4[1], 34);	
-			display(cTLHighScore4[0], 35);
+			display(cTLHighScore4[3], 35);
+			display(cTLHighScore4[2], 34);
+			display(cTLHighScore4[1], 33);	
+			display(cTLHighScore4[0], 32);
 		}
 		
 		string cTLHighScore5 = PlayerPrefs.GetInt("CTLHighScore5").ToString();
@@ -208,17 +206,17 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(cTLHighScore5.Length == 1){
 			display(cTLHighScore5[0], 36);
 		}else if(cTLHighScore5.Length == 2){
-			display(cTLHighScore5[1], 36);	
-			display(cTLHighScore5[0], 37);
-		}else if(cTLHighScore5.Length == 3){
-			display(cTLHighScore5[2], 36);
 			display(cTLHighScore5[1], 37);	
-			display(cTLHighScore5[0], 38);			
+			display(cTLHighScore5[0], 36);
+		}else if(cTLHighScore5.Length == 3){
+			display(cTLHighScore5[2], 38);
+			display(cTLHighScore5[1], 37);	
+			display(cTLHighScore5[0], 36);			
 		}else if(cTLHighScore5.Length == 4){
-			display(cTLHighScore5[3], 36);
-			display(cTLHighScore5[2], 37);
-			display(cTLHighScore5[1], 38);	
-			display(cTLHighScore5[0], 39);
+			display(cTLHighScore5[3], 39);
+			display(cTLHighScore5[2], 38);
+			display(cTLHighScore5[1], 37);	
+			display(cTLHighScore5[0], 36);
 		}
 			
 		// Only one to three digits are handled here, in slots 40 to 42. A best time of 1000 or
@@ -228,12 +226,12 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(overallBestTime.Length == 1){
 			display(overallBestTime[0], 40);
 		}else if(overallBestTime.Length == 2){
-			display(overallBestTime[1], 40);	
-			display(overallBestTime[0], 41);
-		}else if(overallBestTime.Length == 3){
-			display(overallBestTime[2], 40);
 			display(overallBestTime[1], 41);	
-			display(overallBestTime[0], 42);			
+			display(overallBestTime[0], 40);
+		}else if(overallBestTime.Length == 3){
+			display(overallBestTime[2], 42);
+			display(overallBestTime[1], 41);	
+			display(overallBestTime[0], 40);			
 		}		
 
 		// Slots 45 and 46 sit 24 and 22 pixels apart, not 20 like the others.
@@ -242,32 +240,31 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(overallPlayed.Length == 1){
 			display(overallPlayed[0], 43);
 		}else if(overallPlayed.Length == 2){
-			display(overallPlayed[1], 43);	
-			display(overallPlayed[0], 44);
-		}else if(overallPlayed.Length == 3){
-			display(overallPlayed[2], 43);
 			display(overallPlayed[1], 44);	
-			display(overallPlayed[0], 45);			
+			display(overallPlayed[0], 43);
+		}else if(overallPlayed.Length == 3){
+			display(overallPlayed[2], 45);
+			display(overallPlayed[1], 44);	
+			display(overallPlayed[0], 43);			
 		}else if(overallPlayed.Length == 4){
-			display(overallPlayed[3], 43);
-			display(overallPlayed[2], 44);
-			display(overallPlayed[1], 45);	
-			display(overallPlayed[0], 46);
+			display(overallPlayed[3], 46);
+			display(overallPlayed[2], 45);
+			display(overallPlayed[1], 44);	
+			display(overallPlayed[0], 43);
 		}		
 		
-		// Integer division runs before the result is stored as a double, so the fraction is always
-		// zero. For 2 won of 3 played, 200 / 3 = 66, and the text becomes "66.00".
+		// For 2 won of 3 played, 200.0 / 3 = 66.67, and the text becomes "66.67".
 		double overallNormalPercentage;
 		
 		if(PlayerPrefs.GetInt("OverallNormalPlayed") > 0)
-			overallNormalPercentage = ((PlayerPrefs.GetInt("OverallNormalWon") * 100) / PlayerPrefs.GetInt("OverallNormalPlayed"));
+			overallNormalPercentage = ((PlayerPrefs.GetInt("OverallNormalWon") * 100.0) / PlayerPrefs.GetInt("OverallNormalPlayed"));
 		else 
 			overallNormalPercentage = 0;
         
 		string overallNormalDecimalPercentage;
 				
 		// When won equals played, the text is "0" if both are 0, or "100" for a perfect record.
-		// Otherwise "00.00" gives five characters for 10 to 99 (for example "66.00"), and a padded
+		// Otherwise "00.00" gives five characters for 10 to 99 (for example "66.67"), and a padded
 		// "05.00" for 5 percent.
 		if(PlayerPrefs.GetInt("OverallNormalWon") != PlayerPrefs.GetInt("OverallNormalPlayed"))
 		    overallNormalDecimalPercentage = overallNormalPercentage.ToString("00.00");
@@ -278,33 +275,33 @@ public class HighScoreFontControl : MonoBehaviour {
 			
 		// display draws nothing for '.', so the decimal point's slot stays empty. In
 		// five-character text, slots 49 and 48 are only 5 pixels apart, and the dot character sits
-		// in slot 49.
+		// in slot 49. "100" has no dot and skips that slot.
 		if(overallNormalDecimalPercentage.Length == 1){
 			display(overallNormalDecimalPercentage[0], 47);
 		}else if(overallNormalDecimalPercentage.Length == 2){
-			display(overallNormalDecimalPercentage[1], 47);	
-			display(overallNormalDecimalPercentage[0], 48);
-		}else if(overallNormalDecimalPercentage.Length == 3){
-			display(overallNormalDecimalPercentage[2], 47);
 			display(overallNormalDecimalPercentage[1], 48);	
-			display(overallNormalDecimalPercentage[0], 49);			
+			display(overallNormalDecimalPercentage[0], 47);
+		}else if(overallNormalDecimalPercentage.Length == 3){
+			display(overallNormalDecimalPercentage[2], 50);
+			display(overallNormalDecimalPercentage[1], 48);	
+			display(overallNormalDecimalPercentage[0], 47);			
 		}else if(overallNormalDecimalPercentage.Length == 4){
-			display(overallNormalDecimalPercentage[3], 47);
-			display(overallNormalDecimalPercentage[2], 48);
-			display(overallNormalDecimalPercentage[1], 49);	
-			display(overallNormalDecimalPercentage[0], 50);
+			display(overallNormalDecimalPercentage[3], 50);
+			display(overallNormalDecimalPercentage[2], 49);
+			display(overallNormalDecimalPercentage[1], 48);	
+			display(overallNormalDecimalPercentage[0], 47);
 		}else if(overallNormalDecimalPercentage.Length == 5){
-			display(overallNormalDecimalPercentage[4], 47);
-			display(overallNormalDecimalPercentage[3], 48);
+			display(overallNormalDecimalPercentage[4], 51);
+			display(overallNormalDecimalPercentage[3], 50);
 			display(overallNormalDecimalPercentage[2], 49);	
-			display(overallNormalDecimalPercentage[1], 50);
-			display(overallNormalDecimalPercentage[0], 51);
+			display(overallNormalDecimalPercentage[1], 48);
+			display(overallNormalDecimalPercentage[0], 47);
 		}		
 		
 		double overallCTLPercentage;
 		
 		if(PlayerPrefs.GetInt("OverallCTLPlayed") > 0)
-			overallCTLPercentage = ((PlayerPrefs.GetInt("OverallCTLWon") * 100) / PlayerPrefs.GetInt("OverallCTLPlayed"));
+			overallCTLPercentage = ((PlayerPrefs.GetInt("OverallCTLWon") * 100.0) / PlayerPrefs.GetInt("OverallCTLPlayed"));
 		else 
 			overallCTLPercentage = 0;
         
@@ -324,29 +321,29 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(overallCTLDecimalPercentage.Length == 1){
 			display(overallCTLDecimalPercentage[0], 52);
 		}else if(overallCTLDecimalPercentage.Length == 2){
-			display(overallCTLDecimalPercentage[1], 52);	
-			display(overallCTLDecimalPercentage[0], 53);
-		}else if(overallCTLDecimalPercentage.Length == 3){
-			display(overallCTLDecimalPercentage[2], 52);
 			display(overallCTLDecimalPercentage[1], 53);	
-			display(overallCTLDecimalPercentage[0], 54);			
+			display(overallCTLDecimalPercentage[0], 52);
+		}else if(overallCTLDecimalPercentage.Length == 3){
+			display(overallCTLDecimalPercentage[2], 55);
+			display(overallCTLDecimalPercentage[1], 53);	
+			display(overallCTLDecimalPercentage[0], 52);			
 		}else if(overallCTLDecimalPercentage.Length == 4){
-			display(overallCTLDecimalPercentage[3], 52);
-			display(overallCTLDecimalPercentage[2], 53);
-			display(overallCTLDecimalPercentage[1], 54);	
-			display(overallCTLDecimalPercentage[0], 55);
+			display(overallCTLDecimalPercentage[3], 55);
+			display(overallCTLDecimalPercentage[2], 54);
+			display(overallCTLDecimalPercentage[1], 53);	
+			display(overallCTLDecimalPercentage[0], 52);
 		}else if(overallCTLDecimalPercentage.Length == 5){
-			display(overallCTLDecimalPercentage[4], 52);
-			display(overallCTLDecimalPercentage[3], 53);
+			display(overallCTLDecimalPercentage[4], 56);
+			display(overallCTLDecimalPercentage[3], 55);
 			display(overallCTLDecimalPercentage[2], 54);	
-			display(overallCTLDecimalPercentage[1], 55);
-			display(overallCTLDecimalPercentage[0], 56);
+			display(overallCTLDecimalPercentage[1], 53);
+			display(overallCTLDecimalPercentage[0], 52);
 		}				
 
 		double overallOverallPercentage;
 		
 		if(PlayerPrefs.GetInt("OverallPlayed") > 0)
-			overallOverallPercentage = ((PlayerPrefs.GetInt("OverallWon") * 100) / PlayerPrefs.GetInt("OverallPlayed"));
+			overallOverallPercentage = ((PlayerPrefs.GetInt("OverallWon") * 100.0) / PlayerPrefs.GetInt("OverallPlayed"));
 		else 
 			overallOverallPercentage = 0;
         
@@ -363,23 +360,23 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(overallDecimalPercentage.Length == 1){
 			display(overallDecimalPercentage[0], 57);
 		}else if(overallDecimalPercentage.Length == 2){
-			display(overallDecimalPercentage[1], 57);	
-			display(overallDecimalPercentage[0], 58);
-		}else if(overallDecimalPercentage.Length == 3){
-			display(overallDecimalPercentage[2], 57);
 			display(overallDecimalPercentage[1], 58);	
-			display(overallDecimalPercentage[0], 59);			
+			display(overallDecimalPercentage[0], 57);
+		}else if(overallDecimalPercentage.Length == 3){
+			display(overallDecimalPercentage[2], 60);
+			display(overallDecimalPercentage[1], 58);	
+			display(overallDecimalPercentage[0], 57);			
 		}else if(overallDecimalPercentage.Length == 4){
-			display(overallDecimalPercentage[3], 57);
-			display(overallDecimalPercentage[2], 58);
-			display(overallDecimalPercentage[1], 59);	
-			display(overallDecimalPercentage[0], 60);
+			display(overallDecimalPercentage[3], 60);
+			display(overallDecimalPercentage[2], 59);
+			display(overallDecimalPercentage[1], 58);	
+			display(overallDecimalPercentage[0], 57);
 		}else if(overallDecimalPercentage.Length == 5){
-			display(overallDecimalPercentage[4], 57);
-			display(overallDecimalPercentage[3], 58);
+			display(overallDecimalPercentage[4], 61);
+			display(overallDecimalPercentage[3], 60);
 			display(overallDecimalPercentage[2], 59);	
-			display(overallDecimalPercentage[1], 60);
-			display(overallDecimalPercentage[0], 61);
+			display(overallDecimalPercentage[1], 58);
+			display(overallDecimalPercentage[0], 57);
 		}	
 			
 		// Four digits at most, placed in slots 62 to 65. Longer counts are not drawn.
@@ -388,17 +385,17 @@ public class HighScoreFontControl : MonoBehaviour {
 		if(overallCTLPlayed.Length == 1){
 			display(overallCTLPlayed[0], 62);
 		}else if(overallCTLPlayed.Length == 2){
-			display(overallCTLPlayed[1], 62);	
-			display(overallCTLPlayed[0], 63);
-		}else if(overallCTLPlayed.Length == 3){
-			display(overallCTLPlayed[2], 62);
 			display(overallCTLPlayed[1], 63);	
-			display(overallCTLPlayed[0], 64);			
+			display(overallCTLPlayed[0], 62);
+		}else if(overallCTLPlayed.Length == 3){
+			display(overallCTLPlayed[2], 64);
+			display(overallCTLPlayed[1], 63);	
+			display(overallCTLPlayed[0], 62);			
 		}else if(overallCTLPlayed.Length == 4){
-			display(overallCTLPlayed[3], 62);
-			display(overallCTLPlayed[2], 63);
-			display(overallCTLPlayed[1], 64);	
-			display(overallCTLPlayed[0], 65);
+			display(overallCTLPlayed[3], 65);
+			display(overallCTLPlayed[2], 64);
+			display(overallCTLPlayed[1], 63);	
+			display(overallCTLPlayed[0], 62);
 		}
 	}
 	
