@@ -226,6 +226,32 @@ public class RedoMove : MonoBehaviour {
 		            // cp.currentColumn still holds the pre-redo column here, and the branches
 		            // below depend on that.
 		            if(cp.currentColumn > 9) {    
+		                 // A card taken off a foundation lowers that suit's count, and the tableau
+		                 // column pCol gains one.
+		                 if(cp.currentColumn == 10) {
+		                    gh.spadeCards--;
+		                } else if(cp.currentColumn == 11) {
+		                    gh.heartCards--;
+		                } else if(cp.currentColumn == 12) {
+		                    gh.clubCards--;
+		                } else if(cp.currentColumn == 13) {
+		                    gh.diamondCards--;
+		                }
+		                if(moveDetails[noOfMoves-1].pCol == 1) {
+		                    cg.i1Top += 1;
+		                } else if(moveDetails[noOfMoves-1].pCol == 2) {
+		                    cg.i2Top += 1;
+		                } else if(moveDetails[noOfMoves-1].pCol == 3) {
+		                    cg.i3Top += 1;
+		                } else if(moveDetails[noOfMoves-1].pCol == 4) {
+		                    cg.i4Top += 1;
+		                } else if(moveDetails[noOfMoves-1].pCol == 5) {
+		                    cg.i5Top += 1;
+		                } else if(moveDetails[noOfMoves-1].pCol == 6) {
+		                    cg.i6Top += 1;
+		                } else if(moveDetails[noOfMoves-1].pCol == 7) {
+		                    cg.i7Top += 1;
+		                }
 		            } else if(cp.currentColumn < 8) {
 		                 // For columns 1 to 7 the source counter loses a card, then the
 		                 // destination pCol gains one.
