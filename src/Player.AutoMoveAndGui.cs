@@ -96,10 +96,28 @@ public partial class Player : MonoBehaviour {
 					flag = true;
 					eno = 11;
 					
-					// The first card of a suit claims whichever empty pile the raycast confirms,
-					// trying Heart, Club and Diamond in that order. The Spade pile itself is never
-					// checked here, so spadePos keeps its previous value unless one of these
-					// matches.
+					// The first card of a suit claims the first empty pile the raycast confirms.
+					// Spades try their own pile first, then Heart, Club and Diamond, as the other
+					// suits do.
+					if(spadeEmpty && spadeFlag)
+					{
+						print("check1");
+						Vector3 touchPosition = Camera.main.WorldToScreenPoint(Spade.transform.position);
+						Ray ray = Camera.main.ScreenPointToRay(touchPosition);
+						RaycastHit h1;
+						if (Physics.Raycast(ray, out h1))
+						{
+							print("check2");
+							if(h1.collider.name == "Spade")
+							{
+								print("check3");
+								spadePos = Spade.transform.position;
+								spadeFlag = false;
+								spadeEmpty = false;
+							}
+						}
+					}
+					
 					if(heartEmpty && spadeFlag)
 					{
 						print("check1");
@@ -164,6 +182,12 @@ public partial class Player : MonoBehaviour {
 						sd++;
 						spadePos.y = spadePos.y + aa*(sd+1);
 						gos[f].transform.position = spadePos;
+					}
+					else
+					{
+						// No pile could be claimed, so the card stays and is not counted as moved.
+						flag = false;
+						LoopFlag = false;
 					}
 					
 				}
@@ -236,6 +260,12 @@ public partial class Player : MonoBehaviour {
 						heartPos.y = heartPos.y + aa*(hd+1);
 						gos[f].transform.position = heartPos;
 					}
+					else
+					{
+						// No pile could be claimed, so the card stays and is not counted as moved.
+						flag = false;
+						LoopFlag = false;
+					}
 					
 				}
 				else
@@ -306,6 +336,12 @@ public partial class Player : MonoBehaviour {
 						cd++;
 						clubPos.y = clubPos.y + aa*(cd+1);
 						gos[f].transform.position = clubPos;
+					}
+					else
+					{
+						// No pile could be claimed, so the card stays and is not counted as moved.
+						flag = false;
+						LoopFlag = false;
 					}
 					
 				}
@@ -378,6 +414,12 @@ public partial class Player : MonoBehaviour {
 						diamondPos.y = diamondPos.y + aa*(dd+1);
 						gos[f].transform.position = diamondPos;
 					}
+					else
+					{
+						// No pile could be claimed, so the card stays and is not counted as moved.
+						flag = false;
+						LoopFlag = false;
+					}
 				}
 				else
 				{
@@ -400,6 +442,8 @@ public partial class Player : MonoBehaviour {
 						obj3.i1Top = obj3.i1Top-1;
 						if(obj3.i1Top>0){
 							lastPos = obj3.i1Details[obj3.i1Top-1];
+						}else{
+							lastPos = obj3.i1.transform.position;
 						}
 					}
 					if(pno == 2)
@@ -407,6 +451,8 @@ public partial class Player : MonoBehaviour {
 						obj3.i2Top = obj3.i2Top-1;
 						if(obj3.i2Top>0){
 							lastPos = obj3.i2Details[obj3.i2Top-1];
+						}else{
+							lastPos = obj3.i2.transform.position;
 						}
 					}
 					if(pno == 3)
@@ -414,6 +460,8 @@ public partial class Player : MonoBehaviour {
 						obj3.i3Top = obj3.i3Top-1;
 						if(obj3.i3Top>0){
 							lastPos = obj3.i3Details[obj3.i3Top-1];
+						}else{
+							lastPos = obj3.i3.transform.position;
 						}
 					}
 					if(pno == 4)
@@ -421,6 +469,8 @@ public partial class Player : MonoBehaviour {
 						obj3.i4Top = obj3.i4Top-1;
 						if(obj3.i4Top>0){
 							lastPos = obj3.i4Details[obj3.i4Top-1];
+						}else{
+							lastPos = obj3.i4.transform.position;
 						}
 					}
 					if(pno == 5)
@@ -428,6 +478,8 @@ public partial class Player : MonoBehaviour {
 						obj3.i5Top = obj3.i5Top-1;
 						if(obj3.i5Top>0){
 							lastPos = obj3.i5Details[obj3.i5Top-1];
+						}else{
+							lastPos = obj3.i5.transform.position;
 						}
 					}
 					if(pno == 6)
@@ -435,6 +487,8 @@ public partial class Player : MonoBehaviour {
 						obj3.i6Top = obj3.i6Top-1;
 						if(obj3.i6Top>0){
 							lastPos = obj3.i6Details[obj3.i6Top-1];
+						}else{
+							lastPos = obj3.i6.transform.position;
 						}
 					}
 					if(pno == 7)
@@ -442,6 +496,8 @@ public partial class Player : MonoBehaviour {
 						obj3.i7Top = obj3.i7Top-1;
 						if(obj3.i7Top>0){
 							lastPos = obj3.i7Details[obj3.i7Top-1];
+						}else{
+							lastPos = obj3.i7.transform.position;
 						}
 					}
 					if(loopFlag1 == true)
@@ -461,9 +517,9 @@ public partial class Player : MonoBehaviour {
 						gos[f1].collider.enabled = true;
 					}
 					
-					// Raycasts at the new top slot of the column to find the exposed card. A
-					// "Positioned" card is flipped face up, and whatever is hit becomes the new
-					// top.
+					// Raycasts at the new top slot of the column (its base once it is empty) to find
+					// the exposed card. A "Positioned" card is flipped face up, and whatever is hit
+					// becomes the new top.
 					Vector3 touchPosition1 = Camera.main.WorldToScreenPoint(lastPos);
 					Ray ray1 = Camera.main.ScreenPointToRay(touchPosition1);
 					RaycastHit h1;
@@ -566,147 +622,145 @@ public partial class Player : MonoBehaviour {
 		if(GUI.Button(new Rect(15,165,90,70),"NEW GAME"))
 		{
 			Application.LoadLevel(Application.loadedLevel);
-		}
-		// Everything from here to the zoom buttons runs on every OnGUI call, not only when NEW
-		// GAME is pressed.
-		print("Reset");
-		// Every card, whatever its state, is first retagged "NewCard". Cards in face-up states are
-		// rotated back, so the restore loop below finds each card exactly once.
-		gos = GameObject.FindGameObjectsWithTag("Positioned");
-		for(int f=0;f<gos.Length;f++)
-		{
-			gos[f].tag = "NewCard";
-		}
-		gos = GameObject.FindGameObjectsWithTag("FaceUp");
-		for(int f=0;f<gos.Length;f++)
-		{
-			gos[f].tag = "NewCard";
-			gos[f].transform.Rotate(0f,0f,180f);
-		}
-		gos = GameObject.FindGameObjectsWithTag("IntTop");
-		for(int f=0;f<gos.Length;f++)
-		{
-			gos[f].tag = "NewCard";
-			gos[f].transform.Rotate(0f,0f,180f);
-		}
-		gos = GameObject.FindGameObjectsWithTag("Dest");
-		for(int f=0;f<gos.Length;f++)
-		{
-			gos[f].tag = "NewCard";
-			gos[f].transform.Rotate(0f,0f,180f);
-		}
-		gos = GameObject.FindGameObjectsWithTag("FaceDown");
-		for(int f=0;f<gos.Length;f++)
-		{
-			gos[f].tag = "NewCard";
-		}
-		gos = GameObject.FindGameObjectsWithTag("FaceUpDeck");
-		for(int f=0;f<gos.Length;f++)
-		{
-			gos[f].tag = "NewCard";
-			gos[f].transform.Rotate(0f,0f,180f);
-		}
+			print("Reset");
+			// Every card, whatever its state, is first retagged "NewCard". Cards in face-up states are
+			// rotated back, so the restore loop below finds each card exactly once.
+			gos = GameObject.FindGameObjectsWithTag("Positioned");
+			for(int f=0;f<gos.Length;f++)
+			{
+				gos[f].tag = "NewCard";
+			}
+			gos = GameObject.FindGameObjectsWithTag("FaceUp");
+			for(int f=0;f<gos.Length;f++)
+			{
+				gos[f].tag = "NewCard";
+				gos[f].transform.Rotate(0f,0f,180f);
+			}
+			gos = GameObject.FindGameObjectsWithTag("IntTop");
+			for(int f=0;f<gos.Length;f++)
+			{
+				gos[f].tag = "NewCard";
+				gos[f].transform.Rotate(0f,0f,180f);
+			}
+			gos = GameObject.FindGameObjectsWithTag("Dest");
+			for(int f=0;f<gos.Length;f++)
+			{
+				gos[f].tag = "NewCard";
+				gos[f].transform.Rotate(0f,0f,180f);
+			}
+			gos = GameObject.FindGameObjectsWithTag("FaceDown");
+			for(int f=0;f<gos.Length;f++)
+			{
+				gos[f].tag = "NewCard";
+			}
+			gos = GameObject.FindGameObjectsWithTag("FaceUpDeck");
+			for(int f=0;f<gos.Length;f++)
+			{
+				gos[f].tag = "NewCard";
+				gos[f].transform.Rotate(0f,0f,180f);
+			}
 		
-		// Restores each card's saved position, tag and collider state, and rewrites its column
-		// slot. initialRow must be within the bounds of that column's array.
-		gos = GameObject.FindGameObjectsWithTag("NewCard");
-		for(int f=0;f<gos.Length;f++)
-		{
-			CardProperty hObj2 = gos[f].GetComponent<CardProperty>();
-			gos[f].transform.position = hObj2.initialPosition;
-			gos[f].tag = hObj2.initialTag;
-			if(hObj2.initialCollider)
+			// Restores each card's saved position, tag and collider state, and rewrites its column
+			// slot. initialRow must be within the bounds of that column's array.
+			gos = GameObject.FindGameObjectsWithTag("NewCard");
+			for(int f=0;f<gos.Length;f++)
 			{
-				gos[f].collider.enabled = true;
+				CardProperty hObj2 = gos[f].GetComponent<CardProperty>();
+				gos[f].transform.position = hObj2.initialPosition;
+				gos[f].tag = hObj2.initialTag;
+				if(hObj2.initialCollider)
+				{
+					gos[f].collider.enabled = true;
+				}
+				else
+				{
+					gos[f].collider.enabled = false;
+				}
+				if(hObj2.initialColumn == 1 )
+				{
+					obj3.i1Details[hObj2.initialRow] = hObj2.initialPosition;
+				}
+				if(hObj2.initialColumn == 2 )
+				{
+					obj3.i2Details[hObj2.initialRow] = hObj2.initialPosition;
+				}
+				if(hObj2.initialColumn == 3 )
+				{
+					obj3.i3Details[hObj2.initialRow] = hObj2.initialPosition;
+				}
+				if(hObj2.initialColumn == 4 )
+				{
+					obj3.i4Details[hObj2.initialRow] = hObj2.initialPosition;
+				}
+				if(hObj2.initialColumn == 5 )
+				{
+					obj3.i5Details[hObj2.initialRow] = hObj2.initialPosition;
+				}
+				if(hObj2.initialColumn == 6 )
+				{
+					obj3.i6Details[hObj2.initialRow] = hObj2.initialPosition;
+				}
+				if(hObj2.initialColumn == 7 )
+				{
+					obj3.i7Details[hObj2.initialRow] = hObj2.initialPosition;
+				}
 			}
-			else
+			// Cards whose saved tag is "IntTop" were rotated face down above and are rotated back face
+			// up here.
+			gos = GameObject.FindGameObjectsWithTag("IntTop");
+			for(int f=0;f<gos.Length;f++)
 			{
-				gos[f].collider.enabled = false;
+				gos[f].transform.Rotate(0f,0f,180f);
 			}
-			if(hObj2.initialColumn == 1 )
-			{
-				obj3.i1Details[hObj2.initialRow] = hObj2.initialPosition;
-			}
-			if(hObj2.initialColumn == 2 )
-			{
-				obj3.i2Details[hObj2.initialRow] = hObj2.initialPosition;
-			}
-			if(hObj2.initialColumn == 3 )
-			{
-				obj3.i3Details[hObj2.initialRow] = hObj2.initialPosition;
-			}
-			if(hObj2.initialColumn == 4 )
-			{
-				obj3.i4Details[hObj2.initialRow] = hObj2.initialPosition;
-			}
-			if(hObj2.initialColumn == 5 )
-			{
-				obj3.i5Details[hObj2.initialRow] = hObj2.initialPosition;
-			}
-			if(hObj2.initialColumn == 6 )
-			{
-				obj3.i6Details[hObj2.initialRow] = hObj2.initialPosition;
-			}
-			if(hObj2.initialColumn == 7 )
-			{
-				obj3.i7Details[hObj2.initialRow] = hObj2.initialPosition;
-			}
-		}
-		// Cards whose saved tag is "IntTop" were rotated face down above and are rotated back face
-		// up here.
-		gos = GameObject.FindGameObjectsWithTag("IntTop");
-		for(int f=0;f<gos.Length;f++)
-		{
-			gos[f].transform.Rotate(0f,0f,180f);
-		}
 		
-		// Initial counts: 24 stock cards, and column n holds n cards.
-		obj3.fddTop = 24;
-		obj3.i1Top = 1;
-		obj3.i2Top = 2;
-		obj3.i3Top = 3;
-		obj3.i4Top = 4;
-		obj3.i5Top = 5;
-		obj3.i6Top = 6;
-		obj3.i7Top = 7;
+			// Initial counts: 24 stock cards, and column n holds n cards.
+			obj3.fddTop = 24;
+			obj3.i1Top = 1;
+			obj3.i2Top = 2;
+			obj3.i3Top = 3;
+			obj3.i4Top = 4;
+			obj3.i5Top = 5;
+			obj3.i6Top = 6;
+			obj3.i7Top = 7;
 		
-		stockReset = 0;
-		score = 0;
-		fudTop = 0;
-		sd = 0;
-		hd = 0;
-		cd = 0;
-		dd = 0;
-		firstMoveFlag = true;
-		lastMoveFlag = true;
-		firstMoveTime = 0;
+			stockReset = 0;
+			score = 0;
+			fudTop = 0;
+			sd = 0;
+			hd = 0;
+			cd = 0;
+			dd = 0;
+			firstMoveFlag = true;
+			lastMoveFlag = true;
+			firstMoveTime = 0;
 		
-		gameOver = false;
-		spadeFlag = true;
-		heartFlag = true;
-		clubFlag = true;
-		diamondFlag = true;
-		spadeEmpty = true;
-		heartEmpty = true;
-		clubEmpty = true;
-		diamondEmpty = true;
+			gameOver = false;
+			spadeFlag = true;
+			heartFlag = true;
+			clubFlag = true;
+			diamondFlag = true;
+			spadeEmpty = true;
+			heartEmpty = true;
+			clubEmpty = true;
+			diamondEmpty = true;
 		
-		success = false;
-		lp = false;
-		np = false;
-		xp = false;
-		yp = false;
-		drag = true;
-		kingMove = false;
-		mulDrag = true;
-		kingToEmpty = false;
-		kingTop = false;
+			success = false;
+			lp = false;
+			np = false;
+			xp = false;
+			yp = false;
+			drag = true;
+			kingMove = false;
+			mulDrag = true;
+			kingToEmpty = false;
+			kingTop = false;
 		
 
-		temp = null;
-		tr = null;
-		hitObj = null;
-		hObj = null;
+			temp = null;
+			tr = null;
+			hitObj = null;
+			hObj = null;
+		}
 
 		if(GUI.Button(new Rect(15,420,90,80),"Zoom In"))
 		{
