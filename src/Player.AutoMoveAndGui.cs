@@ -97,8 +97,8 @@ public partial class Player : MonoBehaviour {
 					eno = 11;
 					
 					// The first card of a suit claims the first empty pile the raycast confirms.
-					// Spades try their own pile first, then Heart, Club and Diamond, as the other
-					// suits do.
+					// Spades try their own pile first, then Heart, Club and Diamond, which the other
+					// suits share.
 					if(spadeEmpty && spadeFlag)
 					{
 						print("check1");
